@@ -1,0 +1,8 @@
+using UnityEngine;
+/// <summary>
+/// Event asset carrying an AudioSource to its listeners.
+/// </summary>
+[CreateAssetMenu(fileName = "AudioSourceGameEventSO", menuName = "Configs/AudioSourceGameEventSO")]
+public class AudioSourceGameEventSO : GameEventSO<AudioSource>
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "ImpulseEventSO", menuName = "Configs/ImpulseEventSO")]
+public class ImpulseEventSO : GameEventSO<CameraImpulseConfig>
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "ImpulseWithSourceEventSO", menuName = "Configs/ImpulseWithSourceEventSO")]
+public class ImpulseWithSourceEventSO : GameEventSO<ImpulseWithSourceConfig>
+{
+}

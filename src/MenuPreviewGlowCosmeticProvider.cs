@@ -1,0 +1,44 @@
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+/// <summary>
+/// Preview glow at a fixed transform, using the preview prefab variant.
+/// </summary>
+internal class MenuPreviewGlowCosmeticProvider : CosmeticProviderIndependenceSkin
+{
+    [SerializeField]
+    private Transform spawnPosition;
+    private GameObject currentCosmetic;
+
+    public override CosmeticAddInType GetCosmeticType()
+    {
+        return CosmeticAddInType.GlowCosmetic;
+    }
+
+    protected override async void ChangeCosmetic(CosmeticConfigBase cosmeticConfig)
+    {
+        // Non-FX resources are ignored.
+        if (!(await cosmeticConfig.LoadResourceT(_addressableResourceCache) is
+            FXCosmeticResource fxResource))
+        {
+            return;
+        }
+
+        // Replaces any previous preview glow through the pool.
+        currentCosmetic = GameObjectPoolSOExtention.TryDespawnOldAndSpawnNew(
+            _poolSO, currentCosmetic, fxResource.fxPreviewPrefab, spawnPosition);
+
+        base.ChangeCosmetic(cosmeticConfig);
+    }
+
+    protected override void UnequipCosmetic()
+    {
+        if (currentCosmetic)
+        {
+            _poolSO.DeSpawn(currentCosmetic);
+            currentCosmetic = null;
+        }
+
+        base.UnequipCosmetic();
+    }
+}

@@ -1,0 +1,85 @@
+using System.Threading;
+using Core.Asset;
+using Cysharp.Threading.Tasks;
+using GameFeatures.Common.MinionData;
+using UnityEngine;
+using Quarito.ThetaDataAPI;
+
+/// <summary>
+/// Loads the selected minion from the server and resolves it against the local minion catalogue
+/// before reporting success.
+/// </summary>
+[CreateAssetMenu(fileName = "MinionDataUsingLoader", menuName = "Configs/MinionDataUsingLoader")]
+public class MinionDataUsingLoader : ServerData<MinionDataModel>
+{
+    [SerializeField] private PlayerDataAsset mainPLayerDataAsset;
+    [SerializeField] private MinionDataAsset minionDataAsset;
+
+    #region PUBLIC
+
+    public override void ProccessWhenOutOfRetry()
+    {
+    }
+
+    #endregion
+
+    #region PROTECTED
+
+    protected override void CallServerToLoadData()
+    {
+        ThetaDataAPI.GetSelectedMinion(
+            (selectedMinion) =>
+            {
+                CheckAndSetSelectedMinion(selectedMinion);
+            },
+            
+            (error) =>
+            {
+                // On a server error an empty default model is passed on, so the same fallback to
+                // the default minion runs as for an empty selection.
+                CheckAndSetSelectedMinion(DataCreatorUtils.CreateDefaultInstance<MinionDataModel>());
+                CommonLog.LogError($"{nameof(MinionDataUsingLoader)} " + $"CallServerToLoadData is error: {(WSErrorCode)error.Code}");
+            });
+    }
+
+    #endregion
+
+    #region PRIVATE
+
+    /// <summary>
+    /// Waits for both the player data and the minion catalogue, because the lookup and
+    /// SetMinionUsing below read them.
+    /// </summary>
+    private async void CheckAndSetSelectedMinion(MinionDataModel selectedMinion)
+    {
+        await UniTask.WaitUntil(() => mainPLayerDataAsset.IsDoneLoadData() && minionDataAsset.IsDoneLoadData(), cancellationToken: CancellationToken.None);
+        
+        if (selectedMinion.IsEmpty())
+        {
+            selectedMinion = minionDataAsset.GetDefaultMinion();    
+        }
+
+        var minionData = minionDataAsset.GetMinionDataById(selectedMinion.Id);
+        // A selected id missing from the catalogue is replaced by the default minion, and the
+        // server is told before success is reported.
+        if (minionData.IsEmpty()) //if NFT is not using minion is not valid -> get default minion
+        {
+            minionData = minionDataAsset.GetDefaultMinion();
+            mainPLayerDataAsset.CallServerSetMinionUsing(minionData, () =>
+                {
+                    // Success is only reported when the server accepts the change; on error this
+                    // loader never reports success.
+                    base.OnLoadServerDataSuccess(minionData);
+                },
+                (error) =>
+                {
+                });
+        }
+        else
+        {
+            mainPLayerDataAsset.SetMinionUsing(minionData);
+            base.OnLoadServerDataSuccess(minionData);
+        }
+    }
+    #endregion
+}

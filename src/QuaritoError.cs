@@ -1,0 +1,6 @@
+/// <summary>
+/// Error type with no members.
+/// </summary>
+public class QuaritoError
+{
+}
