@@ -11,7 +11,7 @@ public static class UIUtils
     /// Pushes DialogPopup onto Dialog_Container and returns the option at once; await
     /// option.WindowCreated to get the instance.
     /// </summary>
-    public static async UniTask<WindowOption> ShowPopupDialog(int priority)
+    public static async UniTask<WindowOption> ShowPopupDialog(int priority = 0)
     {
         var containerDialog = ModalContainer.Find("Dialog_Container");
         WindowOption option = new WindowOption("DialogPopup", true, priority, true);

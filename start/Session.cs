@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using StandIn;
 using UnityEngine;
 
@@ -22,6 +21,7 @@ namespace Start
         public static Session Boot(string dataFolder)
         {
             Player.Reset(dataFolder);
+            Host.Setup();
             var session = new Session();
             Player.Boot(FirstScene, typeof(Constant).Assembly);
             Player.Settle();
@@ -49,8 +49,28 @@ namespace Start
             switch (parts[0])
             {
                 case "screen":
-                    output.Write(Screen());
+                    output.Write(Ui.Screen());
                     break;
+                case "click":
+                    Ui.Click(Ui.Find(Arg(parts, "click PATH")));
+                    break;
+                case "toggle":
+                    Ui.Toggle(Ui.Find(Arg(parts, "toggle PATH")));
+                    break;
+                case "type":
+                {
+                    var args = Arg(parts, "type PATH TEXT").Split(' ', 2);
+                    Ui.Type(Ui.Find(args[0]), args.Length > 1 ? args[1] : "");
+                    break;
+                }
+                case "slide":
+                {
+                    var args = Arg(parts, "slide PATH VALUE").Split(' ', 2);
+                    if (args.Length < 2 || !float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
+                        throw new ArgumentException("slide PATH VALUE");
+                    Ui.Slide(Ui.Find(args[0]), value);
+                    break;
+                }
                 case "wait":
                     if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
                         throw new ArgumentException("wait SECONDS");
@@ -66,21 +86,7 @@ namespace Start
             Player.Settle();
         }
 
-        /// <summary>The active objects of each loaded scene, one a line, indented by hierarchy.</summary>
-        public string Screen()
-        {
-            var text = new StringWriter();
-            foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
-                Print(root.transform, 0, text);
-            text.WriteLine($"-- {UnityEngine.SceneManagement.SceneManager.GetActiveScene().name}, {Time.time:0.00}s");
-            return text.ToString();
-        }
-
-        static void Print(Transform t, int depth, TextWriter text)
-        {
-            text.WriteLine(new string(' ', depth * 2) + t.name);
-            foreach (Transform child in t)
-                if (child.gameObject.activeSelf) Print(child, depth + 1, text);
-        }
+        static string Arg(string[] parts, string usage) =>
+            parts.Length > 1 ? parts[1].Trim() : throw new ArgumentException(usage);
     }
 }

@@ -40,6 +40,7 @@ namespace StandIn
             Context.Clear();
             busy = 0;
             Time.Reset();
+            Keys.Reset();
             PlayerPrefs.Reload();
             Enter();
         }

@@ -1,0 +1,150 @@
+// The start's screen and touch (DESIGN.md, The screen and the touch): the active UI printed as text,
+// one line an element, and taps on elements found by path. Tests use the same calls.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityScreenNavigator.Runtime.Core.Shared;
+using UnityScreenNavigator.Runtime.Core.Shared.Views;
+
+namespace Start
+{
+    public static class Ui
+    {
+        // ---- the screen -----------------------------------------------------------------------
+
+        /// <summary>Every element that shows, indented under the elements and windows that hold it.</summary>
+        public static string Screen()
+        {
+            var text = new StringWriter();
+            foreach (var root in Roots()) Print(root.transform, 0, text);
+            return text.ToString();
+        }
+
+        static IEnumerable<GameObject> Roots() =>
+            UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null);
+
+        static void Print(Transform t, int depth, TextWriter text)
+        {
+            var go = t.gameObject;
+            if (!Shows(go)) return;
+            var line = Describe(go);
+            if (line != null) text.WriteLine(new string(' ', depth * 2) + line);
+            foreach (Transform child in t) Print(child, line != null ? depth + 1 : depth, text);
+        }
+
+        /// <summary>The element's line, or null for an object that is neither a window nor an element.</summary>
+        static string Describe(GameObject go)
+        {
+            string n = go.name;
+            if (go.GetComponent<Window>() != null || go.GetComponent<WindowContainer>() != null) return n + ":";
+            if (go.TryGetComponent<Button>(out var button) && button.enabled) return $"[{n}]" + (Takes(go, button) ? "" : " (off)");
+            if (go.TryGetComponent<Toggle>(out var toggle) && toggle.enabled) return $"[{(toggle.isOn ? "x" : " ")}] {n}" + (Takes(go, toggle) ? "" : " (off)");
+            if (go.TryGetComponent<Slider>(out var slider) && slider.enabled)
+                return string.Format(CultureInfo.InvariantCulture, "{0}: <{1:0.##} in {2:0.##}..{3:0.##}>", n, slider.value, slider.minValue, slider.maxValue);
+            if (go.TryGetComponent<TMP_InputField>(out var tmpInput) && tmpInput.enabled) return $"{n}: [{tmpInput.text}]";
+            if (go.TryGetComponent<InputField>(out var input) && input.enabled) return $"{n}: [{input.text}]";
+            if (go.TryGetComponent<TMP_Text>(out var tmp) && tmp.enabled && tmp.text.Length > 0) return $"{n}: \"{tmp.text}\"";
+            if (go.TryGetComponent<Text>(out var legacy) && legacy.enabled && legacy.text.Length > 0) return $"{n}: \"{legacy.text}\"";
+            if (go.TryGetComponent<Image>(out var image) && image.enabled && image.sprite != null) return $"{n} ({image.sprite.name})";
+            return null;
+        }
+
+        /// <summary>Active, and no CanvasGroup over it faded out.</summary>
+        public static bool Shows(GameObject go) => go.activeInHierarchy && Groups(go).All(g => g.alpha > 0f);
+
+        static bool Takes(GameObject go, Selectable control) => control.IsInteractable() && Groups(go).All(g => g.blocksRaycasts);
+
+        static IEnumerable<CanvasGroup> Groups(GameObject go)
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+                foreach (var g in t.GetComponents<CanvasGroup>().Where(g => g.enabled))
+                {
+                    yield return g;
+                    if (g.ignoreParentGroups) yield break;
+                }
+        }
+
+        // ---- the touch ------------------------------------------------------------------------
+
+        /// <summary>The element at PATH: names joined with '/', each later name below the one before; the topmost one that shows.</summary>
+        public static GameObject Find(string path)
+        {
+            var names = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+            var matches = Roots().SelectMany(r => Below(r.transform)).Where(t => t.name == names[^1] && Fits(t, names)).ToList();
+            if (matches.Count == 0) throw new ArgumentException($"no element {path}");
+            var shown = matches.LastOrDefault(t => Shows(t.gameObject));
+            if (shown == null) throw new ArgumentException($"{path} is not on screen");
+            return shown.gameObject;
+        }
+
+        static IEnumerable<Transform> Below(Transform t) => new[] { t }.Concat(t.Cast<Transform>().SelectMany(Below));
+
+        static bool Fits(Transform t, string[] names)
+        {
+            int i = names.Length - 2;
+            for (var p = t.parent; p != null && i >= 0; p = p.parent)
+                if (p.name == names[i]) i--;
+            return i < 0;
+        }
+
+        /// <summary>A tap: pointer down, up and click reach the nearest object up the hierarchy that handles each.</summary>
+        public static void Click(GameObject go)
+        {
+            if (Groups(go).Any(g => !g.blocksRaycasts)) throw new ArgumentException($"{go.name} does not take taps");
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go };
+            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+            if (!Send<IPointerClickHandler>(go, h => h.OnPointerClick(data))) throw new ArgumentException($"{go.name} takes no tap");
+        }
+
+        static bool Send<T>(GameObject go, Action<T> call) where T : class
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+            {
+                var handlers = t.GetComponents<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToList();
+                if (handlers.Count == 0) continue;
+                foreach (var h in handlers) call(h);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>Types into an input field: select, the text, then deselect (end of edit).</summary>
+        public static void Type(GameObject go, string text)
+        {
+            var data = new BaseEventData(EventSystem.current);
+            if (go.TryGetComponent<TMP_InputField>(out var tmp))
+            {
+                tmp.OnSelect(data);
+                tmp.text = text;
+                tmp.OnDeselect(data);
+            }
+            else if (go.TryGetComponent<InputField>(out var input))
+            {
+                input.OnSelect(data);
+                input.text = text;
+                input.OnDeselect(data);
+            }
+            else throw new ArgumentException($"{go.name} is not an input field");
+        }
+
+        public static void Toggle(GameObject go)
+        {
+            if (!go.TryGetComponent<Toggle>(out _)) throw new ArgumentException($"{go.name} is not a toggle");
+            Click(go);
+        }
+
+        public static void Slide(GameObject go, float value)
+        {
+            if (!go.TryGetComponent<Slider>(out var slider)) throw new ArgumentException($"{go.name} is not a slider");
+            if (!slider.IsInteractable()) throw new ArgumentException($"{go.name} is off");
+            slider.value = value;
+        }
+    }
+}
