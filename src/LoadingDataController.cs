@@ -73,7 +73,7 @@ public class LoadingDataController : MonoBehaviour
 
     private void OnDestroy()
     {
-        _logOutEventSO.RegisterEvent(ClearData);
+        _logOutEventSO.UnRegisterEvent(ClearData);
     }
 
 

@@ -37,7 +37,7 @@ public class MinionConfigDataLoader : ServerData<MinionServerConfigResponse>
             OnLoadServerDataSuccess(res);
         }, (error) =>
         {
-            OnLoadServerDataFail((Quarito.WSErrorCode)error.Code);
+            OnLoadServerDataFail((WSErrorCode)error.Code);
         });
     }
 }

@@ -1,17 +1,12 @@
-// Stand-in for UnityEngine.Resources (Unity engine): assets the host registered by path.
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Resources (Unity engine): the assets the host registered by path
+// (StandIn.Wiring.RegisterAsset).
 namespace UnityEngine
 {
     public static class Resources
     {
-        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        public static T Load<T>(string path) where T : Object => StandIn.Wiring.FindAsset(path) as T;
+        public static Object Load(string path) => StandIn.Wiring.FindAsset(path);
 
-        internal static void Register(string path, Object asset) => assets[path] = asset;
-        internal static void Clear() => assets.Clear();
-
-        public static T Load<T>(string path) where T : Object => assets.TryGetValue(path, out var a) ? a as T : null;
-        public static Object Load(string path) => assets.TryGetValue(path, out var a) ? a : null;
         public static AsyncOperation UnloadUnusedAssets()
         {
             var op = new AsyncOperation();

@@ -1,0 +1,10 @@
+using System;
+
+namespace Quarito.ThetaAuthAPI
+{
+    [Serializable]
+    public struct RefreshTokenRequestModel
+    {
+        public string refreshToken;
+    }
+}
