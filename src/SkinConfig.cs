@@ -6,7 +6,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Quantum;
 using UnityEngine.AddressableAssets;
-using GameFeatures.Common;
+using MinionData = GameFeatures.Common.MinionData;
 
 
 /// <summary>

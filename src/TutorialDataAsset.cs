@@ -127,7 +127,7 @@ public class TutorialDataAsset : LocalAndServerData<TutorialDataModel, TutorialS
                 List<TutorialBattleInfo> tempListMapId = new List<TutorialBattleInfo>();
                 for (int j = 0; j < res.tutorialInfo.listArrMapId[i].Count; j++) {
                     tempListMapId.Add(new TutorialBattleInfo() {
-                        mapId = 601,
+                        mapId = res.tutorialInfo.listArrMapId[i][j].mapId,
                         mapDifficulty = res.tutorialInfo.listArrMapId[i][j].mapDifficulty
                     });
                 }

@@ -3,6 +3,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Quarito.BuildSettings;
+using Quarito.Internal;
+using Quarito.ThetaAuthAPI;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -35,11 +42,15 @@ namespace Start
             ("OpenRewardScreen", "OpenRewardScreen"),
         };
 
-        /// <summary>Registers the scenes, prefabs and assets; the config assets load from the assets folder.</summary>
-        public static void Setup()
+        /// <summary>Registers the scenes, prefabs and assets; the config assets load from the assets folder, the services at serverUrl when given.</summary>
+        public static void Setup(string serverUrl)
         {
             Wiring.Reset();
             Wiring.AssetsFolder = AssetsFolder();
+            Wiring.IsChannel = IsChannel;
+            var settings = Wiring.Asset<HttpSettings>();
+            if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
+            Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
             Scenes.Register(Session.FirstScene, BuildFirstScene);
             Wiring.RegisterPrefab(AlertDialog.DialogKey, typeof(AlertDialog));
             foreach (var (key, typeName) in Windows)
@@ -50,6 +61,56 @@ namespace Start
             Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create(typeof(Constant).Assembly.GetType("DialogPopup"), "DialogPopup", parent).gameObject,
                 ("_btnLeft", "_canvasGroupTwoButton"), ("_btnRight", "_canvasGroupTwoButton"), ("_txtBtnLeft", "_btnLeft"), ("_txtBtnRight", "_btnRight"),
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
+        }
+
+        /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>
+        static bool IsChannel(Type type) =>
+            type.Name.Contains("GameEvent") || type.Name.EndsWith("EventSO") || type == typeof(BoolComp) || type == typeof(Vector2Comp) ||
+            type.Name == "CurrencyItemDataAsset" || IsTopic(type);
+
+        static bool IsTopic(Type type)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+                if (t.Name.StartsWith("TopicBase")) return true;
+            return false;
+        }
+
+        /// <summary>Moves every service address of the settings to the server's scheme, host and port.</summary>
+        static void PointAt(HttpSettings settings, Uri server)
+        {
+            string Move(string url)
+            {
+                if (string.IsNullOrEmpty(url)) return url;
+                var old = new Uri(url);
+                var scheme = old.Scheme.StartsWith("ws") ? (server.Scheme == "https" ? "wss" : "ws") : server.Scheme;
+                return new UriBuilder(old) { Scheme = scheme, Host = server.Host, Port = server.Port }.Uri.ToString().TrimEnd('/');
+            }
+            settings.ThetanRivalsServiceURL = Move(settings.ThetanRivalsServiceURL);
+            settings.DataServiceURL = Move(settings.DataServiceURL);
+            settings.LeaderBoardServiceURL = Move(settings.LeaderBoardServiceURL);
+            settings.RemoteServiceURL = Move(settings.RemoteServiceURL);
+            settings.AuthServiceURL = Move(settings.AuthServiceURL);
+            settings.AnalyticServiceURL = Move(settings.AnalyticServiceURL);
+            settings.WebSocketURL = Move(settings.WebSocketURL);
+            settings.IpLobby = server.Host;
+        }
+
+        /// <summary>
+        /// The stand-in server's own sign-in (the sign-in service is not rebuilt): when no token is
+        /// stored, signs the named player in and stores the tokens where the game keeps them.
+        /// </summary>
+        public static void SignIn(string player)
+        {
+            var tokens = Wiring.Asset<AccessTokenDataAsset>();
+            tokens.CheckAndLoadDataLocal();
+            if (tokens.IsTokenStringValid()) return;
+            using var client = new HttpClient();
+            var body = new StringContent(JsonConvert.SerializeObject(new { name = player }), Encoding.UTF8, "application/json");
+            var url = Wiring.Asset<HttpSettings>().AuthServiceURL + "/standin/signin";
+            var answer = Task.Run(() => client.PostAsync(url, body)).GetAwaiter().GetResult();
+            var text = Task.Run(() => answer.Content.ReadAsStringAsync()).GetAwaiter().GetResult();
+            if (!answer.IsSuccessStatusCode) throw new InvalidOperationException($"sign-in of {player} refused: {text}");
+            tokens.SetAccessToken(JsonConvert.DeserializeObject<TokenResponseModel>(text));
         }
 
         /// <summary>assets/ of the checkout: found upwards from the working folder or the program's folder.</summary>

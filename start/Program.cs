@@ -9,19 +9,24 @@ namespace Start
     {
         public static int Main(string[] args)
         {
-            string script = null, data = Path.Combine(Path.GetTempPath(), "game-standin");
+            var options = new Options();
+            string script = null;
             for (int i = 0; i < args.Length; i++)
             {
+                string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException($"{args[i]} needs a value");
                 switch (args[i])
                 {
-                    case "--script": script = args[++i]; break;
-                    case "--data": data = args[++i]; break;
+                    case "--script": script = Next(); break;
+                    case "--data": options.DataFolder = Next(); break;
+                    case "--server": options.ServerUrl = Next(); break;
+                    case "--player": options.Player = Next(); break;
                     default:
-                        Console.Error.WriteLine($"unknown option {args[i]}");
+                        Console.Error.WriteLine($"unknown option {args[i]}; options: --script FILE --data DIR --server URL --player NAME");
                         return 2;
                 }
             }
-            var session = Session.Boot(data);
+            options.DataFolder ??= Path.Combine(Path.GetTempPath(), "game-standin", options.Player ?? "default");
+            var session = Session.Boot(options);
             using var input = script == null ? Console.In : new StreamReader(script);
             return session.Run(input, Console.Out);
         }

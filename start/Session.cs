@@ -8,6 +8,14 @@ using UnityEngine;
 
 namespace Start
 {
+    /// <summary>How the start runs: the save folder, the stand-in server's address, the player to sign in.</summary>
+    public sealed class Options
+    {
+        public string DataFolder;
+        public string ServerUrl;
+        public string Player;
+    }
+
     public sealed class Session
     {
         /// <summary>The scene the game starts in.</summary>
@@ -17,11 +25,12 @@ namespace Start
 
         Session() => Player.QuitRequested += () => quit = true;
 
-        /// <summary>Resets the engine, runs [RuntimeInitializeOnLoadMethod]s and loads the first scene.</summary>
-        public static Session Boot(string dataFolder)
+        /// <summary>Resets the engine, wires the host's part, signs the player in, runs [RuntimeInitializeOnLoadMethod]s and loads the first scene.</summary>
+        public static Session Boot(Options options)
         {
-            Player.Reset(dataFolder);
-            Host.Setup();
+            Player.Reset(options.DataFolder);
+            Host.Setup(options.ServerUrl);
+            if (options.Player != null) Host.SignIn(options.Player);
             var session = new Session();
             Player.Boot(FirstScene, typeof(Constant).Assembly);
             Player.Settle();

@@ -74,6 +74,8 @@ namespace StandInServer
     {
         public ServerState State { get; }
         public Tokens Tokens { get; }
+        /// <summary>The game's WebSocket (/ws): connected players, rooms, pushes, the Game namespace's event handlers.</summary>
+        public SocketService Sockets { get; }
         public int Port { get; private set; }
         public string BaseUrl => "http://127.0.0.1:" + Port.ToString(CultureInfo.InvariantCulture);
         private WebApplication app;
@@ -83,6 +85,7 @@ namespace StandInServer
         {
             State = new ServerState(dataFile ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
             Tokens = new Tokens(State.Data.secret);
+            Sockets = new SocketService(State, Tokens);
         }
 
         /// <summary>Listens on 127.0.0.1 at the port (0: a free one) and returns the port.</summary>
@@ -93,13 +96,15 @@ namespace StandInServer
             builder.WebHost.ConfigureKestrel(options => options.Listen(IPAddress.Loopback, port));
             app = builder.Build();
             app.Use(WriteErrorBodies);
+            app.UseWebSockets();
             AuthService.Map(this);
             RivalsService.Map(this);
             AdminService.Map(this);
             DataService.Map(this);
             LeaderboardService.Map(this);
             AnalyticsService.Map(this);
-            app.StartAsync().GetAwaiter().GetResult();
+            Sockets.Map(app);
+            Task.Run(() => app.StartAsync()).GetAwaiter().GetResult();
             var address = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
             Port = new Uri(address).Port;
             return Port;
@@ -107,8 +112,8 @@ namespace StandInServer
 
         public void Stop()
         {
-            app?.StopAsync().GetAwaiter().GetResult();
-            app?.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            var running = app;
+            if (running != null) Task.Run(async () => { await running.StopAsync(); await running.DisposeAsync(); }).GetAwaiter().GetResult();
             app = null;
         }
 
@@ -142,6 +147,7 @@ namespace StandInServer
             string json;
             lock (State.Sync)
             {
+                State.Requests.Add(http.Request.Method + " " + http.Request.Path);
                 try
                 {
                     var call = new Call(http, State, body) { Player = Authenticate(http, access) };

@@ -21,6 +21,8 @@ namespace StandInServer
         public readonly Dictionary<string, string> Outbox = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         /// <summary>The analytics events accepted, in order.</summary>
         public readonly List<AnalyticEvent> Events = new List<AnalyticEvent>();
+        /// <summary>Every request served, as "METHOD /path", in order.</summary>
+        public readonly List<string> Requests = new List<string>();
         public readonly Random Random;
         private int nextId = 5000;
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using StandInServer;
 using Start;
 using Xunit;
 
@@ -7,16 +8,29 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Boots the game as the start does, in a fresh data folder, for one test.</summary>
+    /// <summary>Boots the game as the start does, in a fresh data folder, with or without the stand-in server running in-process.</summary>
     public abstract class GameTest : IDisposable
     {
         protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        protected readonly GameServer Server;
         protected readonly Session Session;
 
-        protected GameTest() => Session = Session.Boot(DataFolder);
+        protected GameTest() : this(false, null) { }
+
+        /// <summary>With a server; the player, when named, is signed in before the first scene.</summary>
+        protected GameTest(bool withServer, string player)
+        {
+            if (withServer)
+            {
+                Server = new GameServer();
+                Server.Start(0);
+            }
+            Session = Session.Boot(new Options { DataFolder = DataFolder, ServerUrl = Server?.BaseUrl, Player = player });
+        }
 
         public virtual void Dispose()
         {
+            Server?.Stop();
             try { Directory.Delete(DataFolder, true); } catch (IOException) { }
         }
     }

@@ -62,9 +62,27 @@ namespace StandIn
 
         public static bool Idle => starts.Count == 0 && !Scenes.HasPending;
 
+        static readonly List<WeakReference<UnityEngine.Object>> all = new List<WeakReference<UnityEngine.Object>>();
+
+        /// <summary>Keeps a weak handle on every engine object, so a reset can end them all, assets included.</summary>
+        public static void Track(UnityEngine.Object o)
+        {
+            lock (all)
+            {
+                if (all.Count > 4096) all.RemoveAll(w => !w.TryGetTarget(out _));
+                all.Add(new WeakReference<UnityEngine.Object>(o));
+            }
+        }
+
+        /// <summary>A new world: every object of the old one compares equal to null, as after a restart.</summary>
         public static void Reset()
         {
-            foreach (var go in Scenes.AllRoots()) go.MarkDestroyed();
+            lock (all)
+            {
+                foreach (var w in all)
+                    if (w.TryGetTarget(out var o)) o.MarkDestroyed();
+                all.Clear();
+            }
             live.Clear(); starts.Clear(); coroutines.Clear(); destroys.Clear();
             Scenes.Reset();
         }

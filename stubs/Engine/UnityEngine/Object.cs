@@ -15,6 +15,8 @@ namespace UnityEngine
         string objectName = "";
         bool destroyed;
 
+        public Object() => Loop.Track(this);
+
         internal bool IsDestroyed => destroyed;
         internal virtual void MarkDestroyed() => destroyed = true;
 
