@@ -161,6 +161,12 @@ namespace DG.Tweening
         internal static float Snap(float v, bool snapping) => snapping ? MathF.Round(v) : v;
     }
 
+    public static class DOTweenModuleAudio
+    {
+        public static Tweener DOFade(this AudioSource target, float endValue, float duration) =>
+            DOTween.Shortcut(target, () => target.volume, v => target.volume = v, Mathf.Clamp01(endValue), duration, DOTween.Lerp);
+    }
+
     public static class DOTweenModuleUI
     {
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>

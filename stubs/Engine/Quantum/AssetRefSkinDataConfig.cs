@@ -1,12 +1,14 @@
 // Stand-in for Quantum's generated AssetRefSkinDataConfig (the game's Quantum simulation code): the
-// serializable reference from a skin entry to its SkinDataConfig simulation asset. The skin config
-// only holds it; nothing here reads it.
+// serializable reference from a skin entry (and a player's RuntimePlayerDataComp) to its
+// SkinDataConfig simulation asset; the default Id is no skin.
 using System;
+using Newtonsoft.Json;
 
 namespace Quantum
 {
-    [Serializable]
+    [Serializable, JsonObject(MemberSerialization.Fields)]
     public struct AssetRefSkinDataConfig
     {
+        public AssetGuid Id;
     }
 }

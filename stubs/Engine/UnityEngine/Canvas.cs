@@ -31,5 +31,7 @@ namespace UnityEngine
         public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera") && c.enabled);
         public float orthographicSize { get; set; } = 5f;
         public float fieldOfView { get; set; } = 60f;
+        /// <summary>Where the camera renders: a texture, or the screen when null.</summary>
+        public RenderTexture targetTexture { get; set; }
     }
 }

@@ -22,6 +22,8 @@ namespace UnityEngine.SceneManagement
         public bool IsValid() => data != null && !data.unloaded;
         public int rootCount => data?.roots.Count ?? 0;
         public GameObject[] GetRootGameObjects() => data?.roots.ToArray() ?? Array.Empty<GameObject>();
+        /// <summary>The scene's physics world: the one the loaded scenes share.</summary>
+        public PhysicsScene GetPhysicsScene() => default;
 
         public bool Equals(Scene other) => data == other.data;
         public override bool Equals(object obj) => obj is Scene s && Equals(s);
