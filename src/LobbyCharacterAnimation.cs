@@ -1,7 +1,6 @@
 using System;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
-using Utils;
 
 /// <summary>
 /// Client-only view of a lobby character: drives Animator parameters and hides the first skin

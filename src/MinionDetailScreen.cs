@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityScreenNavigator.Runtime.Core.Screen;
+using Screen = UnityScreenNavigator.Runtime.Core.Screen.Screen;
 
 public class MinionDetailScreen : Screen
 {

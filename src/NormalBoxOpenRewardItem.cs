@@ -64,7 +64,7 @@ public class NormalBoxOpenRewardItem : OpenRewardItemBase<CosmeticProfileItemOpe
             ItemOpenRewardTypeConfig itemTypeConfig =
                 _listItemOpenRewardTypeConfig.Find((elem) => elem.itemType == _listRewardData[i].kind);
 
-            if (itemTypeConfig.itemType != RewardType.Profile)
+            if (itemTypeConfig.itemType != InventoryItemType.COSMETIC_PROFILE)
             {
                 await itemTypeConfig.openRewardItem.ShowItemReward(_listRewardData[i]);
             }

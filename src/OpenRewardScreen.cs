@@ -38,7 +38,7 @@ public class OpenRewardScreen : UnityScreenNavigator.Runtime.Core.Screen.Screen
 
             // Profile rewards are skipped here. Every other kind needs a config entry, because
             // Find returns null otherwise.
-            if (itemTypeConfig.itemType != RewardType.Profile)
+            if (itemTypeConfig.itemType != InventoryItemType.COSMETIC_PROFILE)
             {
                 await itemTypeConfig.openRewardItem.ShowItemReward(_listRewardData[i]);
             }

@@ -29,6 +29,17 @@ namespace Quarito.ThetaAuthAPI
             QuaritoUnityHttp.Instance.MakeAPI(rc, result, error);
         }
 
+        /// <summary>
+        /// Mails a verification code to the email; sent without the access token, since a player
+        /// who is not signed in asks for one too.
+        /// </summary>
+        public static void SendCode(string email, Action<object> result, Action<QuaritoResponseError> error)
+        {
+            var rc = new QuaritoRequestCommon(QuaritoUnityHttp.Settings.AuthServiceURL + "/code/send")
+                .Post(QuaritoRequestBody.From(new { email }));
+            QuaritoUnityHttp.Instance.MakeAPI(rc, result, error, AuthType.NONE);
+        }
+
         public static void LinkAccount(CreateAccountRequestModel request, Action<object> result,
             Action<QuaritoResponseError> error)
         {

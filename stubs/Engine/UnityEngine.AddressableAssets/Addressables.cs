@@ -20,6 +20,13 @@ namespace UnityEngine.AddressableAssets
             return Operations.Later(() => Resolve<TObject>(name));
         }
 
+        /// <summary>Fetches what the key's assets depend on; here everything is at hand, so it succeeds on a later frame.</summary>
+        public static AsyncOperationHandle DownloadDependenciesAsync(object key, bool autoReleaseHandle = false)
+        {
+            var name = KeyOf(key);
+            return Operations.Later(() => name);
+        }
+
         [Obsolete("We have added Async to the name of all asynchronous methods (UnityUpgradable) -> LoadAssetAsync(*)", false)]
         public static AsyncOperationHandle<TObject> LoadAsset<TObject>(object key) => LoadAssetAsync<TObject>(key);
 

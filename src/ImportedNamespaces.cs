@@ -1,0 +1,27 @@
+// These namespaces are imported by the game's files but no member of them is used; each holds one placeholder so the imports resolve.
+namespace GameFeatures.ReconnectGame { internal static class NamespaceMarker { } }
+namespace GameFeatures.Mint { internal static class NamespaceMarker { } }
+namespace GameFeatures.MinionCollection { internal static class NamespaceMarker { } }
+namespace GameFeatures.Login { internal static class NamespaceMarker { } }
+namespace GameFeatures.DailyReward { internal static class NamespaceMarker { } }
+namespace GameFeatures.Friend { internal static class NamespaceMarker { } }
+namespace GameFeatures.Party { internal static class NamespaceMarker { } }
+namespace GameFeatures.PlayerQualification { internal static class NamespaceMarker { } }
+namespace GameFeatures.Trophy { internal static class NamespaceMarker { } }
+namespace Quarito.Localization { internal static class NamespaceMarker { } }
+namespace Quarito.Sound { internal static class NamespaceMarker { } }
+namespace Quarito.MainLoader { internal static class NamespaceMarker { } }
+namespace Quarito.Serialization { internal static class NamespaceMarker { } }
+namespace Quarito.BackendServerCheckInput { internal static class NamespaceMarker { } }
+namespace Quarito.ThetaData { internal static class NamespaceMarker { } }
+namespace Quarito.Assets { internal static class NamespaceMarker { } }
+namespace Quarito.WebRequestService { internal static class NamespaceMarker { } }
+namespace MatchFound { internal static class NamespaceMarker { } }
+namespace DataTypeWrapper { internal static class NamespaceMarker { } }
+namespace ProjectRad { internal static class NamespaceMarker { } }
+namespace Services { internal static class NamespaceMarker { } }
+namespace MidaTra.Feature.PopupOffer.Scripts.Implementations.TextPackOffer { internal static class NamespaceMarker { } }
+namespace MidaTra.Runtime.Features.Common { internal static class NamespaceMarker { } }
+namespace Core.NetworkService { internal static class NamespaceMarker { } }
+namespace QuaritoService.Models { internal static class NamespaceMarker { } }
+namespace QuaritoService.UI { internal static class NamespaceMarker { } }

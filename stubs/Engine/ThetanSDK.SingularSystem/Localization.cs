@@ -1,0 +1,7 @@
+// Stand-in for the ThetanSDK.SingularSystem.Localization namespace (the localization part of the game
+// maker's ThetanSDK, which cannot be had): src imports it and uses nothing in it, so it holds only a
+// placeholder that gives the namespace a type.
+namespace ThetanSDK.SingularSystem.Localization
+{
+    internal static class LocalizationPlaceholder { }
+}
