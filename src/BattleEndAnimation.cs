@@ -221,7 +221,7 @@ public class BattleEndAnimation : MonoBehaviour
             var N = 8;
             // Players go to sides in blocks of four by index: 0-3 left, 4-7 right, 8-11 left, and
             // so on.
-            character.SetPlayerData(roomPlayerData, i % N < N / 2 ? CharacterBattleEnd.Side.LEFT : CharacterBattleEnd.Side.RIGHT);
+            character.SetPlayerData(roomPlayerData, i % N < N / 2 ? CharacterBattleEnd.Side.Left : CharacterBattleEnd.Side.Right);
             character.SetUI(roomPlayerData);
 
             if (roomPlayerData.playerData.userId == mainPlayerUserId)

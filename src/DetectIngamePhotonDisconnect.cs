@@ -1,3 +1,4 @@
+using Quantum;
 using Photon.Realtime;
 using System;
 using Cysharp.Threading.Tasks;

@@ -12,6 +12,12 @@ public enum LobbyState
     AT_HOME = 1 << 0,
     FINDING_MATCH = 1 << 1,
     MATCH_FOUND = 1 << 2,
+    SCENE_VIEW = 1 << 3,
+    IN_PARTY = 1 << 4,
+    NOT_IN_PARTY = 1 << 5,
+    // The home view's two modes under the names the jump button uses.
+    UI_VIEW = AT_HOME,
+    WALK_VIEW = SCENE_VIEW,
 }
 
 /// <summary>

@@ -30,7 +30,7 @@ public static class IngameUtils
     /// <summary>
     /// Only the first tracker with a non-empty list is counted; an empty or missing list gives 0.
     /// </summary>
-    public static unsafe int GetCurrentEliminatedPlayerCount(Frame f)
+    public static unsafe int GetCurrentEliminatedPlayerCount(this Frame f)
     {
         var playerFilter = f.Filter<ListPlayerEliminatedTrackComp>();
         

@@ -55,10 +55,3 @@ public class JumpBtnSwitchGameView : MonoBehaviour
         }
     }
 }
-
-public enum LobbyState
-{
-    UI_VIEW,
-    WALK_VIEW,
-    FINDING_MATCH
-}

@@ -284,7 +284,7 @@ public class MatchFoundDataAsset : LocalData<MatchFoundDataModel>
         ListGameId.Clear();
         Array.ForEach(listGameGet, (gameId) =>
         {
-            ListGameId.Add(gameId);
+            ListGameId.Add(new GameDataModel { mapId = gameId });
         });
 
         CurrentRound = 0;

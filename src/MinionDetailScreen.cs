@@ -1,3 +1,4 @@
+using Cysharp.Threading.Tasks;
 using GameFeatures.Common.MinionData;
 using TMPro;
 using UnityEngine;

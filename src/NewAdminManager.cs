@@ -553,10 +553,10 @@ public class NewAdminManager : MonoSingleton<NewAdminManager>
                 foreach (var itemModel in listItem)
                 {
                     cosmeticDataAsset.AddNewItem(new InventoryItemData(
-                        itemType: InventoryItemType.COSMETIC_ADD_IN,
-                        id: itemModel.type,
-                        quantity: 5,
-                        addDate: 0
+                        kind: InventoryItemType.COSMETIC_ADD_IN,
+                        type: itemModel.type,
+                        value: 5,
+                        decimals: 0
                     ));
                 }
             });

@@ -21,7 +21,7 @@ public class TeamIdentifyDisplay : QuantumCallbacks
             return;
         Frame f = game.Frames.Predicted;
         // Entities without BoolComp or TeamComp are skipped every frame until they have both.
-        if (!f.Unsafe.TryGetPointer(entityView.EntityRef, out BoolComp* isPlayer))
+        if (!f.Unsafe.TryGetPointer(entityView.EntityRef, out Quantum.BoolComp* isPlayer))
             return;
         if (!f.Unsafe.TryGetPointer(entityView.EntityRef, out TeamComp* teamComp))
             return;

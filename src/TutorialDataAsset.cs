@@ -84,7 +84,7 @@ public class TutorialDataAsset : LocalAndServerData<TutorialDataModel, TutorialS
     }
 
     //Complete ie. Step Done
-    public void OnCompleteStep(TutorialDataModel.TutorialStep nextStep, int nexSubType) {
+    public void OnCompleteStep(TutorialDataModel.TutorialStep nextStep, int nexSubType = 0) {
         // Progress only moves forward; completing an earlier or equal step leaves the saved state
         // and the local save untouched.
         if (IsPassStep(nextStep, nexSubType)) {

@@ -64,8 +64,8 @@ namespace API
     {
         public int id;
         public int heroTypeId;
-        public RarityHero heroRarity;
-        public RaritySkin skinRarity;
+        public GameFeatures.Common.MinionData.HeroRarity heroRarity;
+        public GameFeatures.Common.MinionData.SkinRarity skinRarity;
         public string imageAvatar;
         public string imageFull;
         public long cost;
@@ -75,7 +75,7 @@ namespace API
     [Serializable]
     public class HeroInfo
     {
-        public RarityHero rarity;
+        public GameFeatures.Common.MinionData.HeroRarity rarity;
         public HeroRole role;
         public int dmg;
         public int hp;

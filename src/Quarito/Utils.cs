@@ -14,6 +14,7 @@ namespace Quarito
     {
         private const string RANDOM_CHARS = "abcdefghijklmnopqrstuvwxyz0123456789";
         private static readonly string[] UNITS = { "", "K", "M", "B" };
+        private const int FIREBASE_VALUE_MAX_LENGTH = 100;
 
         public static int GetTimestampSecond()
         {
@@ -69,13 +70,65 @@ namespace Quarito
         /// <summary>
         /// Seconds as "mm:ss", or as plain seconds without the minutes.
         /// </summary>
-        public static string ToStringTime(int totalSeconds, bool isShowMinute)
+        public static string ToStringTime(this int totalSeconds, bool isShowMinute)
         {
             if (!isShowMinute)
             {
                 return totalSeconds.ToString(CultureInfo.InvariantCulture);
             }
             return $"{totalSeconds / 60:00}:{totalSeconds % 60:00}";
+        }
+
+        public static int FromSecondToMiliSecond(this float seconds)
+        {
+            return Mathf.RoundToInt(seconds * 1000f);
+        }
+
+        /// <summary>
+        /// The smallest whole number not below the value: 4.2 gives 5.
+        /// </summary>
+        public static int RoundToUpperInt(this float value)
+        {
+            return Mathf.CeilToInt(value);
+        }
+
+        /// <summary>
+        /// The horizontal part of a world vector, as x and z.
+        /// </summary>
+        public static Vector2 XZ(this Vector3 v)
+        {
+            return new Vector2(v.x, v.z);
+        }
+
+        /// <summary>
+        /// A horizontal vector back in world space: x, 0, y.
+        /// </summary>
+        public static Vector3 XOY(this Vector2 v)
+        {
+            return new Vector3(v.x, 0f, v.y);
+        }
+
+        public static void ForEach<T>(this T[] array, Action<T> action)
+        {
+            Array.ForEach(array, action);
+        }
+
+        public static bool IsNullOrEmpty<T>(this T[] array)
+        {
+            return array == null || array.Length == 0;
+        }
+
+        /// <summary>
+        /// An analytics parameter value as the analytics service takes it: at most 100 characters,
+        /// never null.
+        /// </summary>
+        public static string HandleStrFirebaseValue(this string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return string.Empty;
+            }
+            return value.Length > FIREBASE_VALUE_MAX_LENGTH ? value.Substring(0, FIREBASE_VALUE_MAX_LENGTH) : value;
         }
 
         public static string MergeString(params string[] parts)

@@ -8,6 +8,9 @@ namespace StandInServer
 {
     public static class AdminService
     {
+        /// <summary>The DEFAULT item type the admin panel sends for a crate of the evolve currency.</summary>
+        private const int EnhanceCrate = 1;
+
         public static void Map(GameServer server)
         {
             server.Map("POST", "/rivals/inventory/admin/send", Access.Admin, call =>
@@ -15,6 +18,11 @@ namespace StandInServer
                 var body = call.Body<JObject>();
                 var player = call.Target((string)body["userId"]);
                 var items = body["inventories"]?.ToObject<List<Item>>() ?? throw ServerState.Bad("inventories are needed");
+                foreach (var item in items.Where(i => i.kind == Kind.Default && i.type == EnhanceCrate))
+                {
+                    item.kind = Kind.Currency;
+                    item.type = call.State.Data.evolveCurrency;
+                }
                 foreach (var item in items)
                 {
                     bool known = item.kind == Kind.Minion ? call.State.FindSkin(item.type) != null : call.State.FindConfig(item.kind, item.type) != null;

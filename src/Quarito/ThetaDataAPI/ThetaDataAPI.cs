@@ -14,14 +14,14 @@ namespace Quarito.ThetaDataAPI
     /// Thin wrappers over backend endpoints; each builds a request and hands it to the shared HTTP
     /// client with the caller's success and error callbacks.
     /// </summary>
-    public static class ThetaDataAPI
+    public static partial class ThetaDataAPI
     {
         /// <summary>
         /// Admin endpoints pass AuthType.ADMIN, so they need admin credentials rather than the
         /// player's session.
         /// </summary>
         public static void AdminAddItemInventory(AdminAddItemInventoryRequest request,
-            Action<List<InventoryItemData>> result, Action<QuaritoResponseError> error)
+            Action<List<InventoryItemData>> result, Action<QuaritoResponseError> error = null)
         {
             var rc = new QuaritoRequestCommon(QuaritoUnityHttp.Settings.ThetanRivalsServiceURL + "/inventory/admin/send")
                 .Post(QuaritoRequestBody.From(request));

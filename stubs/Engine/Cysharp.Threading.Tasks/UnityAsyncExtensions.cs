@@ -15,6 +15,12 @@ namespace Cysharp.Threading.Tasks
         public static IUniTaskAsyncEnumerable<float> OnValueChangedAsAsyncEnumerable(this Slider slider) => new EventStream<float>(slider.onValueChanged);
         public static IUniTaskAsyncEnumerable<string> OnValueChangedAsAsyncEnumerable(this TMP_InputField inputField) => new EventStream<string>(inputField.onValueChanged);
         public static IUniTaskAsyncEnumerable<string> OnValueChangedAsAsyncEnumerable(this InputField inputField) => new EventStream<string>(inputField.onValueChanged);
+
+        /// <summary>Shows each value of the source in the text, until the text's object is destroyed.</summary>
+        public static void BindTo(this IUniTaskAsyncEnumerable<string> source, TMP_Text text, bool rebindOnError = true)
+        {
+            Linq.UniTaskAsyncEnumerable.Subscribe(source, value => { if (text != null) text.text = value; }, text.GetCancellationTokenOnDestroy());
+        }
     }
 
     /// <summary>The invocations of a UnityEvent, from the moment of enumeration; values are queued until read.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Canvas, CanvasGroup and Camera (Unity engine): what the UI reads of them.
+// Stand-in for UnityEngine.Canvas, CanvasGroup, Camera and RectTransformUtility (Unity engine): what the UI reads of them.
 // Nothing is rendered; a CanvasGroup's alpha and interactable decide what the screen shows and takes.
 using System.Linq;
 
@@ -33,5 +33,19 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         /// <summary>Where the camera renders: a texture, or the screen when null.</summary>
         public RenderTexture targetTexture { get; set; }
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>Screen points to a RectTransform's local space; screen space is the rect's parent space here.</summary>
+    public static class RectTransformUtility
+    {
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            var local = rect.InverseTransformPoint(new Vector3(screenPoint.x, screenPoint.y, 0f));
+            localPoint = new Vector2(local.x, local.y);
+            return true;
+        }
     }
 }

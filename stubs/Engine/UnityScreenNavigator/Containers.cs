@@ -41,8 +41,8 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
 
         public override void OnBackButtonPressed() => Pop(true).Forget();
 
-        /// <summary>Loads the window for the option's key on a later frame, creates it in this container, then runs its enter.</summary>
-        public async UniTask Push(WindowOption option)
+        /// <summary>Loads the window for the option's key on a later frame, creates it in this container, then runs its enter; gives the window.</summary>
+        public async UniTask<Window> Push(WindowOption option)
         {
             IsInTransition = true;
             try
@@ -62,7 +62,7 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
                 option.WindowCreated.Value = window;
 
                 await window.Initialize();
-                if (index != windows.Count - 1) return;
+                if (index != windows.Count - 1) return window;
                 if (below != null) await below.WillPushExit();
                 await window.WillPushEnter();
                 if (below != null)
@@ -77,6 +77,7 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
                     }
                 }
                 window.DidPushEnter();
+                return window;
             }
             finally { IsInTransition = false; }
         }
