@@ -16,6 +16,7 @@ public class LoadingScene : MonoSingleton<LoadingScene>
     [Header("Data")]
     [SerializeField] private AccessTokenDataAsset _accessTokenDataAsset;
     [SerializeField] private TutorialDataAsset _tutorialDataAsset;
+    [SerializeField] private PlayerDataAsset _mainPlayerData;
 
     [Header("Loading processes")]
     [SerializeField] private LoadingDataTriggerController _loadingDataTrigger;
@@ -71,30 +72,33 @@ public class LoadingScene : MonoSingleton<LoadingScene>
 
     /// <summary>
     /// Start-up: the data, then the login scene for a signed-out player, the tutorial for a new
-    /// one, or the home scene.
+    /// one (the tutorial scene not passed on this device and no battle played), or the home scene.
+    /// The token check is part of the data load; once it leaves no token, the rest of the data
+    /// (which needs one) is not waited for.
     /// </summary>
     private async UniTaskVoid LoadingStartGame()
     {
         var token = BeginLoading();
-        if (!await _loadingDataTrigger.StartProcess(_progressObject, token))
+        var loadingData = _loadingDataTrigger.StartProcess(_progressObject, token);
+        if (await UniTask.WaitUntil(_accessTokenDataAsset.IsDoneLoadData, cancellationToken: token).SuppressCancellationThrow())
         {
             return;
         }
 
-        LoadingProcessControllerBase next;
         if (!_accessTokenDataAsset.IsTokenStringValid())
         {
-            next = _loadingStartToLogin;
-        }
-        else if (!_tutorialDataAsset.IsPassStep(TutorialDataModel.TutorialStep.TutorialSceneDone))
-        {
-            next = _loadingToTutorial;
-        }
-        else
-        {
-            next = _loadingStartToHome;
+            await RunAndHide(_loadingStartToLogin, BeginLoading());
+            return;
         }
 
+        if (!await loadingData)
+        {
+            return;
+        }
+
+        var next = !_tutorialDataAsset.IsPassStep(TutorialDataModel.TutorialStep.TutorialSceneDone) && _mainPlayerData.BattleCount == 0
+            ? (LoadingProcessControllerBase)_loadingToTutorial
+            : _loadingStartToHome;
         await RunAndHide(next, token);
     }
 

@@ -4,15 +4,23 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Quarito.BuildSettings;
 using Quarito.Internal;
+using GameFeatures.Common.MinionData;
+using MidaTra.Runtime.Common.UI;
+using MidaTra.Runtime.Features.HomeMenu;
+using MidaTra.Runtime.Features.Minion;
+using MidaTra.Runtime.Features.Profile;
 using Quarito.ThetaAuthAPI;
+using Quarito.WebSocket;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Quarito.CodeGen.Addressables;
 using UnityScreenNavigator.Runtime.Core.Modal;
 using UnityScreenNavigator.Runtime.Core.Screen;
 using UnityScreenNavigator.Runtime.Core.Shared.Layers;
@@ -23,23 +31,39 @@ namespace Start
     public static class Host
     {
         /// <summary>Window keys the game pushes, and the window component each prefab holds.</summary>
-        static readonly (string key, string type)[] Windows =
+        static readonly (string key, Type type)[] Windows =
         {
-            ("DialogPopup", "DialogPopup"),
-            ("home_menu", "MidaTra.Runtime.Features.HomeMenu.HomeMenuScreen"),
-            ("character_selector", "MidaTra.Runtime.Features.Minion.MinionScreen"),
-            ("character_detail", "MinionDetailScreen"),
-            ("equip_cosmetic", "EquipCosmeticScreen"),
-            ("cosmetic_detail", "CosmeticDetailScreen"),
-            ("user_profile", "MidaTra.Runtime.Features.Profile.UserProfileScreen"),
-            ("change_name_profile", "MidaTra.Runtime.Features.Profile.ChangeNameProfile"),
-            ("HomeMenuPopup", "HomeMenuPopup"),
-            ("BetaNoticePopup", "BetaTestNoticePopup"),
-            ("PopupRating", "PURating"),
-            ("LeaderboardScreenPrefab", "LeaderboardScreen"),
-            ("RankingRewardScreenPrefab", "RankingRewardScreen"),
-            ("SettingScreenPrefab", "SettingScreen"),
-            ("OpenRewardScreen", "OpenRewardScreen"),
+            ("character_selector", typeof(MinionScreen)),
+            ("character_detail", typeof(MinionDetailScreen)),
+            ("equip_cosmetic", typeof(EquipCosmeticScreen)),
+            ("cosmetic_detail", typeof(Constant).Assembly.GetType("CosmeticDetailScreen")),
+            ("user_profile", typeof(UserProfileScreen)),
+            ("change_name_profile", typeof(ChangeNameProfile)),
+            ("HomeMenuPopup", typeof(HomeMenuPopup)),
+            ("BetaNoticePopup", typeof(BetaTestNoticePopup)),
+            ("PopupRating", typeof(PURating)),
+            ("LeaderboardScreenPrefab", typeof(LeaderboardScreen)),
+            ("RankingRewardScreenPrefab", typeof(RankingRewardScreen)),
+            ("SettingScreenPrefab", typeof(SettingScreen)),
+            ("OpenRewardScreen", typeof(OpenRewardScreen)),
+        };
+
+        /// <summary>The data assets the start-up loads, in LoadingDataController's order.</summary>
+        static readonly Type[] DataAssets =
+        {
+            typeof(AccessTokenDataAsset), typeof(DeviceDataAsset), typeof(RemoteDataAsset), typeof(SettingDataAsset),
+            typeof(PlayerDataAsset), typeof(TutorialDataAsset), typeof(InventoryConfigAsset), typeof(InventoryDataAsset),
+            typeof(CosmeticProfileConfigAsset), typeof(CosmeticProfileUserDataAsset), typeof(MinionConfigDataLoader),
+            typeof(MinionDataAsset), typeof(MinionDataUsingLoader), typeof(RankingRewardDataAsset), typeof(UserRankingRewardDataAsset),
+            typeof(RegionDataAsset), typeof(RarelyUsedDataAsset), typeof(ReviewInvitationDataAsset), typeof(LobbyDataAsset),
+            typeof(MatchFoundDataAsset),
+        };
+
+        /// <summary>The singletons others rely on, alive from the first scene on.</summary>
+        static readonly Type[] Services =
+        {
+            typeof(NetworkAvailabilityHandler), typeof(WebSocketInitializer), typeof(PartyService), typeof(FindMatchService),
+            typeof(MultipleDeviceLoginHandler), typeof(PhotonManager), typeof(ModelsSpawnerController),
         };
 
         /// <summary>Registers the scenes, prefabs and assets; the config assets load from the assets folder, the services at serverUrl when given.</summary>
@@ -48,17 +72,22 @@ namespace Start
             Wiring.Reset();
             Wiring.AssetsFolder = AssetsFolder();
             Wiring.IsChannel = IsChannel;
+            Wiring.Join("_syncDataEventSO", "syncDataEvent", "syncDataEventSO", "_syncDataEvent");
+            Wiring.Join("_logOutEventSO", "logOutEventSO");
+            Wiring.Join("Enhancer", "currencyUseForEvolve", "enhancerItemDataAsset");
+            Wiring.Share(typeof(ThetanAnalyticAsset), typeof(DalrevikAnalyticAsset));
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
             Scenes.Register(Session.FirstScene, BuildFirstScene);
             Wiring.RegisterPrefab(AlertDialog.DialogKey, typeof(AlertDialog));
-            foreach (var (key, typeName) in Windows)
-            {
-                var type = typeof(Constant).Assembly.GetType(typeName);
-                if (type != null) Wiring.RegisterPrefab(key, type);
-            }
-            Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create(typeof(Constant).Assembly.GetType("DialogPopup"), "DialogPopup", parent).gameObject,
+            Scenes.Register(Constant.SCENE_HOME, BuildHome);
+            Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
+            foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
+            Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
+            Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer, typeof(MenuHomeSkinControl));
+            Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer, typeof(MenuHomeSkinControl));
+            Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create<DialogPopup>("DialogPopup", parent).gameObject,
                 ("_btnLeft", "_canvasGroupTwoButton"), ("_btnRight", "_canvasGroupTwoButton"), ("_txtBtnLeft", "_btnLeft"), ("_txtBtnRight", "_btnRight"),
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
         }
@@ -123,21 +152,61 @@ namespace Start
             return null;
         }
 
-        /// <summary>The first scene: the UI root with the event system and the window containers, by layer.</summary>
+        /// <summary>
+        /// The first scene: the UI root with the event system and the window containers by layer,
+        /// the loading screen with its processes, the data loader with every data asset, and the
+        /// singletons; all made inactive, then woken together.
+        /// </summary>
         static void BuildFirstScene()
         {
+            var root = new GameObject("Game", typeof(RectTransform));
+            root.SetActive(false);
             var ui = new GameObject("UI", typeof(RectTransform));
-            ui.SetActive(false);
+            ui.transform.SetParent(root.transform, false);
             ui.AddComponent<Canvas>();
             ui.AddComponent<EventSystem>();
-            var layers = typeof(Constant).Assembly.GetType("MidaTra.Runtime.Common.UI.GlobalContainerLayerManager");
-            ui.AddComponent(layers ?? typeof(ContainerLayerManager));
+            ui.AddComponent<GlobalContainerLayerManager>();
             Container<ScreenContainer>(ui, "Main_Container", 0);
             Container<ScreenContainer>(ui, "OpenBox_Container", 1);
             Container<ModalContainer>(ui, "Modal_Container", 2);
             Container<ModalContainer>(ui, "Dialog_Container", 3);
-            ui.SetActive(true);
+            Nest(Wiring.Create<LoadingScene>("LoadingScene", ui.transform).gameObject, ("_progressObject", "_canvasGroupBG"));
+
+            var loader = Wiring.Create<LoadingDataController>("LoadingDataController", root.transform);
+            Set(loader, "dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
+            ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
+            foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
+
+            root.transform.SetParent(null);
+            UnityEngine.Object.DontDestroyOnLoad(root);
+            root.SetActive(true);
         }
+
+        /// <summary>The home scene: its controller, which pushes the home menu.</summary>
+        static void BuildHome() => Wiring.Create<HomeSceneController>("HomeSceneController");
+
+        /// <summary>The home menu prefab: the screen with the trophy road's rank and one text per currency.</summary>
+        static GameObject BuildHomeMenu(Transform parent)
+        {
+            var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
+            WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
+            Wiring.Create<HomeTrophySetup>("trophy", home.transform);
+            foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
+                Set(Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform), "currencyDataAsset",
+                    Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
+            return home.gameObject;
+        }
+
+        /// <summary>Points the window's hero previews at the container prefab that holds the hero's skin.</summary>
+        static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
+        {
+            foreach (var preview in window.GetComponentsInChildren<MinionUIInstantiator>(true)) Set(preview, "minionContainerAddrKey", container);
+            return window;
+        }
+
+        /// <summary>Sets a serialized field as the prefab holds it.</summary>
+        static void Set(object target, string field, object value) =>
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
         static void Container<T>(GameObject ui, string name, int sortOrder) where T : ContainerLayer
         {

@@ -20,8 +20,9 @@ namespace Start
                     case "--data": options.DataFolder = Next(); break;
                     case "--server": options.ServerUrl = Next(); break;
                     case "--player": options.Player = Next(); break;
+                    case "--signed-out": options.Player = null; break;
                     default:
-                        Console.Error.WriteLine($"unknown option {args[i]}; options: --script FILE --data DIR --server URL --player NAME");
+                        Console.Error.WriteLine($"unknown option {args[i]}; options: --script FILE --data DIR --server URL --player NAME --signed-out");
                         return 2;
                 }
             }

@@ -80,6 +80,10 @@ namespace Start
                     Ui.Slide(Ui.Find(args[0]), value);
                     break;
                 }
+                case "key":
+                    if (!Enum.TryParse<KeyCode>(Arg(parts, "key KEY"), out var key)) throw new ArgumentException($"no key {parts[1]}");
+                    Keys.Press(key);
+                    break;
                 case "wait":
                     if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
                         throw new ArgumentException("wait SECONDS");

@@ -18,10 +18,11 @@ namespace Start
     {
         // ---- the screen -----------------------------------------------------------------------
 
-        /// <summary>Every element that shows, indented under the elements and windows that hold it.</summary>
+        /// <summary>The active scene, then every element that shows, indented under the elements and windows that hold it.</summary>
         public static string Screen()
         {
             var text = new StringWriter();
+            text.WriteLine($"scene {UnityEngine.SceneManagement.SceneManager.GetActiveScene().name}");
             foreach (var root in Roots()) Print(root.transform, 0, text);
             return text.ToString();
         }

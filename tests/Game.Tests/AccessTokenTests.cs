@@ -23,11 +23,15 @@ namespace Game.Tests
             tokens.SetAccessToken(new TokenResponseModel { accessToken = pair.accessToken, refreshToken = pair.refreshToken });
         }
 
+        /// <summary>The token calls among the server's requests (the first scene's loads of other data go on beside them).</summary>
+        string[] AuthRequests() => Server.State.Requests.Where(r => r.Contains("/auth/")).ToArray();
+
         [Fact]
         public void TokenNearExpiryIsRefreshedAndARefusedOneSignsThePlayerOut()
         {
             Store(3600, 86400 * 30);
             string old = tokens.GetAccessToken();
+            loader.ClearData();
             loader.LoadData();
             Assert.True(Player.RunUntil(tokens.IsDoneLoadData, 10));
             Assert.Contains("POST /auth/token/refresh", Server.State.Requests);
@@ -38,7 +42,7 @@ namespace Game.Tests
             loader.ClearData();
             loader.LoadData();
             Assert.True(Player.RunUntil(tokens.IsDoneLoadData, 10));
-            Assert.Equal(new[] { "GET /auth/token/login" }, Server.State.Requests);
+            Assert.Equal(new[] { "GET /auth/token/login" }, AuthRequests());
             Assert.True(tokens.IsTokenStringValid());
 
             Store(-10, -10);
@@ -55,6 +59,7 @@ namespace Game.Tests
             string old = tokens.GetAccessToken();
             int port = Server.Port;
             Server.Stop();
+            loader.ClearData();
             loader.LoadData();
             Player.Wait(5f);
             Assert.False(tokens.IsDoneLoadData());
@@ -63,7 +68,7 @@ namespace Game.Tests
             Server.Start(port);
             loader.LoadData();
             Assert.True(Player.RunUntil(tokens.IsDoneLoadData, 10));
-            Assert.Equal(new[] { "POST /auth/token/refresh" }, Server.State.Requests);
+            Assert.Equal(new[] { "POST /auth/token/refresh" }, AuthRequests());
         }
     }
 }

@@ -371,6 +371,7 @@ namespace MidaTra.Runtime.Features.HomeMenu
                 if (!await isCanFindMatchTask.Task)
                 {
                     playButton.interactable = true;
+                    btnCancelFindMatch.enabled = true;
                     return;
                 }
 
@@ -405,6 +406,7 @@ namespace MidaTra.Runtime.Features.HomeMenu
                 await UniTask.Delay(2000);
 
                 playButton.interactable = true;
+                btnCancelFindMatch.enabled = true;
                 
                 var prePopup = await UIUtils.ShowPopupDialog();
                 ((await prePopup.WindowCreated.WaitAsync()) as DialogPopup)
