@@ -33,7 +33,7 @@ public abstract class CachedServerData<T> : DataAsset, ILocalLoadAndSavable, ISe
     /// </summary>
     public void CheckAndLoadDataServer(bool force = false)
     {
-        if (ServerDataLoader.IsLoadingServer || (ServerDataLoader.IsDoneLoadServer && !force))
+        if (ServerDataLoader.IsLoadingServer && !force)
         {
             return;
         }

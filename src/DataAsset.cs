@@ -35,7 +35,8 @@ public interface ILocalLoadAndSavable
 public interface IServerDataLoadable
 {
     /// <summary>
-    /// Loads from the server unless the data is loaded or loading; force loads it again.
+    /// Asks the server again (each start-up and sync reloads the data); a load in progress is
+    /// kept unless forced.
     /// </summary>
     void CheckAndLoadDataServer(bool force = false);
 }

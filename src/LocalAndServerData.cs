@@ -52,17 +52,15 @@ public abstract class LocalAndServerData<TLocal, TServer> : DataAsset, ILocalLoa
 
     public void CheckAndLoadDataLocal()
     {
-        dataModel = CreateDefault();
-        if (LocalSave.TryLoad(LocalSaveKey, out LocalAndServerDataModel<TLocal, TServer> saved))
-        {
-            dataModel.localDataModel = saved.localDataModel;
-        }
+        dataModel.localDataModel = LocalSave.TryLoad(LocalSaveKey, out LocalAndServerDataModel<TLocal, TServer> saved)
+            ? saved.localDataModel
+            : DataCreatorUtils.CreateDefaultInstance<TLocal>();
         isDoneLoadLocal = true;
     }
 
     public void CheckAndLoadDataServer(bool force = false)
     {
-        if (ServerDataLoader.IsLoadingServer || (ServerDataLoader.IsDoneLoadServer && !force))
+        if (ServerDataLoader.IsLoadingServer && !force)
         {
             return;
         }

@@ -21,7 +21,7 @@ public abstract class ServerData<T> : DataAsset, IServerDataLoadable where T : s
 
     public void CheckAndLoadDataServer(bool force = false)
     {
-        if (ServerDataLoader.IsLoadingServer || (ServerDataLoader.IsDoneLoadServer && !force))
+        if (ServerDataLoader.IsLoadingServer && !force)
         {
             return;
         }

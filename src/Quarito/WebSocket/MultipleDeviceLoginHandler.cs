@@ -20,6 +20,7 @@ namespace Quarito.WebSocket
         private const string Event = "DisconnectPrevDevice";
         protected override void Awake()
         {
+            base.Awake();
             // Registration waits for each finished connection because RegisterEvent does nothing
             // without a game namespace.
             MonoSingleton<WebSocketInitializer>.Instance.OnDoneMakeConnection += OnConnected;

@@ -2,7 +2,8 @@
 // state and reconnection. It talks to the stand-in server's /ws over a real loopback WebSocket (see
 // Connection.cs and Envelope.cs). The socket runs on background tasks; every callback (State, Error,
 // Closed, events, handlers, ask answers) is posted to the frame loop (StandIn.Player.Post). A dial, an
-// ask in flight and a reconnection keep the loop in real time (Player.BeginBusy); an idle socket does not.
+// ask in flight and a reconnection's dial keep the loop in real time (Player.BeginBusy); an idle socket and the wait between
+// redials (on the loop's clock) do not.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -136,15 +137,15 @@ namespace NeffosCSharp
                 return;
             }
             Player.Post(() => State.Set(NeffosClientState.Reconnecting));
-            Player.BeginBusy();
             var token = life.Token;
             Task.Run(async () =>
             {
                 string last = reason;
                 for (int i = 0; i < options.ReconnectAttempts && !token.IsCancellationRequested; i++)
                 {
-                    try { await Task.Delay(TimeSpan.FromSeconds(Math.Max(0f, options.ReconnectEvery)), token).ConfigureAwait(false); }
+                    try { await LoopDelay(options.ReconnectEvery, token).ConfigureAwait(false); }
                     catch (OperationCanceledException) { break; }
+                    Player.BeginBusy();
                     try
                     {
                         var socket = await Open().ConfigureAwait(false);
@@ -160,14 +161,30 @@ namespace NeffosCSharp
                         });
                         return;
                     }
-                    catch (Exception e) { last = e.Message; failure = true; }
+                    catch (Exception e) { last = e.Message; failure = true; Connection.EndBusy(); }
                 }
                 Player.Post(() =>
                 {
-                    Connection.EndBusy();
                     if (!finished) End(code, "reconnecting failed: " + last, failure);
                 });
             });
+        }
+
+        /// <summary>Completes after that much simulated time (the frame loop's clock).</summary>
+        static Task LoopDelay(float seconds, CancellationToken token)
+        {
+            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Player.Post(() =>
+            {
+                float until = UnityEngine.Time.time + seconds;
+                Player.Schedule(() =>
+                {
+                    if (token.IsCancellationRequested) done.TrySetCanceled();
+                    else if (UnityEngine.Time.time >= until) done.TrySetResult(true);
+                    return !done.Task.IsCompleted;
+                });
+            });
+            return done.Task;
         }
 
         void End(ushort code, string reason, bool failure)

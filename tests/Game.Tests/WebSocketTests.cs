@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.WebSockets;
+using System.Threading;
+using MidaTra.Runtime.Features.HomeMenu;
+using Quarito.BuildSettings;
+using Quarito.WebSocket;
+using StandIn;
+using Start;
+using UnityScreenNavigator.Runtime.Core.Screen;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The game's socket: log-in and the waiting room, the redial after a drop, a second device of the same player.</summary>
+    public class WebSocketTests : GameTest
+    {
+        const string Alice = "u1001";
+
+        public WebSocketTests() : base(true, "alice") =>
+            Assert.True(Player.RunUntil(() => ScreenContainer.Find("Main_Container")?.Current is HomeMenuScreen && !LoadingScene.Instance.IsLoading, 30));
+
+        static WebSocketInitializer Socket => WebSocketInitializer.Instance;
+
+        static bool NetworkLost => NetworkAvailabilityHandler.Instance.NetworkState == NetworkAvailabilityHandler.NetworkStateEnum.DISCONNECTED;
+
+        [Fact]
+        public void StartUpLogsInOnTheSocketAndJoinsTheWaitingRoom()
+        {
+            Assert.True(Socket.IsConnected);
+            Assert.Contains(Server.Sockets.Received, call => call.Event == "Login" && call.IsAsk && call.UserId == Alice);
+            Assert.Contains(Server.Sockets.RoomsOf(Alice), room => room.StartsWith("W-"));
+            Assert.True(PartyService.Instance.IsJoinWaitingRoom);
+        }
+
+        [Fact]
+        public void ADroppedSocketIsRedialledAndAfterTheLastRetryTheLostConnectionDialogShows()
+        {
+            Server.Sockets.Close(Alice);
+            Assert.True(Player.RunUntil(() => Server.Sockets.Connections(Alice) == 1 && Socket.IsConnected, 10));
+            Assert.False(NetworkLost);
+
+            Server.Stop();
+            Assert.True(Player.RunUntil(() => Ui.Screen().Contains("Connection Lost"), 30));
+            Assert.True(NetworkLost);
+            Assert.False(Socket.IsConnected);
+        }
+
+        [Fact]
+        public void ASecondDeviceOfTheSamePlayerMakesTheFirstShowLoggedInElsewhere()
+        {
+            using var other = new ClientWebSocket();
+            other.Options.SetRequestHeader("Authorization", "Bearer " + Wiring.Asset<AccessTokenDataAsset>().GetAccessToken());
+            other.ConnectAsync(new Uri(Wiring.Asset<HttpSettings>().WebSocketURL), CancellationToken.None).Wait();
+
+            Assert.True(Player.RunUntil(() => Ui.Screen().Contains("You have logged in on another device"), 10));
+            Assert.True(NetworkLost);
+            Assert.True(Player.RunUntil(() => !Socket.IsConnected, 5));
+
+            Session.Execute("click AlertDialog/ok", TextWriter.Null);
+            Assert.True(Player.RunUntil(() => Socket.IsConnected && !LoadingScene.Instance.IsLoading, 30));
+            Assert.False(NetworkLost);
+        }
+    }
+}
