@@ -117,8 +117,12 @@ namespace StandIn
         /// <summary>Sends OnApplicationPause to every live behaviour.</summary>
         public static void Pause(bool paused) => Loop.Send(MessageKind.OnApplicationPause, paused);
 
-        /// <summary>Sends OnApplicationQuit to every live behaviour.</summary>
-        public static void Quit() => Loop.Send(MessageKind.OnApplicationQuit);
+        /// <summary>Sends OnApplicationQuit to every live behaviour, then destroys every object, as Unity does when the app ends.</summary>
+        public static void Quit()
+        {
+            Loop.Send(MessageKind.OnApplicationQuit);
+            foreach (var root in Scenes.AllRoots()) root.DestroyTree();
+        }
 
         internal static void RequestQuit() => QuitRequested?.Invoke();
         internal static void OpenUrl(string url) => UrlOpened?.Invoke(url);
