@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -173,7 +172,7 @@ namespace Start
             Nest(Wiring.Create<LoadingScene>("LoadingScene", ui.transform).gameObject, ("_progressObject", "_canvasGroupBG"));
 
             var loader = Wiring.Create<LoadingDataController>("LoadingDataController", root.transform);
-            Set(loader, "dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
+            loader.Set("dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
 
@@ -192,21 +191,17 @@ namespace Start
             WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
             Wiring.Create<HomeTrophySetup>("trophy", home.transform);
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
-                Set(Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform), "currencyDataAsset",
-                    Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
+                Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
+                    .Set("currencyDataAsset", Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
             return home.gameObject;
         }
 
         /// <summary>Points the window's hero previews at the container prefab that holds the hero's skin.</summary>
         static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
         {
-            foreach (var preview in window.GetComponentsInChildren<MinionUIInstantiator>(true)) Set(preview, "minionContainerAddrKey", container);
+            foreach (var preview in window.GetComponentsInChildren<MinionUIInstantiator>(true)) preview.Set("minionContainerAddrKey", container);
             return window;
         }
-
-        /// <summary>Sets a serialized field as the prefab holds it.</summary>
-        static void Set(object target, string field, object value) =>
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
         static void Container<T>(GameObject ui, string name, int sortOrder) where T : ContainerLayer
         {

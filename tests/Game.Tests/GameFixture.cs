@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using MidaTra.Runtime.Features.HomeMenu;
 using StandInServer;
 using Start;
+using UnityScreenNavigator.Runtime.Core.Screen;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -27,6 +29,10 @@ namespace Game.Tests
             }
             Session = Session.Boot(new Options { DataFolder = DataFolder, ServerUrl = Server?.BaseUrl, Player = player });
         }
+
+        /// <summary>The home menu on top of the main container, with no load running.</summary>
+        protected static bool AtHome() =>
+            ScreenContainer.Find("Main_Container")?.Current is HomeMenuScreen && !LoadingScene.Instance.IsLoading;
 
         public virtual void Dispose()
         {

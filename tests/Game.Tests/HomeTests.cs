@@ -19,8 +19,6 @@ namespace Game.Tests
 
         static ScreenContainer Main => ScreenContainer.Find("Main_Container");
 
-        static bool AtHome() => Main?.Current is HomeMenuScreen && !LoadingScene.Instance.IsLoading;
-
         static string Text(string path) => Ui.Find(path).GetComponent<TMP_Text>().text;
 
         [Fact]

@@ -1,14 +1,11 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net.WebSockets;
 using System.Threading;
-using MidaTra.Runtime.Features.HomeMenu;
 using Quarito.BuildSettings;
 using Quarito.WebSocket;
 using StandIn;
 using Start;
-using UnityScreenNavigator.Runtime.Core.Screen;
 using Xunit;
 
 namespace Game.Tests
@@ -19,7 +16,7 @@ namespace Game.Tests
         const string Alice = "u1001";
 
         public WebSocketTests() : base(true, "alice") =>
-            Assert.True(Player.RunUntil(() => ScreenContainer.Find("Main_Container")?.Current is HomeMenuScreen && !LoadingScene.Instance.IsLoading, 30));
+            Assert.True(Player.RunUntil(AtHome, 30));
 
         static WebSocketInitializer Socket => WebSocketInitializer.Instance;
 
