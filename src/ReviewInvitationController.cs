@@ -21,6 +21,7 @@ public class ReviewInvitationController : MonoBehaviour
         reviewInviteLocalData.CheckAndLoadDataLocal();
 
 		bool returnHomeFromBattleEnd = _boolCompReturnHomeFromBattleEnd.Value;
+		if (returnHomeFromBattleEnd) CheckShowPopupRating();
 	}
 
 	/// <summary>

@@ -174,9 +174,9 @@ public class SoundManager : MonoBehaviour
 
         if (isFade)
         {
-            // This fade is not stored in bgmFadeTween, so a later play call cannot kill it and its
-            // OnComplete may still stop the new music.
-            musicSource.DOFade(0, bgmFadeTime).SetEase(Ease.Linear)
+            // Kept in bgmFadeTween, so a later play call kills it before its OnComplete can stop the
+            // new music.
+            bgmFadeTween = musicSource.DOFade(0, bgmFadeTime).SetEase(Ease.Linear)
                 .OnComplete(() => musicSource.Stop());
         }
         else
@@ -197,7 +197,7 @@ public class SoundManager : MonoBehaviour
 
         if (isFade)
         {
-            musicSource.DOFade(0, bgmFadeTime).SetEase(Ease.Linear)
+            bgmFadeTween = musicSource.DOFade(0, bgmFadeTime).SetEase(Ease.Linear)
                 .OnComplete(() => musicSource.Pause());
         }
         else

@@ -17,8 +17,11 @@ using MidaTra.Runtime.Features.Profile;
 using Quarito.ThetaAuthAPI;
 using Quarito.WebSocket;
 using StandIn;
+using UnityEditor.Events;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Quarito.CodeGen.Addressables;
 using UnityScreenNavigator.Runtime.Core.Modal;
 using UnityScreenNavigator.Runtime.Core.Screen;
@@ -38,12 +41,11 @@ namespace Start
             ("cosmetic_detail", typeof(Constant).Assembly.GetType("CosmeticDetailScreen")),
             ("user_profile", typeof(UserProfileScreen)),
             ("change_name_profile", typeof(ChangeNameProfile)),
+            ("change_avatar_accessories", typeof(ChangeAvatarAccessories)),
             ("HomeMenuPopup", typeof(HomeMenuPopup)),
             ("BetaNoticePopup", typeof(BetaTestNoticePopup)),
-            ("PopupRating", typeof(PURating)),
             ("LeaderboardScreenPrefab", typeof(LeaderboardScreen)),
             ("RankingRewardScreenPrefab", typeof(RankingRewardScreen)),
-            ("SettingScreenPrefab", typeof(SettingScreen)),
             ("OpenRewardScreen", typeof(OpenRewardScreen)),
         };
 
@@ -75,6 +77,8 @@ namespace Start
             Wiring.Join("_logOutEventSO", "logOutEventSO");
             Wiring.Join("Enhancer", "currencyUseForEvolve", "enhancerItemDataAsset");
             Wiring.Share(typeof(ThetanAnalyticAsset), typeof(DalrevikAnalyticAsset));
+            Wiring.Join("_returnHomeFromBattleEnd", "_returnHomeFromBattleEndSO", "_boolCompReturnHomeFromBattleEnd");
+            Wiring.Join("Home_SoundGameEventSO", "soundGameEvent", "sfxEventSO");
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
@@ -84,6 +88,8 @@ namespace Start
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
             Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
+            Wiring.RegisterPrefab("SettingScreenPrefab", BuildSettings);
+            Wiring.RegisterPrefab("PopupRating", BuildRating);
             Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer, typeof(MenuHomeSkinControl));
             Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer, typeof(MenuHomeSkinControl));
             Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create<DialogPopup>("DialogPopup", parent).gameObject,
@@ -175,14 +181,76 @@ namespace Start
             loader.Set("dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
+            BuildHomeSound(root.transform);
 
             root.transform.SetParent(null);
             UnityEngine.Object.DontDestroyOnLoad(root);
             root.SetActive(true);
         }
 
-        /// <summary>The home scene: its controller, which pushes the home menu.</summary>
-        static void BuildHome() => Wiring.Create<HomeSceneController>("HomeSceneController");
+        /// <summary>The home scene: its controller, which pushes the home menu; the rating invitation and the reset of the back-from-battle-end flag.</summary>
+        static void BuildHome()
+        {
+            Wiring.Create<HomeSceneController>("HomeSceneController");
+            var rating = new GameObject("ReviewInvitation");
+            rating.SetActive(false);
+            Wiring.Create<ReviewInvitationController>("ReviewInvitationController", rating.transform)
+                .Set("minBattle", 3).Set("intervalBattle", 5).Set("maxInviteCount", 3);
+            Wiring.Create<ResetReturnHomeFromBattleEnd>("ResetReturnHomeFromBattleEnd", rating.transform);
+            rating.SetActive(true);
+        }
+
+        /// <summary>The menu's sound manager: the home music on its looping source, and the listeners that hand the home's sound events to it.</summary>
+        static void BuildHomeSound(Transform parent)
+        {
+            var manager = Wiring.Create<SoundManager>("MenuHomeSoundManager", parent);
+            var music = manager.GetComponentsInChildren<AudioSource>(true).First(s => s.name == "musicSource");
+            music.clip = new AudioClip { name = "HomeBGM" };
+            music.loop = true;
+            void Listen<T>(Type listener, Type channel, string name, UnityEvent<T> response, UnityAction<T> call)
+            {
+                UnityEventTools.AddPersistentListener(response, call);
+                Wiring.Create(listener, listener.Name, manager.transform).Set("GameEvent", Wiring.Channel(channel, name)).Set("UnityEventResponse", response);
+            }
+            Listen(typeof(PlayBGMGameEventSOListener), typeof(PlayBGMGameEventSO), "playHomeBGMEvent", new UnityEvent<bool>(), manager.PlayMusicLoop);
+            Listen(typeof(StopBGMGameEventSOListener), typeof(StopBGMGameEventSO), "stopHomeBGMEvent", new UnityEvent<bool>(), manager.StopMusic);
+            Listen(typeof(SoundGameEventSOListener), typeof(SoundGameEventSO), "Home_SoundGameEventSO", new SoundEvent(), manager.PlaySoundEffect);
+        }
+
+        /// <summary>The settings screen: the privacy link, the sound panel with its 0..100 sliders, the account panel with its email and guest views and the closed email-link panel.</summary>
+        static GameObject BuildSettings(Transform parent)
+        {
+            var screen = Wiring.Create<SettingScreen>("SettingScreenPrefab", parent);
+            Wiring.Create<SettingScreenBtns>("SettingScreenBtns", screen.transform);
+            foreach (var slider in Wiring.Create<SoundSettingPanelController>("SoundSettingPanel", screen.transform).GetComponentsInChildren<TrailSlider>(true))
+            {
+                slider.maxValue = 100;
+                slider.wholeNumbers = true;
+            }
+            var account = Wiring.Create<AccountSettingPanelManager>("AccountSettingPanel", screen.transform);
+            Nest(account.gameObject, ("_btnLogOutQuaritoId", "_objConnectedQuaritoId"), ("_txtEmail", "_objConnectedQuaritoId"),
+                ("_btnLogInQuaritoId", "_objGuestAccount"), ("_btnLogOutGuestQuaritoId", "_objGuestAccount"));
+            account.GetComponentInChildren<PURegisterAccountSetting>(true).gameObject.SetActive(false);
+            return screen.gameObject;
+        }
+
+        /// <summary>The rating popup: five stars, each over its grey cover, the send and close buttons.</summary>
+        static GameObject BuildRating(Transform parent)
+        {
+            var popup = Wiring.Create<PURating>("PopupRating", parent);
+            var stars = new Button[5];
+            var grey = new GameObject[5];
+            for (int i = 0; i < stars.Length; i++)
+            {
+                stars[i] = Wiring.Create<Button>("star" + (i + 1), popup.transform);
+                grey[i] = new GameObject("grey");
+                grey[i].transform.SetParent(stars[i].transform, false);
+            }
+            popup.Set("ratingStarsButtons", stars).Set("greyStars", grey);
+            UnityEventTools.AddPersistentListener(Wiring.Create<Button>("sendButton", popup.transform).onClick, popup.OnClickSend);
+            UnityEventTools.AddPersistentListener(Wiring.Create<Button>("closeButton", popup.transform).onClick, popup.ClosePopup);
+            return popup.gameObject;
+        }
 
         /// <summary>The home menu prefab: the screen with the trophy road's rank and one text per currency.</summary>
         static GameObject BuildHomeMenu(Transform parent)

@@ -1,6 +1,7 @@
 // The start's session: boots the game as Unity would, then runs the touch commands of DESIGN.md one by
 // one, letting the frame loop settle after each. Tests boot and drive the game through it the same way.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using StandIn;
@@ -23,7 +24,16 @@ namespace Start
 
         bool quit;
 
-        Session() => Player.QuitRequested += () => quit = true;
+        /// <summary>What the host saw happen (URLs opened, sounds started), in order; each is printed once, after the command in which it happened.</summary>
+        public readonly List<string> HostEvents = new List<string>();
+        int printed;
+
+        Session()
+        {
+            Player.QuitRequested += () => quit = true;
+            Player.UrlOpened += url => HostEvents.Add("open url " + url);
+            Player.SoundPlayed += (source, clip) => HostEvents.Add($"play {clip.name} on {source.name}");
+        }
 
         /// <summary>Resets the engine, wires the host's part, signs the player in, runs [RuntimeInitializeOnLoadMethod]s and loads the first scene.</summary>
         public static Session Boot(Options options)
@@ -97,6 +107,7 @@ namespace Start
                     throw new ArgumentException($"unknown command: {parts[0]}");
             }
             Player.Settle();
+            for (; printed < HostEvents.Count; printed++) output.WriteLine("> " + HostEvents[printed]);
         }
 
         static string Arg(string[] parts, string usage) =>

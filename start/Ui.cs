@@ -145,7 +145,11 @@ namespace Start
         {
             if (!go.TryGetComponent<Slider>(out var slider)) throw new ArgumentException($"{go.name} is not a slider");
             if (!slider.IsInteractable()) throw new ArgumentException($"{go.name} is off");
+            // A drag: press, move to the value, release.
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go };
+            slider.OnPointerDown(data);
             slider.value = value;
+            slider.OnPointerUp(data);
         }
     }
 }

@@ -24,6 +24,9 @@ namespace StandIn
         public static event Action QuitRequested;
         public static event Action<string> UrlOpened;
 
+        /// <summary>A clip an AudioSource starts (Play or PlayOneShot), as the host hears it.</summary>
+        public static event Action<AudioSource, AudioClip> SoundPlayed;
+
         /// <summary>Where Debug writes; the default is standard error.</summary>
         public static Action<LogType, string> LogSink = (type, text) => Console.Error.WriteLine($"[{type}] {text}");
 
@@ -126,6 +129,7 @@ namespace StandIn
 
         internal static void RequestQuit() => QuitRequested?.Invoke();
         internal static void OpenUrl(string url) => UrlOpened?.Invoke(url);
+        internal static void PlaySound(AudioSource source, AudioClip clip) => SoundPlayed?.Invoke(source, clip);
         internal static bool OnLoopThread => Thread.CurrentThread == loopThread;
 
         static void Enter()

@@ -1,6 +1,7 @@
 // Stand-in for Unity's audio components (Unity engine): AudioClip, AudioSource and AudioListener.
 // Nothing is heard: a source plays a clip for the clip's length in simulated unscaled time (forever
-// when it loops), and its settings are stored and read back.
+// when it loops), tells the host what it starts (StandIn.Player.SoundPlayed), and its settings are
+// stored and read back.
 using UnityEngine.Audio;
 
 namespace UnityEngine
@@ -68,6 +69,7 @@ namespace UnityEngine
             Seek(playing && paused ? pausedPosition : 0f);
             playing = true;
             paused = false;
+            StandIn.Player.PlaySound(this, m_AudioClip);
         }
 
         /// <summary>Plays a clip once beside the main clip, at this source's settings.</summary>
@@ -76,6 +78,7 @@ namespace UnityEngine
             if (clip == null || !CanPlay) return;
             float end = Time.unscaledTime + Duration(clip.length);
             if (end > oneShotsEndAt) oneShotsEndAt = end;
+            StandIn.Player.PlaySound(this, clip);
         }
 
         /// <summary>Holds the clip at its position; Play goes on from there.</summary>

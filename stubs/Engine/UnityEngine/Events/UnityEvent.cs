@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.Events (Unity engine): UnityEvent and its generic forms with runtime listeners,
-// and the UnityAction delegates. Listeners that Unity's editor would have saved are added by the host.
+// and the UnityAction delegates. Listeners that Unity's editor would have saved are added by the host
+// (UnityEventTools) and kept as persistent calls, which Instantiate copies.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -14,17 +16,33 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         [NonSerialized] readonly List<Delegate> listeners = new List<Delegate>();
+        /// <summary>The calls saved with the scene or prefab (UnityEditor.Events.UnityEventTools): copied with the object, their targets pointed at the copy.</summary>
+        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
         protected void Add(Delegate call) { if (call != null) listeners.Add(call); }
         protected void Remove(Delegate call) => listeners.Remove(call);
         public void RemoveAllListeners() => listeners.Clear();
-        public int GetPersistentEventCount() => 0;
+        public int GetPersistentEventCount() => m_PersistentCalls.Count;
 
-        /// <summary>Calls every listener in the order added; the listeners are taken before the first call.</summary>
-        protected void Call(Action<Delegate> invoke)
+        internal void AddPersistent(Object target, string methodName) => m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName });
+
+        /// <summary>Calls the saved calls, then every listener in the order added; the listeners are taken before the first call.</summary>
+        protected void Call(Action<Delegate> invoke, params object[] args)
         {
+            foreach (var call in m_PersistentCalls.ToArray())
+                if (call.target != null)
+                    Array.Find(call.target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+                        m => m.Name == call.methodName && m.GetParameters().Length == args.Length)?.Invoke(call.target, args);
             foreach (var listener in listeners.ToArray()) invoke(listener);
         }
+    }
+
+    /// <summary>One saved call: a method of an object, by name.</summary>
+    [Serializable]
+    public class PersistentCall
+    {
+        public Object target;
+        public string methodName;
     }
 
     [Serializable]
@@ -40,7 +58,7 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
         public void RemoveListener(UnityAction<T0> call) => Remove(call);
-        public void Invoke(T0 arg0) => Call(d => ((UnityAction<T0>)d)(arg0));
+        public void Invoke(T0 arg0) => Call(d => ((UnityAction<T0>)d)(arg0), arg0);
     }
 
     [Serializable]
@@ -48,7 +66,7 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0, T1> call) => Add(call);
         public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-        public void Invoke(T0 arg0, T1 arg1) => Call(d => ((UnityAction<T0, T1>)d)(arg0, arg1));
+        public void Invoke(T0 arg0, T1 arg1) => Call(d => ((UnityAction<T0, T1>)d)(arg0, arg1), arg0, arg1);
     }
 
     [Serializable]
@@ -56,6 +74,6 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0, T1, T2> call) => Add(call);
         public void RemoveListener(UnityAction<T0, T1, T2> call) => Remove(call);
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2) => Call(d => ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2));
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2) => Call(d => ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2), arg0, arg1, arg2);
     }
 }

@@ -150,11 +150,4 @@ namespace MidaTra.Runtime.Features.Profile
             return false;
         }
     }
-
-    public enum ChangeNameState
-    {
-        None = 0,
-        Failed = 1,
-        Completed = 2
-    }
 }

@@ -92,7 +92,7 @@ namespace MidaTra.Runtime.Features.Profile
 
         private void OnChangeAvatarButtonClicked()
         {
-            var windowOption = new WindowOption("change_name_profile", true);
+            var windowOption = new WindowOption("change_avatar_accessories", true);
             ModalContainer.Find("Modal_Container").Push(windowOption);
         }
 

@@ -1,0 +1,16 @@
+// Stand-in for UnityEditor.Events.UnityEventTools (Unity editor): how the editor saves a listener with a
+// scene or prefab. The host uses it to wire what the inspector would have wired (a button's click to a
+// public method); the call is kept with the event and copied when the object is instantiated.
+using UnityEngine.Events;
+
+namespace UnityEditor.Events
+{
+    public static class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEvent unityEvent, UnityAction call) => Add(unityEvent, call);
+        public static void AddPersistentListener<T0>(UnityEvent<T0> unityEvent, UnityAction<T0> call) => Add(unityEvent, call);
+
+        static void Add(UnityEventBase unityEvent, System.Delegate call) =>
+            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name);
+    }
+}
