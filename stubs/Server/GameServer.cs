@@ -76,6 +76,8 @@ namespace StandInServer
         public Tokens Tokens { get; }
         /// <summary>The game's WebSocket (/ws): connected players, rooms, pushes, the Game namespace's event handlers.</summary>
         public SocketService Sockets { get; }
+        /// <summary>The matchmaker behind the find-match events: its queue of waiting players.</summary>
+        public MatchMaking MatchMaking { get; }
         public int Port { get; private set; }
         public string BaseUrl => "http://127.0.0.1:" + Port.ToString(CultureInfo.InvariantCulture);
         private WebApplication app;
@@ -86,6 +88,7 @@ namespace StandInServer
             State = new ServerState(dataFile ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
             Tokens = new Tokens(State.Data.secret);
             Sockets = new SocketService(State, Tokens);
+            MatchMaking = new MatchMaking(State, Sockets);
         }
 
         /// <summary>Listens on 127.0.0.1 at the port (0: a free one) and returns the port.</summary>

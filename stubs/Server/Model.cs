@@ -32,6 +32,7 @@ namespace StandInServer
         public List<BoxConfig> boxes;
         public Dictionary<int, int> trophyByRank;
         public Dictionary<int, int> expByRank;
+        public MatchMakingConfig matchMaking;
         public Player starter;
         public List<Player> players;
     }

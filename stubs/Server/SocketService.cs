@@ -84,9 +84,7 @@ namespace StandInServer
             Events["JoinWaitingRoom"] = JoinWaitingRoom;
             Events["CreatePartyRoom"] = CreatePartyRoom;
             Events["Say"] = Say;
-            // Matchmaking and battle end: another task gives these their game logic.
-            Events["FindMatchSingle"] = NotYet;
-            Events["CancelMatchingSingle"] = NotYet;
+            // Battle end: another task gives it its game logic (matchmaking: MatchMaking.cs).
             Events["EndBattleSingle"] = NotYet;
         }
 
