@@ -162,7 +162,7 @@ public class FindMatchController : MonoBehaviour
     protected void OnDestroy()
     {
         CommonLog.Log("FindMatchController OnDestroy");
-        if (matchFoundDataAsset)
+        if (_matchFoundEvent)
         {
             _matchFoundEvent.UnRegisterEvent(MatchFoundSuccess);
         }

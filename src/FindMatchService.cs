@@ -277,8 +277,6 @@ public class FindMatchService : MonoSingleton<FindMatchService>
                 brainLevel = playerInfoMatchProto.BrainType,
                 playerInRoomType = PlayerInRoomType.Player
             };
-            // Skin is always overwritten with 0 for server-found players.
-            player.playerData.skin = 0;
             playerFindMatchData.Add(player);
             CommonLog.Log("Process match found add player: brain type " + playerInfoMatchProto.BrainType);
         }
@@ -289,7 +287,7 @@ public class FindMatchService : MonoSingleton<FindMatchService>
         {
             gameDatas.Add(new GameDataModel()
             {
-                mapId = 601,
+                mapId = beatmapData.MapId,
                 gameDifficulty = beatmapData.MapDifficulty.ToQuantumDifficulty()
             });
 

@@ -62,7 +62,7 @@ namespace Start
         static readonly Type[] Services =
         {
             typeof(NetworkAvailabilityHandler), typeof(WebSocketInitializer), typeof(PartyService), typeof(FindMatchService),
-            typeof(MultipleDeviceLoginHandler), typeof(PhotonManager), typeof(ModelsSpawnerController),
+            typeof(MultipleDeviceLoginHandler), typeof(PhotonManager), typeof(ModelsSpawnerController), typeof(NewAdminManager),
         };
 
         /// <summary>Registers the scenes, prefabs and assets; the config assets load from the assets folder, the services at serverUrl when given.</summary>
@@ -75,6 +75,7 @@ namespace Start
             Wiring.Join("_logOutEventSO", "logOutEventSO");
             Wiring.Join("Enhancer", "currencyUseForEvolve", "enhancerItemDataAsset");
             Wiring.Share(typeof(ThetanAnalyticAsset), typeof(DalrevikAnalyticAsset));
+            FindMatch.Setup();
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
@@ -175,6 +176,7 @@ namespace Start
             loader.Set("dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
+            FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
 
             root.transform.SetParent(null);
             UnityEngine.Object.DontDestroyOnLoad(root);
@@ -189,6 +191,7 @@ namespace Start
         {
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
             WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
+            FindMatch.HomeMenu(home);
             Wiring.Create<HomeTrophySetup>("trophy", home.transform);
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)

@@ -1,8 +1,10 @@
 // The start's session: boots the game as Unity would, then runs the touch commands of DESIGN.md one by
 // one, letting the frame loop settle after each. Tests boot and drive the game through it the same way.
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using StandIn;
 using UnityEngine;
 
@@ -87,7 +89,7 @@ namespace Start
                 case "wait":
                     if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
                         throw new ArgumentException("wait SECONDS");
-                    Player.Wait(seconds);
+                    Paced(seconds);
                     break;
                 case "quit":
                     quit = true;
@@ -97,6 +99,22 @@ namespace Start
                     throw new ArgumentException($"unknown command: {parts[0]}");
             }
             Player.Settle();
+        }
+
+        /// <summary>
+        /// Runs the game for the simulated seconds, no faster than real time, so that what the
+        /// server sends after a wait of its own (a match found) comes within the wait, as in Unity.
+        /// </summary>
+        static void Paced(float seconds)
+        {
+            var clock = Stopwatch.StartNew();
+            float start = Time.unscaledTime;
+            Player.RunUntil(() =>
+            {
+                double ahead = Time.unscaledTime - start - clock.Elapsed.TotalSeconds;
+                if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
+                return Time.unscaledTime - start >= seconds - 1e-5f;
+            }, seconds + 1f);
         }
 
         static string Arg(string[] parts, string usage) =>

@@ -22,7 +22,14 @@ namespace Start
         public static string Screen()
         {
             var text = new StringWriter();
-            text.WriteLine($"scene {UnityEngine.SceneManagement.SceneManager.GetActiveScene().name}");
+            text.Write($"scene {UnityEngine.SceneManagement.SceneManager.GetActiveScene().name}");
+            // Scenes loaded beside the active one (additively), after it.
+            for (int i = 0; i < UnityEngine.SceneManagement.SceneManager.sceneCount; i++)
+            {
+                var scene = UnityEngine.SceneManagement.SceneManager.GetSceneAt(i);
+                if (scene != UnityEngine.SceneManagement.SceneManager.GetActiveScene()) text.Write($" + {scene.name}");
+            }
+            text.WriteLine();
             foreach (var root in Roots()) Print(root.transform, 0, text);
             return text.ToString();
         }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using MidaTra.Runtime.Features.HomeMenu;
 using MidaTra.Runtime.Features.Profile;
 using StandIn;
@@ -60,7 +61,8 @@ namespace Game.Tests
             Session.Execute("click home_menu/playButton", TextWriter.Null);
             Assert.Equal("Server Maintenance", Text("DialogPopup/_txtTitle"));
             Assert.True(Ui.Find("home_menu/playButton").GetComponent<Button>().interactable);
-            Assert.True(Ui.Find("home_menu/btnCancelFindMatch").GetComponent<Button>().enabled);
+            Assert.True(Main.Current.GetComponentsInChildren<Button>(true).Single(b => b.name == "btnCancelFindMatch").enabled);
+            Assert.DoesNotContain(Server.Sockets.Received, call => call.Event == "FindMatchSingle");
         }
     }
 

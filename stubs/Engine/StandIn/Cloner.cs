@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -119,7 +120,14 @@ namespace StandIn
                     return copy;
             }
             var type = value.GetType();
-            if (type.IsValueType) return value;
+            if (type.IsValueType)
+            {
+                // A struct is copied by value, with the references among its fields pointed at the copy.
+                if (type.IsPrimitive || type.IsEnum || !SerializedFields(type).Any(f => !f.FieldType.IsValueType)) return value;
+                var boxed = RuntimeHelpers.GetObjectValue(value);
+                CopyFields(value, boxed, map);
+                return boxed;
+            }
             var clone = CreateLike(type);
             if (clone == null) return value;
             CopyFields(value, clone, map);
