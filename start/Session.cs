@@ -2,8 +2,10 @@
 // one, letting the frame loop settle after each. Tests boot and drive the game through it the same way.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using StandIn;
 using UnityEngine;
 
@@ -97,7 +99,7 @@ namespace Start
                 case "wait":
                     if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
                         throw new ArgumentException("wait SECONDS");
-                    Player.Wait(seconds);
+                    Paced(seconds);
                     break;
                 case "quit":
                     quit = true;
@@ -108,6 +110,22 @@ namespace Start
             }
             Player.Settle();
             for (; printed < HostEvents.Count; printed++) output.WriteLine("> " + HostEvents[printed]);
+        }
+
+        /// <summary>
+        /// Runs the game for the simulated seconds, no faster than real time, so that what the
+        /// server sends after a wait of its own (a match found) comes within the wait, as in Unity.
+        /// </summary>
+        static void Paced(float seconds)
+        {
+            var clock = Stopwatch.StartNew();
+            float start = Time.unscaledTime;
+            Player.RunUntil(() =>
+            {
+                double ahead = Time.unscaledTime - start - clock.Elapsed.TotalSeconds;
+                if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
+                return Time.unscaledTime - start >= seconds - 1e-5f;
+            }, seconds + 1f);
         }
 
         static string Arg(string[] parts, string usage) =>
