@@ -80,6 +80,15 @@ namespace Start
                     Ui.Slide(Ui.Find(args[0]), value);
                     break;
                 }
+                case "drag":
+                {
+                    var args = Arg(parts, "drag PATH DX DY").Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (args.Length < 3 || !float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var dx) ||
+                        !float.TryParse(args[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var dy))
+                        throw new ArgumentException("drag PATH DX DY");
+                    Ui.Drag(Ui.Find(args[0]), dx, dy);
+                    break;
+                }
                 case "key":
                     if (!Enum.TryParse<KeyCode>(Arg(parts, "key KEY"), out var key)) throw new ArgumentException($"no key {parts[1]}");
                     Keys.Press(key);

@@ -141,6 +141,33 @@ namespace Start
             Click(go);
         }
 
+        /// <summary>
+        /// A drag by (dx, dy) screen points from the element's position: pointer down and begin drag,
+        /// ten steps of drag a frame each with the mouse held, then end drag and pointer up.
+        /// </summary>
+        public static void Drag(GameObject go, float dx, float dy)
+        {
+            const int steps = 10;
+            var at = (Vector2)go.transform.position;
+            var step = new Vector2(dx, dy) / steps;
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go, position = at, pressPosition = at };
+            StandIn.Keys.Mouse(0, true, at);
+            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
+            StandIn.Player.Frame();
+            for (int i = 0; i < steps; i++)
+            {
+                data.position = at += step;
+                data.delta = step;
+                StandIn.Keys.Mouse(0, true, at);
+                Send<IDragHandler>(go, h => h.OnDrag(data));
+                StandIn.Player.Frame();
+            }
+            Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+            StandIn.Keys.Mouse(0, false, at);
+            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+        }
+
         public static void Slide(GameObject go, float value)
         {
             if (!go.TryGetComponent<Slider>(out var slider)) throw new ArgumentException($"{go.name} is not a slider");
