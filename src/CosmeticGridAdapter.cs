@@ -77,9 +77,9 @@ public class CosmeticGridAdapter : GridAdapter<GridParams, CosmeticGridItemViews
             {
                 var cosmeticItemView = ((CosmeticGridItemViewsHolder)cellViewsHolder).cosmeticItemView;
                 if(cosmeticItemView == null) continue;
-                // A cell that has not been painted yet stops the whole loop, so any visible cells
-                // after it keep their old frame until their next repaint.
-                if(cellViewsHolder.currentItemData == null) return;
+                // A cell that has not been painted yet is skipped; the cells after it still get
+                // their frame.
+                if(cellViewsHolder.currentItemData == null) continue;
                 cosmeticItemView.SetSelectedFrame(cellViewsHolder.currentItemData.cosmeticItemIdx == selected.cosmeticItemIdx);
             }
         }

@@ -16,8 +16,8 @@ public class DanceAnimationCosmeticProvider : AnimatorOverriderCosmeticProvider<
     {
         // Respawns only when the prefab differs by name from the live instance, so a reselect
         // keeps the existing object.
-        if (_cosmeticResource.animationGOPrefab == null || _currentGameObject == null ||
-            _currentGameObject.name != _cosmeticResource.animationGOPrefab.name)
+        if (_cosmeticResource.animationGOPrefab != null && (_currentGameObject == null ||
+            _currentGameObject.name != _cosmeticResource.animationGOPrefab.name))
         {
             _currentGameObject = _poolSO.TryDespawnOldAndSpawnNew(_currentGameObject, _cosmeticResource.animationGOPrefab,currentSkin.transform);
         }

@@ -77,7 +77,7 @@ public class EquipCosmeticScreen : UnityScreenNavigator.Runtime.Core.Screen.Scre
         evolveButtonControl.OnClickEvolveCallback -= OnClickEvovleButton;
         // The preview model belongs to this screen and is despawned together with it.
         minionUISpawner.DespawnModel();
-        base.OnDisable();
+        base.OnDestroy();
     }
 
     /// <summary>

@@ -12,7 +12,10 @@ public class GlowCosmeticProvider : CosmeticProviderIndependenceSkin
     [SerializeField]
     private Transform spawnPosition;
 
-    private GameObject currentCosmetic;
+    /// <summary>
+    /// The base's current object, so the base returns the glow to the pool when destroyed.
+    /// </summary>
+    private GameObject currentCosmetic { get => _currentGameObject; set => _currentGameObject = value; }
 
     public void DisableGlowEffect()
     {

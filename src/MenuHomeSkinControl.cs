@@ -36,9 +36,9 @@ public class MenuHomeSkinControl : MonoBehaviour, ICharacterSkin
 
     /// <summary>
     /// Only the newest request wins. A newer call cancels the older one's wait, and marks an
-    /// in-flight load as stale so its result is not instantiated.
+    /// in-flight load of another skin as stale so its result is not instantiated.
     /// </summary>
-    public async void SpawnSkin(int skinId)
+    public async UniTask SpawnSkin(int skinId)
     {
         
         try
@@ -49,8 +49,9 @@ public class MenuHomeSkinControl : MonoBehaviour, ICharacterSkin
                 return;
             }
 
-            // Cancel old load process
-            if (loadingCancelToken != null && !loadingCancelToken.IsCancellationRequested)
+            // Cancel old load process, unless it loads this same skin: the check after the wait
+            // then leaves that load to finish.
+            if (loadingCancelToken != null && !loadingCancelToken.IsCancellationRequested && lastSkinId != skinId)
             {
                 loadingCancelToken.Cancel();
             }

@@ -8,7 +8,10 @@ internal class MenuPreviewGlowCosmeticProvider : CosmeticProviderIndependenceSki
 {
     [SerializeField]
     private Transform spawnPosition;
-    private GameObject currentCosmetic;
+    /// <summary>
+    /// The base's current object, so the base returns the glow to the pool when destroyed.
+    /// </summary>
+    private GameObject currentCosmetic { get => _currentGameObject; set => _currentGameObject = value; }
 
     public override CosmeticAddInType GetCosmeticType()
     {

@@ -82,9 +82,9 @@ public class MinionUIInstantiator : MonoBehaviour
             return null;
         }
 
-        // SpawnSkin is not awaited. The returned property reports the spawned transform when
-        // OnSpawnModel fires, and it starts as null.
-        _menuHomeSkinControl.SpawnSkin(skinInfo.skinId);
+        // SpawnSkin is awaited, so the returned transform is the model this call spawned, or the
+        // one already shown for this skin.
+        await _menuHomeSkinControl.SpawnSkin(skinInfo.skinId);
 
 
         return onDoneSpawnMinion;

@@ -89,6 +89,7 @@ namespace Start
             Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create<DialogPopup>("DialogPopup", parent).gameObject,
                 ("_btnLeft", "_canvasGroupTwoButton"), ("_btnRight", "_canvasGroupTwoButton"), ("_txtBtnLeft", "_btnLeft"), ("_txtBtnRight", "_btnRight"),
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
+            Heroes.Register();
         }
 
         /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>
@@ -197,7 +198,7 @@ namespace Start
         }
 
         /// <summary>Points the window's hero previews at the container prefab that holds the hero's skin.</summary>
-        static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
+        internal static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
         {
             foreach (var preview in window.GetComponentsInChildren<MinionUIInstantiator>(true)) preview.Set("minionContainerAddrKey", container);
             return window;
@@ -211,7 +212,7 @@ namespace Start
         }
 
         /// <summary>Moves named children of a built prefab under other named children, as the prefab nests them.</summary>
-        static GameObject Nest(GameObject root, params (string child, string parent)[] pairs)
+        internal static GameObject Nest(GameObject root, params (string child, string parent)[] pairs)
         {
             Transform Named(string n) => root.GetComponentsInChildren<Transform>(true).First(t => t.name == n);
             foreach (var (child, parent) in pairs) Named(child).SetParent(Named(parent), false);

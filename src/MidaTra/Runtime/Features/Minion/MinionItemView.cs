@@ -41,6 +41,7 @@ namespace MidaTra.Runtime.Features.Minion
         [SerializeField] private PlayerDataAsset mainPlayerDataAsset;
         [SerializeField] private SkinConfig skinConfigAsset;
         [SerializeField] private CurrencyItemDataAsset currencyUseForEvolve;
+        [SerializeField] private CosmeticConfigAsset cosmeticConfigAsset;
         
         [Space(12)]
         public Action<MinionDataModel> OnClick;
@@ -137,13 +138,16 @@ namespace MidaTra.Runtime.Features.Minion
         }
     
         /// <summary>
-        /// The evolve indicator shows when the held currency is at least the cost for this skin
-        /// rarity and level; equal counts as affordable.
+        /// The evolve indicator follows the evolve button: below the max level, at exactly the level
+        /// a slot needs, and with the held currency at least the cost for this skin rarity and level
+        /// (equal counts as affordable).
         /// </summary>
         private void SetUpUIEvolve(MinionDataModel minionData)
         {
             var costCurrency = skinConfigAsset.CalculateEvolveMinionCost(minionData.SkinRarity, minionData.Level);
-            bool canEvolve = currencyUseForEvolve.GetValue() >= costCurrency;
+            var slotConfig = cosmeticConfigAsset.GetCosmeticTypeLevelConfig(cosmeticConfigAsset.GetCosmeticTypeForMinionLevel(minionData.Level));
+            bool canEvolve = minionData.Level < skinConfigAsset.MaxMinionLevel && minionData.Level == slotConfig.heroLevelRequired
+                && currencyUseForEvolve.GetValue() >= costCurrency;
 
             if (canEvolve)
             {
