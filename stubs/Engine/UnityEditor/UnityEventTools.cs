@@ -7,10 +7,12 @@ namespace UnityEditor.Events
 {
     public static class UnityEventTools
     {
-        public static void AddPersistentListener(UnityEvent unityEvent, UnityAction call) => Add(unityEvent, call);
-        public static void AddPersistentListener<T0>(UnityEvent<T0> unityEvent, UnityAction<T0> call) => Add(unityEvent, call);
+        public static void AddPersistentListener(this UnityEvent unityEvent, UnityAction call) => Add(unityEvent, call);
+        public static void AddPersistentListener<T0>(this UnityEvent<T0> unityEvent, UnityAction<T0> call) => Add(unityEvent, call);
+        /// <summary>A saved listener that takes none of the event's arguments.</summary>
+        public static void AddPersistentListener<T0>(this UnityEvent<T0> unityEvent, UnityAction call) => Add(unityEvent, call);
 
         static void Add(UnityEventBase unityEvent, System.Delegate call) =>
-            unityEvent.AddPersistent((UnityEngine.Object)call.Target, call.Method.Name);
+            unityEvent.AddPersistent(call.Target as UnityEngine.Object ?? throw new System.ArgumentException("a saved listener calls a method of an object"), call.Method.Name);
     }
 }

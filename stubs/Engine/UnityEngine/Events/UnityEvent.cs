@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine.Events (Unity engine): UnityEvent and its generic forms with runtime listeners,
 // and the UnityAction delegates. Listeners that Unity's editor would have saved are added by the host
-// (UnityEventTools) and kept as persistent calls, which Instantiate copies.
+// (UnityEditor.Events.UnityEventTools): kept as target and method name, so a copy calls its own target.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine.Events
@@ -16,33 +17,37 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         [NonSerialized] readonly List<Delegate> listeners = new List<Delegate>();
-        /// <summary>The calls saved with the scene or prefab (UnityEditor.Events.UnityEventTools): copied with the object, their targets pointed at the copy.</summary>
-        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
         protected void Add(Delegate call) { if (call != null) listeners.Add(call); }
         protected void Remove(Delegate call) => listeners.Remove(call);
         public void RemoveAllListeners() => listeners.Clear();
         public int GetPersistentEventCount() => m_PersistentCalls.Count;
 
-        internal void AddPersistent(Object target, string methodName) => m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName });
+        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
-        /// <summary>Calls the saved calls, then every listener in the order added; the listeners are taken before the first call.</summary>
+        /// <summary>A listener saved with the event: the object and the name of its method (taking the event's arguments or none).</summary>
+        [Serializable]
+        class PersistentCall
+        {
+            public Object target;
+            public string methodName;
+        }
+
+        internal void AddPersistent(Object target, string methodName) =>
+            m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName });
+
+        /// <summary>Calls the saved listeners, then every runtime listener in the order added; the listeners are taken before the first call.</summary>
         protected void Call(Action<Delegate> invoke, params object[] args)
         {
             foreach (var call in m_PersistentCalls.ToArray())
-                if (call.target != null)
-                    Array.Find(call.target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
-                        m => m.Name == call.methodName && m.GetParameters().Length == args.Length)?.Invoke(call.target, args);
+            {
+                if (call.target == null) continue;
+                var methods = call.target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(m => m.Name == call.methodName).ToList();
+                var method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length) ?? methods.First(m => m.GetParameters().Length == 0);
+                method.Invoke(call.target, method.GetParameters().Length == 0 ? null : args);
+            }
             foreach (var listener in listeners.ToArray()) invoke(listener);
         }
-    }
-
-    /// <summary>One saved call: a method of an object, by name.</summary>
-    [Serializable]
-    public class PersistentCall
-    {
-        public Object target;
-        public string methodName;
     }
 
     [Serializable]
