@@ -35,6 +35,7 @@ namespace Game.Tests
         public void ADroppedSocketIsRedialledAndAfterTheLastRetryTheLostConnectionDialogShows()
         {
             Server.Sockets.Close(Alice);
+            Session.Execute("wait 1", TextWriter.Null); // in real time, as the drop reaches the client
             Assert.True(Player.RunUntil(() => Server.Sockets.Connections(Alice) == 1 && Socket.IsConnected, 10));
             Assert.False(NetworkLost);
 
@@ -50,6 +51,7 @@ namespace Game.Tests
             using var other = new ClientWebSocket();
             other.Options.SetRequestHeader("Authorization", "Bearer " + Wiring.Asset<AccessTokenDataAsset>().GetAccessToken());
             other.ConnectAsync(new Uri(Wiring.Asset<HttpSettings>().WebSocketURL), CancellationToken.None).Wait();
+            Session.Execute("wait 1", TextWriter.Null); // in real time, as the server's push reaches the first device
 
             Assert.True(Player.RunUntil(() => Ui.Screen().Contains("You have logged in on another device"), 10));
             Assert.True(NetworkLost);
