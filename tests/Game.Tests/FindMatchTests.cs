@@ -53,6 +53,7 @@ namespace Game.Tests
         [Fact]
         public void CancelDuringASearchLeavesTheQueueAndReturnsHomeWhileThePlayerCountRoseShortOfTheRoom()
         {
+            Server.State.Data.matchMaking.waitSeconds = 60;
             Session.Execute("click home_menu/playButton", TextWriter.Null);
             Player.Wait(20);
             var count = Text("searchPanel/_txtPlayerCount").Split(" / ").Select(int.Parse).ToArray();
