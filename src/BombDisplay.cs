@@ -40,6 +40,7 @@ public class BombDisplay : QuantumCallbacks
 
     protected override void OnDisable()
     {
+        base.OnDisable();
         // Runs on every disable and leaves the effect in the scene, destroying it after
         // effectDelay.
         Destroy(Object.Instantiate(bombExplodeEffect, transform.position, Quaternion.identity), effectDelay);

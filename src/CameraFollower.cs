@@ -4,8 +4,8 @@ using Quantum;
 using UnityEngine;
 
 /// <summary>
-/// Third-person follow camera driven by rotation input; stops moving the camera once the game state
-/// passes Countdown.
+/// Third-person follow camera driven by rotation input; leaves the camera to the intro before the
+/// countdown and follows from the countdown on.
 /// </summary>
 public class CameraFollower : QuantumCallbacks
 {
@@ -63,8 +63,8 @@ public class CameraFollower : QuantumCallbacks
     }
 
     private void LateUpdate() {
-        // States after Countdown leave the camera where it is.
-        if (GameStateObserver.CurrentState > GameState.Countdown) return;
+        // States before Countdown leave the camera to the intro.
+        if (GameStateObserver.CurrentState < GameState.Countdown) return;
 
         PlayerEntityView currentTarget = CameraTargetLocator.GetCurrentTargetForCamera();
         if (currentTarget == null ) {

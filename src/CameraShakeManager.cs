@@ -10,16 +10,17 @@ public class CameraShakeManager : MonoBehaviour
     [SerializeField] private CinemachineImpulseSource internalImpulseSource;
 
     /// <summary>
-    /// Only the with-source event is registered here; HandleImpulseEvent has no subscription in
-    /// this class.
+    /// Registers both impulse events: the plain one shakes through the internal source.
     /// </summary>
     private void Awake()
     {
+        impulseEventSO.RegisterEvent(HandleImpulseEvent);
         impulseWithSourceEventSO.RegisterEvent(HandleImpulseWithSourceEvent);
     }
 
     private void OnDestroy()
     {
+        impulseEventSO.UnRegisterEvent(HandleImpulseEvent);
         impulseWithSourceEventSO.UnRegisterEvent(HandleImpulseWithSourceEvent);
     }
 

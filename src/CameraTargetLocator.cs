@@ -4,6 +4,7 @@ using Quantum;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Input = UnityEngine.Input;
 
 /// <summary>
 /// Chooses which player view the camera follows. Players still in the match are locked to their own
@@ -57,7 +58,7 @@ public class CameraTargetLocator : QuantumCallbacks
         var listPlayerEliminatedTrackCompFilter = f.Filter<ListPlayerEliminatedTrackComp>();
         while (listPlayerEliminatedTrackCompFilter.NextUnsafe(out var playerEntity, out var listPlayerEliminatedTrackComp))
         {
-            if (f.TryGetListNotEmpty(listPlayerEliminatedTrackComp->refListEliminatedUserId, out var refListEliminatedUserId)
+            if (listPlayerEliminatedTrackComp->refListEliminatedUserId.TryGetListNotEmpty(f, out var refListEliminatedUserId)
             && refListEliminatedUserId.Contain((QString64)mainPlayerDataAsset.UserId))
             {
                 canSwitchCamera = true;
@@ -66,7 +67,7 @@ public class CameraTargetLocator : QuantumCallbacks
         }
 
         PlayerEntityView playerEntityView = PlayerEntityView.LocalPlayerEntityView;
-        if(playerEntityView != null && f.TryGetListNotEmpty(f.Global->refListWinPlayer, out var listWinEntity))
+        if(playerEntityView != null && f.Global->refListWinPlayer.TryGetListNotEmpty(f, out var listWinEntity))
         if (listWinEntity.Contain(playerEntityView.EntityView.EntityRef))
         {
             canSwitchCamera = true;
@@ -80,11 +81,11 @@ public class CameraTargetLocator : QuantumCallbacks
         base.OnEnable();
         playerIndex = -1;
         canSwitchCamera = false;
-        // A Player entry for the local user enables switching at once. The return only leaves the
-        // lambda, so ForEach still visits every entry.
+        // A spectator entry for the local user enables switching at once; a player stays locked to
+        // its own character. The return only leaves the lambda, so ForEach still visits every entry.
         matchFoundDataAsset.PeopleInRoom.ForEach(playerData =>
         {
-            if (playerData.playerInRoomType == PlayerInRoomType.Player && playerData.playerData.userId == mainPlayerDataAsset.UserId)
+            if (playerData.playerInRoomType != PlayerInRoomType.Player && playerData.playerData.userId == mainPlayerDataAsset.UserId)
             {
                 canSwitchCamera = true;
                 return;

@@ -38,7 +38,8 @@ public class CharacterAnimatorControllerWithFatality : CharacterAnimationControl
         SetBool(AnimConstants.I_DEAD,isPlayAnim);
 
         DeadNotice.SetActive(isPlayAnim);
-        // Dead is played on both transitions, including when the flag turns off.
-        animator.Play("Dead");
+        // Dead is played only when the fatality starts, not again when it ends.
+        if (isPlayAnim)
+            animator.Play("Dead");
     }
 }

@@ -159,8 +159,8 @@ public class CustomCallbacks : QuantumCallbacks, ICancelCommandListener
         eventStartSwitchToSceneGame.Raise();
 
         //wait load scene
-        yield return UniTask.WaitUntil(() => SceneManager.GetSceneByName(newSceneName).isLoaded);
-        yield return UniTask.WaitUntil(() => SceneManager.GetSceneByName(newSceneName).IsValid());
+        yield return new WaitUntil(() => SceneManager.GetSceneByName(newSceneName).isLoaded);
+        yield return new WaitUntil(() => SceneManager.GetSceneByName(newSceneName).IsValid());
 
         // unloading
         yield return AddressablesManager.UnloadSceneAsync(LoadingGameSceneController.LoadingGameSceneName, true);

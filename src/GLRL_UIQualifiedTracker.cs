@@ -37,7 +37,7 @@ public class GLRL_UIQualifiedTracker : MonoBehaviour
 
         QList<EntityRef> listWinPlayer = default;
         // An empty or missing win list leaves the count at its current value.
-        if (f.Global->refListWinPlayer.TryGetListNotEmpty(f, ref listWinPlayer))
+        if (f.Global->refListWinPlayer.TryGetListNotEmpty(f, out listWinPlayer))
         {
             totalPlayerQualified = listWinPlayer.Count;
         }

@@ -18,8 +18,9 @@ public class GameTimeTracker : MonoBehaviour
         numPlayerWin = 0; 
         numPlayerDeath = 0;
         QuantumEvent.Subscribe<EventOnPlayerWin>(listener: this, handler: HandlePlayerWin);
-        // Each explosion counts as one death; player wins are counted but never shown.
+        // Each explosion and each loss counts as one death; player wins are counted but never shown.
         QuantumEvent.Subscribe<EventExplode>(listener: this, handler: HandleExplored);
+        QuantumEvent.Subscribe<EventOnPlayerLose>(listener: this, handler: HandleLose);
     }
 
     private void HandleExplored(EventExplode callback)

@@ -1,5 +1,6 @@
 using Quantum;
 using UnityEngine;
+using Input = UnityEngine.Input;
 
 /// <summary>
 /// Copies raw keyboard and mouse axes into input components each frame.

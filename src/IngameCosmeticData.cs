@@ -12,6 +12,7 @@ public class IngameCosmeticData : MonoBehaviour, ICosmeticData
 	[SerializeField] private IngameSkinControl _ingameSkinControl;
 
 	internal Action<CosmeticData> OnCosmeticDataChange;
+	private const int DEFAULT_FLY_CRAFT_ID = 16000002;
 
 	private void Awake()
 	{
@@ -39,9 +40,8 @@ public class IngameCosmeticData : MonoBehaviour, ICosmeticData
 		var roomPlayerData =
 			await IngameUtils.GetRoomPlayerDataForEntity(matchFoundDataAsset, entityView);
 
-		// A missing room entry or a zero fly-craft id falls back to a default fly-craft-only
-		// cosmetic set.
-		if (roomPlayerData == null || roomPlayerData.playerData.flycraftCosmeticID == 0)
+		// A missing room entry falls back to a default fly-craft-only cosmetic set.
+		if (roomPlayerData == null)
 
 		{
 			FakeFlyCosmetic();
@@ -57,6 +57,11 @@ public class IngameCosmeticData : MonoBehaviour, ICosmeticData
 			FootprintID = data.footprintCosmeticID,
 			GlowID = data.glowCosmeticID
 		};
+		// A player without a fly craft keeps the other cosmetics and gets the default fly craft.
+		if (cosmeticData.FlyCraftID == 0)
+		{
+			cosmeticData.FlyCraftID = DEFAULT_FLY_CRAFT_ID;
+		}
 		OnCosmeticDataChange?.Invoke(cosmeticData);
 	}
 
@@ -64,7 +69,7 @@ public class IngameCosmeticData : MonoBehaviour, ICosmeticData
 	{
 		var cosmeticData = new CosmeticData();
 		// Only the fly craft is set, and all other cosmetic ids stay at their defaults.
-		cosmeticData.FlyCraftID = 16000002;
+		cosmeticData.FlyCraftID = DEFAULT_FLY_CRAFT_ID;
 		OnCosmeticDataChange?.Invoke(cosmeticData);
 	}
 

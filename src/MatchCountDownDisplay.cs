@@ -67,9 +67,10 @@ public class MatchCountDownDisplay : MonoBehaviour
                 timer = 0;
             }
 
-			int minutes = (int)((float)timer / 60);
-			// Seconds round up, so 59.2 s shows 00:60 and 61.5 s shows 01:02.
-			int seconds = Mathf.CeilToInt((timer - minutes * 60));
+			// The whole time rounds up before it is split, so 59.2 s shows 01:00 and 61.5 s shows 01:02.
+			int totalSeconds = Mathf.CeilToInt(timer);
+			int minutes = totalSeconds / 60;
+			int seconds = totalSeconds % 60;
 			textBox.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         }
     }

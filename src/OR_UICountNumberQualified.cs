@@ -36,13 +36,13 @@ public class OR_UICountNumberQualified : MonoBehaviour
 
         // get current player qualified
         var logicIterator = f.Filter<ObstacleRacingGameLogicComp>();
-        // When the logic component exists only the target is read; the qualified count comes from
-        // the win list only when it doesn't.
+        // The target comes from the logic component and the qualified count from the win list; both
+        // are read, so a late joiner sees the real count next to the target.
         if (logicIterator.NextUnsafe(out var logicEntity, out var logiComp))
         {
             totalPlayerNeedToQualified = logiComp->totalWinPlayerToGameOver;
         }
-        else if (f.Global->refListWinPlayer.TryGetListNotEmpty(f, out var listComp))
+        if (f.Global->refListWinPlayer.TryGetListNotEmpty(f, out var listComp))
         {
             totalPlayerQualified = listComp.Count;
         }

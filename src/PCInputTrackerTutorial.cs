@@ -1,5 +1,6 @@
 using Quantum;
 using UnityEngine;
+using Input = UnityEngine.Input;
 
 /// <summary>
 /// Tutorial PC input where camera, move and jump are each locked by their own bool event: true

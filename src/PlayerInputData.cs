@@ -44,9 +44,9 @@ public struct PlayerInputData
 public static class PlayerInputExtentions
 {
 	/// <summary>
-	/// The struct is passed by value here, so this assignment changes only the local copy.
+	/// The struct is passed by reference, so the caller's input gets the new direction.
 	/// </summary>
-	public static void SetDirection(this PlayerInputData dir, Vector2 direction)
+	public static void SetDirection(this ref PlayerInputData dir, Vector2 direction)
 	{
 		dir.EncodedDirection = PlayerInputData.EndcodeDirrection(direction);
 	}

@@ -1,6 +1,7 @@
 using Cysharp.Threading.Tasks;
 using Quantum;
 using UnityEngine;
+using Input = UnityEngine.Input;
 
 public class QTCommandSkipTimeStart : MonoBehaviour
 {

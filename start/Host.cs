@@ -62,7 +62,7 @@ namespace Start
         static readonly Type[] Services =
         {
             typeof(NetworkAvailabilityHandler), typeof(WebSocketInitializer), typeof(PartyService), typeof(FindMatchService),
-            typeof(MultipleDeviceLoginHandler), typeof(PhotonManager), typeof(ModelsSpawnerController),
+            typeof(MultipleDeviceLoginHandler), typeof(PhotonManager), typeof(ModelsSpawnerController), typeof(NewAdminManager),
         };
 
         /// <summary>Registers the scenes, prefabs and assets; the config assets load from the assets folder, the services at serverUrl when given.</summary>
@@ -89,6 +89,7 @@ namespace Start
             Wiring.RegisterPrefab("DialogPopup", parent => Nest(Wiring.Create<DialogPopup>("DialogPopup", parent).gameObject,
                 ("_btnLeft", "_canvasGroupTwoButton"), ("_btnRight", "_canvasGroupTwoButton"), ("_txtBtnLeft", "_btnLeft"), ("_txtBtnRight", "_btnRight"),
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
+            Match.Register();
         }
 
         /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the Quantum SDK's core value types (Quantum): entity and player references, the
 // simulation's boolean and 64-byte string, asset guids and references, tuples and the frame-held
 // list with its handle (Quantum.Collections.QListPtr), plus the game simulation's list helpers
-// (TryGetListNotEmpty, Contain) in the call forms src uses.
+// (TryGetListNotEmpty, Contain).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -197,22 +197,8 @@ namespace Quantum
             return list.Count > 0;
         }
 
-        public static bool TryGetListNotEmpty<T>(this Frame f, QListPtr<T> ptr, out QList<T> list) => ptr.TryGetListNotEmpty(f, out list);
-
         /// <summary>Whether a list of user ids holds the user id.</summary>
         public static bool Contain(this QList<QString64> list, string userId) => list.Contains(new QString64(userId));
-    }
-
-    /// <summary>The ref form of TryGetListNotEmpty (a separate class: overloads may not differ by ref and out alone).</summary>
-    public static class QListRefExtensions
-    {
-        /// <summary>Resolves the list into <paramref name="list"/> when it exists and holds an item; else leaves it.</summary>
-        public static bool TryGetListNotEmpty<T>(this QListPtr<T> ptr, Frame f, ref QList<T> list)
-        {
-            if (!ptr.TryGetListNotEmpty(f, out QList<T> resolved)) return false;
-            list = resolved;
-            return true;
-        }
     }
 }
 

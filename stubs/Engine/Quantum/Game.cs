@@ -1,7 +1,7 @@
 // Stand-in for the Quantum SDK's running game and the game server's match (Quantum.QuantumGame, and
 // the global QuantumRunner that PhotonManager starts). A session runs on the engine's frame loop
 // (StandIn.Player.Schedule): it ticks the simulation at SessionConfig.UpdateFPS, polls the local
-// players' input, takes queued commands, steps the match Loading → Countdown → Playing → GameOver with
+// players' input (which moves their entities, Input.cs), takes queued commands, steps the match Loading → Countdown → Playing → GameOver with
 // plain durations and raises the matching events, and calls OnUpdateView on every enabled
 // QuantumCallbacks each engine frame. The host and tests may set any component (Frame.Set,
 // SetSingleton), raise any event (QuantumGame.Raise), enter any state (QuantumGame.EnterState) or stop
@@ -233,6 +233,7 @@ namespace Quantum
                 Tick(step);
             }
             if (disposed) return;
+            MoveViews(deltaSeconds);
             foreach (var c in QuantumCallbacks.Active()) Guard(() => c.OnUpdateView(this));
         }
 
@@ -295,6 +296,7 @@ namespace Quantum
         }
 
         partial void PollInputFor(CallbackPollInput callback);
+        partial void MoveViews(float deltaSeconds);
 
         void PollInput(int player)
         {
