@@ -75,6 +75,7 @@ namespace Start
             Wiring.Join("_logOutEventSO", "logOutEventSO");
             Wiring.Join("Enhancer", "currencyUseForEvolve", "enhancerItemDataAsset");
             Wiring.Share(typeof(ThetanAnalyticAsset), typeof(DalrevikAnalyticAsset));
+            FindMatch.Setup();
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
@@ -176,6 +177,7 @@ namespace Start
             loader.Set("dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
+            FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
 
             root.transform.SetParent(null);
             UnityEngine.Object.DontDestroyOnLoad(root);
@@ -190,6 +192,7 @@ namespace Start
         {
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
             WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
+            FindMatch.HomeMenu(home);
             Wiring.Create<HomeTrophySetup>("trophy", home.transform);
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
