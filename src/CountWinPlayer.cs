@@ -20,11 +20,11 @@ public class CountWinPlayer : MonoBehaviour
             UpdateTextCount(currentTotalWinPlayer + 1);
         });
 
-        // The goal is read from the verified frame, so this waits until a session exists and has
-        // one.
+        // The goal is read from the verified frame, so this waits until a runner with a session
+        // exists and has one.
         await UniTask.WaitUntil(() =>
         {
-            return QuantumRunner.Default.Session != null && QuantumRunner.Default.Session.FrameVerified != null;
+            return QuantumRunner.Default != null && QuantumRunner.Default.Session != null && QuantumRunner.Default.Session.FrameVerified != null;
         });
 
         var filters = QuantumRunner.Default.Game.Frames.Verified.Filter<ObstacleRacingGameLogicComp>();

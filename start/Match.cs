@@ -106,7 +106,8 @@ namespace Start
             var camera = Wiring.Create<Camera>("Main Camera", root);
             camera.gameObject.tag = "MainCamera";
             var go = camera.gameObject;
-            Wiring.Fill(go.AddComponent(mode == GameMode.GreenLightRedLight ? typeof(CameraFollowerGreenRed) : typeof(CameraFollower)));
+            Wiring.Fill(go.AddComponent(mode == GameMode.GreenLightRedLight ? typeof(CameraFollowerGreenRed) : typeof(CameraFollower))
+                .Set("offset", new Vector3(0f, 1.5f, -6f)));
             Wiring.Fill(go.AddComponent<CameraShakeManager>());
             var path = Wiring.Create<CinemachineSmoothPath>("introPath", root);
             var leg = ScriptableObject.CreateInstance<CameraPath>();
@@ -142,7 +143,8 @@ namespace Start
         static void Flagpole(Transform root)
         {
             var pole = Wiring.Create<EntityView>("Flagpole", root);
-            var display = Wiring.Create<FlagpoleDisplay>("flagpoleDisplay", pole.transform).Set("entityView", pole);
+            var display = Wiring.Create<FlagpoleDisplay>("flagpoleDisplay", pole.transform).Set("entityView", pole)
+                .Set("neutralMat", Material("neutral")).Set("teamAMat", Material("teamA")).Set("teamBMat", Material("teamB"));
             display.transform.Find("progressTxt").SetParent(Wiring.Create<Canvas>("progressCanvas", display.transform).transform, false);
         }
 
@@ -219,14 +221,14 @@ namespace Start
                 var model = new GameObject("model", typeof(RectTransform));
                 model.transform.SetParent(go.transform, false);
                 Wiring.Fill(model.AddComponent(mode == GameMode.GreenLightRedLight ? typeof(CharacterAnimatorControllerWithFatality) : typeof(CharacterAnimationController)));
-                Wiring.Fill(model.AddComponent<AnimationPlayerDeath>());
+                Wiring.Fill(model.AddComponent<AnimationPlayerDeath>().Set("deathEffect", Effect("DeathEffect")));
                 var death = On<CharacterDeathEffect>(go);
                 death.Set("fallOffSoundconfig", new SoundConfigWithSource { Source = go.AddComponent<AudioSource>() });
-                On<TeamIdentifyDisplay>(go);
+                On<TeamIdentifyDisplay>(go).Set("teamAMat", Material("teamA")).Set("teamBMat", Material("teamB"));
                 if (mode == GameMode.HotPotato)
                 {
-                    Wiring.Fill(model.AddComponent<BombDisplayController>());
-                    Wiring.Fill(model.AddComponent<BombDisplay>());
+                    Wiring.Fill(model.AddComponent<BombDisplayController>().Set("bombPrefab", Effect("Bomb")).Set("explodeEffect", Effect("ExplodeEffect")));
+                    Wiring.Fill(model.AddComponent<BombDisplay>().Set("bombExplodeEffect", Effect("ExplodeEffect")));
                 }
             }
             finally
@@ -237,6 +239,16 @@ namespace Start
             }
             return go;
         }
+
+        /// <summary>An effect's or a prop's prefab: a blank placeholder object.</summary>
+        static GameObject Effect(string key)
+        {
+            if (!Wiring.HasPrefab(key)) Wiring.RegisterPrefab(key, parent => Wiring.Create<Transform>(key, parent).gameObject);
+            return Wiring.Prefab(key);
+        }
+
+        /// <summary>A material asset: a blank placeholder.</summary>
+        static Material Material(string name) => new Material((Material)null) { name = name };
 
         static T On<T>(GameObject go) where T : Component
         {

@@ -6,7 +6,6 @@ using StandIn;
 using Start;
 using TMPro;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -24,6 +23,9 @@ namespace Game.Tests
         static Frame F => Game.Frames.Verified;
         static EntityRef Local => Game.GetPlayerEntity(0);
 
+        /// <summary>The registered player views of this round (the registry is static and outlives an unfinished round).</summary>
+        static List<PlayerEntityView> Views => PlayerEntityView.NetworkPlayerEntityViews.Where(v => v != null).ToList();
+
         static bool Shows(string path) => Ui.Screen().Contains(path) && Ui.Find(path) != null;
 
         static string Text(string path)
@@ -32,12 +34,12 @@ namespace Game.Tests
             return go.TryGetComponent<Text>(out var text) ? text.text : go.GetComponent<TMP_Text>().text;
         }
 
-        /// <summary>The match data as FindMatchService.HandleMatchFound fills it (the local human first, then other humans, then bots), and the round's scene loaded as the found match loads it.</summary>
+        /// <summary>The match data as FindMatchService.HandleMatchFound fills it (the local human first, then other humans, then bots); the home's find-match controller then loads the round.</summary>
         static void MatchFound(int humans, int bots, params int[] maps)
         {
             var people = new List<RoomPlayerData>
             {
-                new RoomPlayerData { playerData = new PlayerFindMatchModel { userId = Me, userName = "alice", glowCosmeticID = 1 }, playerInRoomType = PlayerInRoomType.Player },
+                new RoomPlayerData { playerData = new PlayerFindMatchModel { userId = Me, userName = "alice", glowCosmeticID = 10000001, footprintCosmeticID = 13000001 }, playerInRoomType = PlayerInRoomType.Player },
             };
             for (int i = 1; i < humans; i++)
                 people.Add(new RoomPlayerData { playerData = new PlayerFindMatchModel { userId = "u" + (2000 + i) }, playerInRoomType = PlayerInRoomType.Player });
@@ -54,18 +56,32 @@ namespace Game.Tests
                 peopleInRoom = people, listMaxPlayerPerRound = new List<int> { 8, 4, 2 },
             });
             MatchData.IsRealMatch = true;
-            PhotonManager.Instance.IsOfflineMode = false;
-            AddressablesManager.LoadSceneAsync(Constant.SCENE_LOADING_GAME, LoadSceneMode.Additive, true, 100);
         }
 
-        /// <summary>A round of eight on the map, held in its Playing state.</summary>
-        static QuantumGame Play(int map)
+        /// <summary>A round of eight on the map, started (setUp sets the simulation's first frame), with its player views.</summary>
+        static QuantumGame Started(int map, System.Action setUp = null)
         {
             MatchFound(1, 7, map);
+            Assert.True(Player.RunUntil(() => QuantumRunner.Default != null, 30));
+            setUp?.Invoke();
+            Assert.True(Player.RunUntil(() => Views.Count == 8, 30));
+            return Game;
+        }
+
+        /// <summary>The round (started, or else started on the map) in its Playing state, held there.</summary>
+        static QuantumGame Play(int map = 0)
+        {
+            if (QuantumRunner.Default == null) Started(map);
             Assert.True(Player.RunUntil(() => GameStateObserver.CurrentState == GameState.Playing, 30));
             Game.AutoStep = false;
             Player.Settle();
             return Game;
+        }
+
+        static void SetLight(LightType light)
+        {
+            F.SetSingleton(new GreenLightRedLightManagerComp { CurrentLightType = light, NumPlayerWinGame = 4 });
+            Player.Settle();
         }
 
         static void Raise(EventBase e)
@@ -101,11 +117,293 @@ namespace Game.Tests
 
             Assert.True(Player.RunUntil(() => !SceneManager.GetSceneByName(Constant.SCENE_LOADING_GAME).isLoaded, 5));
             Assert.Equal("TileFall", SceneManager.GetActiveScene().name);
-            Assert.True(Player.RunUntil(() => PlayerEntityView.NetworkPlayerEntityViews.Count == 3, 5));
+            Assert.True(Player.RunUntil(() => Views.Count == 3, 5));
             Assert.Equal(Me, Game.PlayerData[0].UserId);
             Assert.Equal(Me, (string)F.Get<RuntimePlayerDataComp>(Local).UserId);
             Assert.Equal(Local, CameraTargetLocator.GetCurrentTargetForCamera().EntityView.EntityRef);
             Assert.True(Player.RunUntil(() => GameStateObserver.CurrentState == GameState.GameOver, 30));
         }
-    }
+    
+        [Fact]
+        public void KeysTheJoystickAndTheUiCommandsReachTheSimulationAndAFallStopsTheInputUntilRespawn()
+        {
+            var game = Play(600);
+            var yaw = Quaternion.Euler(0f, Camera.main.transform.eulerAngles.y, 0f);
+            Keys.Axis("Vertical", 1f);
+            Player.Settle();
+            var forward = yaw * Vector3.forward;
+            var input = game.GetPlayerInput(0).Direction.ToUnityVector3();
+            Assert.True((input - forward).magnitude < 0.01f, $"{input} is not {forward}");
+            Assert.True((F.Get<PhysicsBody3D>(Local).Velocity.ToUnityVector3() - forward * game.MoveSpeed).magnitude < 0.05f);
+            var view = CameraTargetLocator.GetCurrentTargetForCamera().transform;
+            var before = view.position;
+            Player.Wait(1f);
+            Assert.True(Vector3.Dot(view.position - before, forward) > game.MoveSpeed * 0.9f);
+
+            Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
+            Keys.Axis("Vertical", -1f);
+            Player.Settle();
+            Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() - forward).magnitude < 0.01f);
+            Raise(new EventPlayerRespawn { playerEntity = Local });
+            Player.Wait(0.6f);
+            Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() + forward).magnitude < 0.01f);
+
+            Keys.Axis("Vertical", 0f);
+            Object.Destroy(Object.FindObjectOfType<PCInputTracker>().gameObject);
+            Player.Settle();
+            var joystick = Ui.Find("Controls/joystick").GetComponent<JoystickMove>();
+            joystick.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(300, 300) });
+            joystick.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(300, 500) });
+            Player.Settle();
+            Assert.True(Vector3.Dot(game.GetPlayerInput(0).Direction.ToUnityVector3(), forward) > 0.5f);
+
+            Session.Execute("click Controls/btnWinNow", System.IO.TextWriter.Null);
+            Assert.Contains(game.ReceivedCommands, c => c.Command is CommandWinInstancely && c.Player == 0);
+            Assert.DoesNotContain("btnWinNow", Ui.Screen());
+
+            var data = new PlayerInputData();
+            data.SetDirection(new Vector2(0f, 1f));
+            Assert.True((data.GetDirrection() - new Vector2(0f, 1f)).magnitude < 0.01f);
+        }
+
+        [Fact]
+        public void TheStartCountdownShowsItsSecondsAndTheMatchClockRoundsTheWholeTimeUp()
+        {
+            MatchFound(1, 7, 400);
+            Assert.True(Player.RunUntil(() => Object.FindObjectOfType<CounDownScript>() != null, 30));
+            var countdown = Object.FindObjectOfType<CounDownScript>().GetComponentInChildren<Text>();
+            var seen = new List<string>();
+            Assert.True(Player.RunUntil(() =>
+            {
+                if (countdown.enabled && GameStateObserver.CurrentState == GameState.Countdown && seen.LastOrDefault() != countdown.text) seen.Add(countdown.text);
+                return GameStateObserver.CurrentState == GameState.Playing;
+            }, 30));
+            Assert.Equal(new[] { "2", "1", "0" }, seen);
+            Player.Settle();
+            Assert.False(countdown.enabled);
+            Assert.Equal("00:10", Text("matchTimer/textBox"));
+
+            Game.AutoStep = false;
+            foreach (var (seconds, shown) in new[] { (59.2f, "01:00"), (61.5f, "01:02"), (0.5f, "00:01") })
+            {
+                Game.Raise(new EventStartGame { cdTime = FP.FromFloat_UNSAFE(seconds) });
+                Player.Frame();
+                Assert.Equal(shown, Text("matchTimer/textBox"));
+            }
+            Raise(new EventGameOver());
+            Player.Wait(1f);
+            Assert.Equal("00:01", Text("matchTimer/textBox"));
+        }
+
+        [Fact]
+        public void GreenLightRedLightHudShowsTheLightTheQualifiedAndTheEliminatedOfEachRedLightAndTheFatalityPlaysOnce()
+        {
+            Started(100, () => SetLight(LightType.Green));
+            var game = Play();
+            Assert.Contains("\"GREEN LIGHT\"", Ui.Screen());
+            Assert.Equal("0 / 4", Text("qualified/txtNumberQualified"));
+
+            game.WinLocalPlayer();
+            Raise(new EventOnPlayerLose());
+            Raise(new EventOnPlayerLose());
+            Assert.Equal("1 / 4", Text("qualified/txtNumberQualified"));
+            SetLight(LightType.Red);
+            Assert.Contains("\"RED LIGHT\"", Ui.Screen());
+            Assert.DoesNotContain("GREEN LIGHT", Ui.Screen());
+            Assert.Equal("2", Text("eliminatedPerRedLight/numEliminated"));
+            SetLight(LightType.Green);
+            SetLight(LightType.Red);
+            Assert.Equal("0", Text("eliminatedPerRedLight/numEliminated"));
+
+            Wiring.Create<GLRL_UIQualifiedTracker>("lateQualified", Ui.Find("IngameCanvas").transform);
+            Player.Settle();
+            Assert.Equal("1 / 4", Text("lateQualified/txtNumberQualified"));
+
+            var view = Views.First(v => v.EntityView.EntityRef == Local);
+            var fatality = view.GetComponentInChildren<CharacterAnimatorControllerWithFatality>();
+            var animator = fatality.GetComponentInChildren<Animator>();
+            F.Set(Local, new CharacterFatalityComp { IsActive = true, IsPlayAnim = true });
+            Player.Settle();
+            Assert.True(animator.GetBool(AnimConstants.I_DEAD));
+            Assert.Equal(Animator.StringToHash("Base Layer.Dead"), animator.GetCurrentAnimatorStateInfo(0).fullPathHash);
+            animator.Play("Idle");
+            F.Set(Local, new CharacterFatalityComp { IsActive = true, IsPlayAnim = false });
+            Player.Settle();
+            Assert.False(animator.GetBool(AnimConstants.I_DEAD));
+            Assert.Equal(Animator.StringToHash("Base Layer.Idle"), animator.GetCurrentAnimatorStateInfo(0).fullPathHash);
+        }
+
+        [Fact]
+        public void HotPotatoHudCountsTheEliminatedAndDeathsShowsTheBombCountdownAndMarksTheBombAndStarOnTheCarrier()
+        {
+            Play(200);
+            Raise(new EventUpdateTargetEliminated { targetEliminated = 4 });
+            Raise(new EventOnPlayerLose());
+            Raise(new EventExplode());
+            Assert.Equal("/ 4", Text("eliminated/txtTotalEliminated"));
+            Assert.Equal("1", Text("eliminated/txtCountEliminated"));
+            Assert.Equal("1", Text("eliminated/numDeathPlayerCurrently"));
+            Assert.Equal("2", Text("deaths/qualified"));
+
+            Raise(new EventBombAboutToExplode { cdTime = FP.FromFloat_UNSAFE(6f) });
+            Assert.Contains("\"THE BOMB IS ABOUT TO EXPLODE\"", Ui.Screen());
+            Player.Wait(6.5f);
+            Assert.DoesNotContain("THE BOMB IS ABOUT TO EXPLODE", Ui.Screen());
+
+            var model = Views.First(v => v.EntityView.EntityRef == Local).transform.Find("model");
+            F.Set(Local, new BombMarkComp());
+            F.Set(Local, new StarComp());
+            Player.Settle();
+            Assert.True(model.Find("bombHolder").GetChild(0).gameObject.activeSelf);
+            Assert.True(model.Find("bombMarkText").gameObject.activeSelf);
+            Assert.True(model.Find("yellowLighning").gameObject.activeSelf);
+            Assert.False(model.Find("blueLighning").gameObject.activeSelf);
+
+            model.GetComponent<BombDisplay>().enabled = false;
+            F.Remove<BombMarkComp>(Local);
+            Player.Settle();
+            Assert.False(model.Find("bombHolder").GetChild(0).gameObject.activeSelf);
+            Assert.True(model.Find("bombMarkText").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ObstacleRacingHudShowsQualifiedOfTargetTheRaceTimerAndWinsAndALateJoinerReadsBothCounts()
+        {
+            var game = Started(600, () => F.SetSingleton(new ObstacleRacingGameLogicComp
+            {
+                totalWinPlayerToGameOver = 3, currentTotalWinPlayerToGameOver = 3, timeOut = FP.FromFloat_UNSAFE(42.5f),
+            }));
+            Play();
+            Raise(new EventUpdateTargetQualified { targetQualified = 3 });
+            Assert.Equal("0 / 3", Text("qualified/txtNumberQualified"));
+            Assert.Equal("00:42", Text("raceTimer/txtGameTimer"));
+            game.WinLocalPlayer();
+            Player.Settle();
+            Assert.Equal("1 / 3", Text("qualified/txtNumberQualified"));
+            Assert.Equal("Win: 1/3", Text("wins/txtCountWinPlayer"));
+
+            Wiring.Create<OR_UICountNumberQualified>("lateQualified", Ui.Find("IngameCanvas").transform);
+            Player.Settle();
+            Assert.Equal("1 / 3", Text("lateQualified/txtNumberQualified"));
+        }
+
+        [Fact]
+        public void LaserDanceHudShowsTheTimeLeftTheEliminatedOfTargetAndTheLocalPlayersDeathUntilGameOver()
+        {
+            var game = Play(300);
+            F.SetSingleton(new TimeForLaserDance { timeLimit = FP.FromFloat_UNSAFE(65f), currentTime = FP.FromFloat_UNSAFE(0.5f) });
+            Raise(new EventUpdateTargetEliminated { targetEliminated = 5 });
+            Raise(new EventOnPlayerLose());
+            Assert.Equal("01:04", Text("laserDanceTime/textTime"));
+            Assert.Equal("/ 5", Text("eliminated/totalEliminated"));
+            Assert.Equal("1", Text("eliminated/curEliminated"));
+            Assert.DoesNotContain("YOU ARE OUT", Ui.Screen());
+
+            Raise(new EventDeath { playerRef = 0 });
+            Assert.Equal("YOU ARE OUT", Text("laserDanceState/txtDeath"));
+            game.EnterState(GameState.GameOver);
+            Player.Settle();
+            Assert.DoesNotContain("YOU ARE OUT", Ui.Screen());
+            Assert.DoesNotContain("textTime", Ui.Screen());
+        }
+
+        [Fact]
+        public void CamerasFlyTheIntroFollowTheLocalPlayerLetItSwitchOnlyOnceOutAndShakeWhenAnObstacleHitsIt()
+        {
+            Started(600);
+            var camera = Camera.main;
+            var intro = camera.GetComponent<CameraIntroMap>();
+            Assert.True(intro.enabled);
+            Play();
+            Assert.False(intro.enabled);
+
+            var target = CameraTargetLocator.GetCurrentTargetForCamera();
+            Assert.Equal(Local, target.EntityView.EntityRef);
+            Keys.Axis("Vertical", 1f);
+            Player.Wait(1f);
+            Keys.Axis("Vertical", 0f);
+            Player.Settle();
+            Assert.True(target.transform.position.z > 4f);
+            Assert.True((camera.transform.position - (target.transform.position + new Vector3(0f, 0f, -6f))).magnitude < 0.01f);
+
+            void ClickTwice()
+            {
+                for (int click = 0; click < 2; click++)
+                {
+                    Keys.Mouse(0, true, Vector3.zero);
+                    Player.Settle();
+                    Keys.Mouse(0, false, Vector3.zero);
+                }
+            }
+            ClickTwice();
+            Assert.Equal(target, CameraTargetLocator.GetCurrentTargetForCamera());
+            Raise(new EventOnLocalPlayerLose());
+            ClickTwice();
+            Assert.NotEqual(target, CameraTargetLocator.GetCurrentTargetForCamera());
+            Assert.Contains(CameraTargetLocator.GetCurrentTargetForCamera(), Views);
+
+            var obstacle = GameObject.Find("Obstacle").GetComponent<EntityView>();
+            obstacle.EntityRef = F.Create();
+            var followed = CameraTargetLocator.GetCurrentTargetForCamera().EntityView.EntityRef;
+            Raise(new EventOnCollisionEnter { eventInfo = new CollisionInfo3D { Entity = obstacle.EntityRef, Other = followed } });
+            Assert.True(Cinemachine.CinemachineImpulseManager.Instance.GetImpulseAt(camera.transform.position, false, -1, out var shake, out _));
+            Assert.True(shake.magnitude > 0f);
+        }
+
+        [Fact]
+        public void CharacterViewsFollowTheSimulationPlayTheFallAndRecallAndWearThePlayersCosmetics()
+        {
+            var game = Play(600);
+            var view = Views.First(v => v.EntityView.EntityRef == Local);
+            var animator = view.transform.Find("model").GetComponentInChildren<Animator>();
+            Keys.Axis("Vertical", 1f);
+            F.Set(Local, new CharacterStateComp { CharacterMoveState = CharacterMoveState.Jumping });
+            Player.Settle();
+            Assert.True(animator.GetBool(AnimConstants.I_JUMP));
+            Assert.Equal(1f, animator.GetFloat(AnimConstants.I_MOVE_DIR_MAG), 2);
+
+            var skin = view.GetComponentsInChildren<Animator>().First(a => a.name.StartsWith("Hero_"));
+            Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
+            Player.Wait(0.5f);
+            Assert.True(skin.GetBool(AnimConstants.I_DISAPPEAR));
+            Raise(new EventPlayerRespawn { playerEntity = Local });
+            Player.Wait(0.5f);
+            Assert.True(skin.GetBool(AnimConstants.I_RECALL));
+
+            Assert.Equal(1, view.transform.Find("spawnPosition").childCount);
+            var worn = new List<CosmeticData>();
+            var cosmetics = view.GetComponent<IngameCosmeticData>();
+            cosmetics.AsignOnChangeCallBack(worn.Add);
+            cosmetics.OnSkinLoaded(null, null);
+            Player.Settle();
+            Assert.Equal((10000001, 13000001, 16000002), (worn[0].GlowID, worn[0].FootprintID, worn[0].FlyCraftID));
+        }
+
+        [Fact]
+        public void TheSharedHudShowsTheFlagpoleTeamsAndEliminatedAndHidesTheControlsOnceThePlayerIsOut()
+        {
+            Play(400);
+            Raise(new EventOnPlayerLose());
+            Assert.Equal("1", Text("eliminated/curEliminated"));
+
+            var pole = GameObject.Find("Flagpole").GetComponent<EntityView>();
+            pole.EntityRef = F.Create();
+            Raise(new EventUpdateCaptureProgress { entity = pole.EntityRef, progress = FP._0_50 });
+            Raise(new EventUpdateFlagpoleStage { entity = pole.EntityRef, stage = FlagpoleStage.Captured, team = Team.TeamB });
+            Assert.Equal("0.50", Text("Flagpole/progressTxt"));
+            Assert.Equal("teamB", pole.GetComponentInChildren<MeshRenderer>().sharedMaterial.name);
+
+            F.SetSingleton(new TeamPointComp { TeamAPoint = 3, TeamBPoint = 1 });
+            F.Set(Local, new Quantum.BoolComp { flag = true });
+            F.Set(Local, new TeamComp { team = Team.TeamA });
+            Player.Settle();
+            Assert.Equal(("3", "1"), (Text("teamPoints/teamAPointTxt"), Text("teamPoints/teamBPointTxt")));
+            var view = Views.First(v => v.EntityView.EntityRef == Local);
+            Assert.Equal("teamA", view.GetComponent<TeamIdentifyDisplay>().GetComponentInChildren<MeshRenderer>().sharedMaterial.name);
+
+            Assert.Contains("[btnGameOver]", Ui.Screen());
+            Raise(new EventOnLocalPlayerLose());
+            Assert.DoesNotContain("btnGameOver", Ui.Screen());
+        }
+}
 }
