@@ -8,7 +8,6 @@ using BrunoMikoski.AnimationSequencer;
 using Cinemachine;
 using Quantum;
 using StandIn;
-using TMPro;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.Events;
@@ -18,7 +17,7 @@ namespace Start
 {
     static class Match
     {
-        public const string PlayerView = "PlayerCharacter";
+        const string PlayerView = "PlayerCharacter";
 
         public static void Register()
         {
@@ -50,12 +49,11 @@ namespace Start
             root.AddComponent<Canvas>();
             var controller = Wiring.Create<LoadingGameSceneController>("LoadingGameSceneController", root.transform);
             var anim = Wiring.Create<LoadingGameAnimController>("LoadingGameAnimController", root.transform);
-            var showMap = Wiring.Create<AnimationSequencerController>("showMapAnim", anim.transform);
-            showMap.OnFinishedEvent.AddListener(controller.PlayShowMapAnimComplete);
+            anim.transform.Find("_startAnim").GetComponent<AnimationSequencerController>().OnFinishedEvent.AddListener(controller.PlayShowMapAnimComplete);
             var setup = new UnityEvent();
             setup.AddListener(controller.UnloadOldScene);
             setup.AddListener(anim.PlayAnim);
-            anim.Set("_setupAtStart", setup).Set("_startAnim", showMap);
+            anim.Set("_setupAtStart", setup);
             Wiring.Create<CustomCallbacks>("CustomCallbacks", root.transform);
             root.SetActive(true);
         }
@@ -78,7 +76,7 @@ namespace Start
                 new LocalInput.InputConfig { inputType = InputButtonType.Button2, input = Comp<BoolComp>("inputJumpComp"), priority = 1 },
                 new LocalInput.InputConfig { inputType = InputButtonType.Button3, input = Comp<BoolComp>("inputDanceComp"), priority = 0 },
             });
-            Wiring.Create<PCInputTracker>("PCInputTracker", root.transform);
+            Wiring.Create(mode == GameMode.GreenLightRedLight ? typeof(GreenLightRedLightPCInputTracker) : typeof(PCInputTracker), "PCInputTracker", root.transform);
 
             var hud = new GameObject("IngameCanvas", typeof(RectTransform));
             hud.transform.SetParent(root.transform, false);
@@ -125,18 +123,19 @@ namespace Start
             foreach (var type in new[] { typeof(DisableWhenDeath), typeof(DisableWhenQualified), typeof(DisableWhenGameOver) })
                 Wiring.Fill(controls.AddComponent(type));
             var joystick = Wiring.Create<JoystickMove>("joystick", controls.transform);
+            Wiring.Fill(joystick.gameObject.AddComponent<DisableWhenEliminated>());
             var moved = new UnityEvent<Vector2>();
             moved.AddListener(Comp<Vector2Comp>("inputDirectionComp").SetValue);
             joystick.Set("onUpdateValue", moved);
-            Command<QTCommandWinInstancely>(controls.transform, "btnWinNow").onClick.AddListener(controls.GetComponentInChildren<QTCommandWinInstancely>(true).Invoke);
-            Command<QTCommandGameOver>(controls.transform, "btnGameOver").onClick.AddListener(controls.GetComponentInChildren<QTCommandGameOver>(true).Invoke);
+            Command<QTCommandWinInstancely, CommandWinInstancely>(controls.transform, "btnWinNow");
+            Command<QTCommandGameOver, CommandGameOver>(controls.transform, "btnGameOver");
         }
 
-        static Button Command<T>(Transform parent, string name) where T : Component
+        /// <summary>A button that sends the command.</summary>
+        static void Command<T, TCommand>(Transform parent, string name) where T : QTSendCommandNoParamBase<TCommand> where TCommand : Photon.Deterministic.DeterministicCommand, new()
         {
             var button = Wiring.Create<Button>(name, parent);
-            Wiring.Fill(button.gameObject.AddComponent<T>());
-            return button;
+            button.onClick.AddListener(button.gameObject.AddComponent<T>().Invoke);
         }
 
         /// <summary>A capture point of the map: its entity's view with the capture display.</summary>

@@ -26,23 +26,19 @@ namespace Game.Tests
         /// <summary>The registered player views of this round (the registry is static and outlives an unfinished round).</summary>
         static List<PlayerEntityView> Views => PlayerEntityView.NetworkPlayerEntityViews.Where(v => v != null).ToList();
 
-        static bool Shows(string path) => Ui.Screen().Contains(path) && Ui.Find(path) != null;
-
         static string Text(string path)
         {
             var go = Ui.Find(path);
             return go.TryGetComponent<Text>(out var text) ? text.text : go.GetComponent<TMP_Text>().text;
         }
 
-        /// <summary>The match data as FindMatchService.HandleMatchFound fills it (the local human first, then other humans, then bots); the home's find-match controller then loads the round.</summary>
-        static void MatchFound(int humans, int bots, params int[] maps)
+        /// <summary>The match data as FindMatchService.HandleMatchFound fills it (the local player, then bots); the home's find-match controller then loads the round.</summary>
+        static void MatchFound(int bots, params int[] maps)
         {
             var people = new List<RoomPlayerData>
             {
                 new RoomPlayerData { playerData = new PlayerFindMatchModel { userId = Me, userName = "alice", glowCosmeticID = 10000001, footprintCosmeticID = 13000001 }, playerInRoomType = PlayerInRoomType.Player },
             };
-            for (int i = 1; i < humans; i++)
-                people.Add(new RoomPlayerData { playerData = new PlayerFindMatchModel { userId = "u" + (2000 + i) }, playerInRoomType = PlayerInRoomType.Player });
             for (int i = 0; i < bots; i++)
                 people.Add(new RoomPlayerData
                 {
@@ -61,7 +57,7 @@ namespace Game.Tests
         /// <summary>A round of eight on the map, started (setUp sets the simulation's first frame), with its player views.</summary>
         static QuantumGame Started(int map, System.Action setUp = null)
         {
-            MatchFound(1, 7, map);
+            MatchFound(7, map);
             Assert.True(Player.RunUntil(() => QuantumRunner.Default != null, 30));
             setUp?.Invoke();
             Assert.True(Player.RunUntil(() => Views.Count == 8, 30));
@@ -93,7 +89,7 @@ namespace Game.Tests
         [Fact]
         public void AFoundMatchLoadsTheRoundForTheRealPlayerCountJoinsItsRoomAndStartsTheGameOnItsMap()
         {
-            MatchFound(1, 2, 200, 400, 600);
+            MatchFound(2, 200, 400, 600);
             Assert.True(Player.RunUntil(() => !SceneManager.GetSceneByName(Constant.SCENE_HOME_WITHOUT_LOBBY).isLoaded, 10));
             var loading = Ui.Screen();
             Assert.Contains("scene " + Constant.SCENE_LOADING_GAME, loading);
@@ -169,7 +165,7 @@ namespace Game.Tests
         [Fact]
         public void TheStartCountdownShowsItsSecondsAndTheMatchClockRoundsTheWholeTimeUp()
         {
-            MatchFound(1, 7, 400);
+            MatchFound(7, 400);
             Assert.True(Player.RunUntil(() => Object.FindObjectOfType<CounDownScript>() != null, 30));
             var countdown = Object.FindObjectOfType<CounDownScript>().GetComponentInChildren<Text>();
             var seen = new List<string>();
@@ -363,14 +359,16 @@ namespace Game.Tests
             Assert.Equal(1f, animator.GetFloat(AnimConstants.I_MOVE_DIR_MAG), 2);
 
             var skin = view.GetComponentsInChildren<Animator>().First(a => a.name.StartsWith("Hero_"));
+            var glow = view.transform.Find("spawnPosition").GetChild(0).gameObject;
             Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
             Player.Wait(0.5f);
             Assert.True(skin.GetBool(AnimConstants.I_DISAPPEAR));
+            Assert.False(glow.activeSelf);
             Raise(new EventPlayerRespawn { playerEntity = Local });
             Player.Wait(0.5f);
             Assert.True(skin.GetBool(AnimConstants.I_RECALL));
+            Assert.True(glow.activeSelf);
 
-            Assert.Equal(1, view.transform.Find("spawnPosition").childCount);
             var worn = new List<CosmeticData>();
             var cosmetics = view.GetComponent<IngameCosmeticData>();
             cosmetics.AsignOnChangeCallBack(worn.Add);
