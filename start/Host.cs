@@ -97,6 +97,7 @@ namespace Start
                 ("_btnLeft", "_canvasGroupTwoButton"), ("_btnRight", "_canvasGroupTwoButton"), ("_txtBtnLeft", "_btnLeft"), ("_txtBtnRight", "_btnRight"),
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
             Heroes.Register();
+            Match.Register();
         }
 
         /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>
