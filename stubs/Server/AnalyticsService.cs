@@ -1,6 +1,7 @@
 // Stand-in game server (not the real backend): the analytics service (BASE/analytics, signed events) and the remote config (BASE/remote/config).
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -29,6 +30,7 @@ namespace StandInServer
                     throw ServerState.Fail(400, ErrorCode.ApiResultInvalid, "the event's hash does not match");
                 }
                 call.State.Events.Add(e);
+                Console.WriteLine($"[stand-in analytics] {e.eventName} from {e.userId}: " + string.Join(", ", (e.eventParams ?? new()).Select(p => p.key + "=" + p.value)));
                 return null;
             });
         }
