@@ -80,6 +80,7 @@ namespace Start
             Wiring.Join("_returnHomeFromBattleEnd", "_returnHomeFromBattleEndSO", "_boolCompReturnHomeFromBattleEnd");
             Wiring.Join("Home_SoundGameEventSO", "soundGameEvent", "sfxEventSO");
             FindMatch.Setup();
+            Tutorial.Setup();
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
@@ -261,6 +262,7 @@ namespace Start
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
             WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
             FindMatch.HomeMenu(home);
+            Tutorial.HomeMenu(home);
             Wiring.Create<HomeTrophySetup>("trophy", home.transform);
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)

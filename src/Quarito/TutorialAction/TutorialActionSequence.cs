@@ -52,14 +52,13 @@ namespace Quarito.TutorialAction
 
         public UniTask<T> Run()
         {
-            // Clearing the list while this runs makes the List enumerator throw on its next
-            // MoveNext.
-            return Sequence(Actions.GetEnumerator(), CancellationTokenSource.Token);
+            // Runs over a copy, so a Cancel that empties the list does not break the enumeration.
+            return Sequence(new List<IAction<T>>(Actions).GetEnumerator(), CancellationTokenSource.Token);
         }
 
         public UniTask<T> Run(CancellationToken token)
         {
-            return Sequence(Actions.GetEnumerator(), token);
+            return Sequence(new List<IAction<T>>(Actions).GetEnumerator(), token);
         }
 
         private async UniTask<T> Sequence<TEnumerator>(TEnumerator promiseFuncs,
@@ -69,6 +68,8 @@ namespace Quarito.TutorialAction
             {
                 while (promiseFuncs.MoveNext())
                 {
+                    // A cancelled run stops before the next action, as the emptied list means.
+                    token.ThrowIfCancellationRequested();
                     _currentAction = promiseFuncs.Current;
                     // Null entries are skipped rather than ending the run.
                     if (_currentAction != null)

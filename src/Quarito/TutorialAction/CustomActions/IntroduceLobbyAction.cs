@@ -33,8 +33,7 @@ namespace  Quarito.TutorialAction.CustomActions
                 await tooltip.AfterHide.WaitAsync(token);
                 // DelayAfterAction is in seconds and runs only after the tooltip is hidden.
                 await UniTask.Delay(TimeSpan.FromSeconds(DelayAfterAction), cancellationToken:token);
-                // Marks the ChangeName step, the same step ChangeNameAction records.
-                _tutorialDataAsset.OnCompleteStep(TutorialDataModel.TutorialStep.ChangeName, 0);
+                _tutorialDataAsset.OnCompleteStep(TutorialDataModel.TutorialStep.IntroduceLobby, 0);
                 return TutorialActionResult.Completed;
             }
             catch (Exception e)
