@@ -115,6 +115,8 @@ public class FindMatchService : MonoSingleton<FindMatchService>
         matchFoundData.photonRegionToConnect = CloudRegionCode.asia;
         // Round capacities shrink 24, 12, 6 over rounds from a 32-player start.
         matchFoundData.listMaxPlayerPerRound = new System.Collections.Generic.List<int>() {24,12,6};
+        // The search is accepted before the match is found, as the server answers.
+        onDoneCallback?.Invoke(-1);
         _matchFoundDataAsset.SetDataMatchFound(matchFoundData);
     }
 
@@ -125,7 +127,7 @@ public class FindMatchService : MonoSingleton<FindMatchService>
     public async void CallReadyFindMatch(Action<float> onDoneCallback,
         Action<string> onErrorCallback)
     {
-        // Fake mode fills in match data at once and never calls either callback.
+        // Fake mode fills in match data at once.
         if (MonoSingleton<NewAdminManager>.Instance.IsUseFakeGameIds)
         {
             FakeCallFindMatch(onDoneCallback, onErrorCallback);

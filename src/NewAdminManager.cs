@@ -316,8 +316,7 @@ public class NewAdminManager : MonoSingleton<NewAdminManager>
             },
             (QuaritoResponseError error) =>
             {
-                // The message says AddTrophy but is logged by the battle count call.
-                CommonLog.LogError($"NewAdminManager AddTrophy is error: {(WSErrorCode)error.Code}");
+                CommonLog.LogError($"NewAdminManager AdminChangeBattleCount is error: {(WSErrorCode)error.Code}");
             });
     }
 
@@ -467,12 +466,9 @@ public class NewAdminManager : MonoSingleton<NewAdminManager>
     bool isFullGame;
 
     bool cachedFullGameForCurrentmatch;
-    /// <summary>
-    /// The getter always returns false whatever was set, so readers never see the cached value.
-    /// </summary>
     public bool CachedFullGameForCurrentmatch
     {
-        get => false;
+        get => cachedFullGameForCurrentmatch;
         set => cachedFullGameForCurrentmatch = value;
     }
     public void OnClickToggleFullGame(bool isToggleOn)
@@ -545,19 +541,6 @@ public class NewAdminManager : MonoSingleton<NewAdminManager>
                 foreach (var itemData in response)
                 {
                     cosmeticDataAsset.AddNewItem(itemData);
-                }
-
-                // After adding the server response, each requested cosmetic is added again locally
-                // with quantity 5 and addDate 0, so the asset may get both entries for the same
-                // cosmetic.
-                foreach (var itemModel in listItem)
-                {
-                    cosmeticDataAsset.AddNewItem(new InventoryItemData(
-                        kind: InventoryItemType.COSMETIC_ADD_IN,
-                        type: itemModel.type,
-                        value: 5,
-                        decimals: 0
-                    ));
                 }
             });
     }

@@ -185,6 +185,7 @@ namespace Start
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
             BuildHomeSound(root.transform);
             FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
+            Tutorial.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
             Tutorial.FirstScene(root.transform);
 
             root.transform.SetParent(null);

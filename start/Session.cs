@@ -92,6 +92,12 @@ namespace Start
                     Ui.Slide(Ui.Find(args[0]), value);
                     break;
                 }
+                case "pick":
+                {
+                    var args = Arg(parts, "pick PATH OPTION").Split(' ', 2);
+                    Ui.Pick(Ui.Find(args[0]), args.Length > 1 ? args[1] : "");
+                    break;
+                }
                 case "key":
                     if (!Enum.TryParse<KeyCode>(Arg(parts, "key KEY"), out var key)) throw new ArgumentException($"no key {parts[1]}");
                     Keys.Press(key);

@@ -57,6 +57,8 @@ namespace Start
                 return string.Format(CultureInfo.InvariantCulture, "{0}: <{1:0.##} in {2:0.##}..{3:0.##}>", n, slider.value, slider.minValue, slider.maxValue);
             if (go.TryGetComponent<TMP_InputField>(out var tmpInput) && tmpInput.enabled) return $"{n}: [{tmpInput.text}]";
             if (go.TryGetComponent<InputField>(out var input) && input.enabled) return $"{n}: [{input.text}]";
+            if (go.TryGetComponent<TMP_Dropdown>(out var dropdown) && dropdown.enabled)
+                return $"{n}: <{(dropdown.options.Count > 0 ? dropdown.options[dropdown.value].text : "")} of {string.Join("|", dropdown.options.Select(o => o.text))}>";
             if (go.TryGetComponent<TMP_Text>(out var tmp) && tmp.enabled && tmp.text.Length > 0) return $"{n}: \"{tmp.text}\"";
             if (go.TryGetComponent<Text>(out var legacy) && legacy.enabled && legacy.text.Length > 0) return $"{n}: \"{legacy.text}\"";
             if (go.TryGetComponent<Image>(out var image) && image.enabled && image.sprite != null) return $"{n} ({image.sprite.name})";
@@ -146,6 +148,15 @@ namespace Start
         {
             if (!go.TryGetComponent<Toggle>(out _)) throw new ArgumentException($"{go.name} is not a toggle");
             Click(go);
+        }
+
+        /// <summary>Chooses a dropdown's option by its text.</summary>
+        public static void Pick(GameObject go, string option)
+        {
+            if (!go.TryGetComponent<TMP_Dropdown>(out var dropdown)) throw new ArgumentException($"{go.name} is not a dropdown");
+            int index = dropdown.options.FindIndex(o => o.text == option);
+            if (index < 0) throw new ArgumentException($"{go.name} has no option {option}");
+            dropdown.value = index;
         }
 
         public static void Slide(GameObject go, float value)
