@@ -80,6 +80,7 @@ namespace Start
             Wiring.Join("_returnHomeFromBattleEnd", "_returnHomeFromBattleEndSO", "_boolCompReturnHomeFromBattleEnd");
             Wiring.Join("Home_SoundGameEventSO", "soundGameEvent", "sfxEventSO");
             FindMatch.Setup();
+            Tutorial.Setup();
             var settings = Wiring.Asset<HttpSettings>();
             if (serverUrl != null) PointAt(settings, new Uri(serverUrl));
             Wiring.RegisterAsset(nameof(QuaritoUnityHttp), Wiring.Asset<QuaritoUnityHttp>());
@@ -186,6 +187,8 @@ namespace Start
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
             BuildHomeSound(root.transform);
             FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
+            Tutorial.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
+            Tutorial.FirstScene(root.transform);
 
             root.transform.SetParent(null);
             UnityEngine.Object.DontDestroyOnLoad(root);
@@ -262,6 +265,7 @@ namespace Start
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
             WithPreview(home.gameObject, AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer);
             FindMatch.HomeMenu(home);
+            Tutorial.HomeMenu(home);
             Wiring.Create<HomeTrophySetup>("trophy", home.transform);
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
