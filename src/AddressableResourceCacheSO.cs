@@ -10,8 +10,8 @@ public class AddressableResourceCacheSO : ScriptableObject
     {
         get
         {
-            // When the field is null, each read builds a new cache that is not stored.
-            return _addressableResourceCache != null ? _addressableResourceCache : new AddressableResourceCache();
+            // Built on the first read and kept, so what is loaded through it can be released.
+            return _addressableResourceCache ??= new AddressableResourceCache();
         }
     }
 

@@ -76,7 +76,7 @@ public class CommonLeaderboardItemView : MonoBehaviour, ILeaderboardItemViewable
 			
 		// Ranks 1 to 3 use the sticker layout with a per-rank colour; every other rank, including
 		// 0 or negative, uses the normal layout.
-		if (data.rank <= 3)
+		if (data.rank >= 1 && data.rank <= 3)
 		{
 			CanvasGroupUtils.Enable(_canvasGroupTopRank);
 			CanvasGroupUtils.Disable(_canvasGroupNormalRank);

@@ -54,7 +54,7 @@ public abstract class LeaderboardListAdapterBase<T> : OSA <BaseParamsWithPrefab,
 		CanvasGroupUtils.Disable(_itemViewCanvasGroup);
 		CanvasGroupUtils.Disable(_noDataCanvasGroup);
 
-		((ILeaderboardItemViewable)_mineItemLeaderboardView).SetDefaultUI(_mainPlayerDataAsset.UserName, _mainPlayerDataAsset.AvatarIdUsed, _mainPlayerDataAsset.AvatarFrameUsed);
+		((ILeaderboardItemViewable)_mineItemLeaderboardView).SetDefaultUI(_mainPlayerDataAsset.UserName.Value, _mainPlayerDataAsset.AvatarIdUsed, _mainPlayerDataAsset.AvatarFrameUsed);
 		// Calling this initializes internal data and prepares the adapter to handle item count changes
 		Data = new SimpleDataHelper<LBDataModel>(this);
 

@@ -129,8 +129,9 @@ public class RankingRewardItemView : MonoBehaviour
 		ArenaMileStoneReward nextReward = _rankingRewardDataAsset.GetMilestoneRewardByIndex(itemIndex + 1);
 
 		// The bar spans from halfway to the previous milestone to halfway to the next one. With
-		// milestones 100, 200, 400: left = 150, right = 300.
-		int leftTrophy = previousReward.trophyPoint + ((_thisViewReward.trophyPoint - previousReward.trophyPoint) / 2);
+		// milestones 100, 200, 400: left = 150, right = 300. The first row's left neighbour is at
+		// int.MinValue, so the difference is taken in long.
+		int leftTrophy = (int)(previousReward.trophyPoint + ((long)_thisViewReward.trophyPoint - previousReward.trophyPoint) / 2);
 		int rightTrophy = _thisViewReward.trophyPoint + ((nextReward.trophyPoint - _thisViewReward.trophyPoint) / 2);
 
 		// Each half maps to 0..0.5 and the two are summed. With 150/200/300 and 250 trophies, the
@@ -213,6 +214,7 @@ public class RankingRewardItemView : MonoBehaviour
 				}
 
 				var skinInforResult = _skinConfig.GetSkinInfo(_thisViewReward.itemId);
+				_txtRewardName.text = skinInforResult.SkinName;
 
 				if (string.IsNullOrEmpty(skinInforResult.minionFullAvatarSprKey) == false)
 				{
@@ -220,8 +222,6 @@ public class RankingRewardItemView : MonoBehaviour
 					isHaveIconLoading = true;
 
 					_imgIconToSet = _imgMinionReward;
-
-					_txtRewardName.text = skinInforResult.SkinName;
 				}
 
 				break;

@@ -43,10 +43,10 @@ public class TrophyBarProgress : MonoBehaviour
 
         var lastPassedArenaIndex = _rankingRewardDataAsset.GetLatestPassedMileStoneByTrophy(currentTrophy, out var lastPassedArena);
         var nextArenaMileStoneReward = _rankingRewardDataAsset.GetMilestoneRewardByIndex(lastPassedArenaIndex + 1);
-        // A milestone index equal to RewardCount means the top rank, with no next band to fill.
-        if (lastPassedArenaIndex == _rankingRewardDataAsset.RewardCount)
+        // The last milestone's index (RewardCount - 1) means the top rank, with no next band to fill.
+        if (lastPassedArenaIndex == _rankingRewardDataAsset.RewardCount - 1)
         {
-            ShowMaxRank();
+            ShowMaxRank(currentTrophy);
             return;
         }
         
@@ -70,13 +70,14 @@ public class TrophyBarProgress : MonoBehaviour
         
         SetUIForRank(currentTrophy);
         
-        if (index == _rankingRewardDataAsset.RewardCount)
+        var indexAfterUpdateTrophy = _rankingRewardDataAsset.GetLatestPassedMileStoneByTrophy(currentTrophy + deltaTrophy, out var nextArenaInfo);
+        // Staying in the top band: there is no next band to fill.
+        if (index == _rankingRewardDataAsset.RewardCount - 1 && indexAfterUpdateTrophy == index)
         {
-            ShowMaxRank();
+            ShowMaxRank(currentTrophy + deltaTrophy);
             return;
         }
 
-        var indexAfterUpdateTrophy = _rankingRewardDataAsset.GetLatestPassedMileStoneByTrophy(currentTrophy + deltaTrophy, out var nextArenaInfo);
         // Going up fills the bar to full, then continues from the new milestone's trophy count
         // with the leftover gain.
         if (indexAfterUpdateTrophy > index) // The new Arena is passed
@@ -99,8 +100,8 @@ public class TrophyBarProgress : MonoBehaviour
                 lastArenaInfo.trophyPoint - nextArenaInfo.trophyPoint,
                 () =>
                 {
-                    DoAnimationProgress(nextArenaInfo.trophyPoint - 1,
-                        currentTrophy + deltaTrophy - nextArenaInfo.trophyPoint);
+                    DoAnimationProgress(lastArenaInfo.trophyPoint - 1,
+                        currentTrophy + deltaTrophy - (lastArenaInfo.trophyPoint - 1));
                 });
         }
         else // The arena has been fill
@@ -118,8 +119,12 @@ public class TrophyBarProgress : MonoBehaviour
         
     }
 
-    private void ShowMaxRank()
+    /// <summary>
+    /// The top rank has no band above it: the bar shows full, at the trophy count.
+    /// </summary>
+    private void ShowMaxRank(int trophy)
     {
+        _progressBarAnimation.SetValueProgressBar(trophy, trophy);
     }
 
     [ContextMenu("Test")]

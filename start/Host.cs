@@ -41,10 +41,7 @@ namespace Start
             ("HomeMenuPopup", typeof(HomeMenuPopup)),
             ("BetaNoticePopup", typeof(BetaTestNoticePopup)),
             ("PopupRating", typeof(PURating)),
-            ("LeaderboardScreenPrefab", typeof(LeaderboardScreen)),
-            ("RankingRewardScreenPrefab", typeof(RankingRewardScreen)),
             ("SettingScreenPrefab", typeof(SettingScreen)),
-            ("OpenRewardScreen", typeof(OpenRewardScreen)),
         };
 
         /// <summary>The data assets the start-up loads, in LoadingDataController's order.</summary>
@@ -83,6 +80,7 @@ namespace Start
             Scenes.Register(Constant.SCENE_HOME, BuildHome);
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
+            RewardScreens.Register();
             Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
             Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer, typeof(MenuHomeSkinControl));
             Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer, typeof(MenuHomeSkinControl));
@@ -184,7 +182,7 @@ namespace Start
         /// <summary>The home scene: its controller, which pushes the home menu.</summary>
         static void BuildHome() => Wiring.Create<HomeSceneController>("HomeSceneController");
 
-        /// <summary>The home menu prefab: the screen with the trophy road's rank and one text per currency.</summary>
+        /// <summary>The home menu prefab: the screen with the trophy road's rank, one text per currency, and the boxes' auto-open.</summary>
         static GameObject BuildHomeMenu(Transform parent)
         {
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
@@ -193,11 +191,12 @@ namespace Start
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
                     .Set("currencyDataAsset", Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
+            Wiring.Create<AutoOpenBoxHomeMenu>("AutoOpenBox", home.transform);
             return home.gameObject;
         }
 
         /// <summary>Points the window's hero previews at the container prefab that holds the hero's skin.</summary>
-        static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
+        internal static GameObject WithPreview(GameObject window, string container = AddressableKey.GameFeatures_Prefabs.SelectCharacterContainer)
         {
             foreach (var preview in window.GetComponentsInChildren<MinionUIInstantiator>(true)) preview.Set("minionContainerAddrKey", container);
             return window;
@@ -211,7 +210,7 @@ namespace Start
         }
 
         /// <summary>Moves named children of a built prefab under other named children, as the prefab nests them.</summary>
-        static GameObject Nest(GameObject root, params (string child, string parent)[] pairs)
+        internal static GameObject Nest(GameObject root, params (string child, string parent)[] pairs)
         {
             Transform Named(string n) => root.GetComponentsInChildren<Transform>(true).First(t => t.name == n);
             foreach (var (child, parent) in pairs) Named(child).SetParent(Named(parent), false);

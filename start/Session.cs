@@ -80,6 +80,13 @@ namespace Start
                     Ui.Slide(Ui.Find(args[0]), value);
                     break;
                 }
+                case "scroll":
+                {
+                    var args = Arg(parts, "scroll PATH INDEX").Split(' ', 2);
+                    if (args.Length < 2 || !int.TryParse(args[1], out var index)) throw new ArgumentException("scroll PATH INDEX");
+                    Ui.Scroll(Ui.Find(args[0]), index);
+                    break;
+                }
                 case "key":
                     if (!Enum.TryParse<KeyCode>(Arg(parts, "key KEY"), out var key)) throw new ArgumentException($"no key {parts[1]}");
                     Keys.Press(key);

@@ -147,5 +147,12 @@ namespace Start
             if (!slider.IsInteractable()) throw new ArgumentException($"{go.name} is off");
             slider.value = value;
         }
+
+        /// <summary>Scrolls the list (an OSA adapter) at PATH so the item at index comes into view at its start.</summary>
+        public static void Scroll(GameObject go, int index)
+        {
+            if (!go.TryGetComponent<Com.TheFallenGames.OSA.Core.IOSA>(out var list)) throw new ArgumentException($"{go.name} is not a list");
+            list.ScrollTo(index);
+        }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in game server (not the real backend): the leaderboard service (BASE/leaderboard), ranked from all players.
+// Stand-in game server (not the real backend): the leaderboard service (BASE/leaderboard), ranked from all players
+// with a score (a player with none yet is not on the board: rank 0).
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -25,7 +26,7 @@ namespace StandInServer
                 string country = match.Groups[2].Success ? match.Groups[2].Value : null;
                 Func<Player, int> score = p => byTrophy ? p.trophy : p.minions.Count;
                 var ranked = call.State.Players
-                    .Where(p => country == null || string.Equals(p.country, country, StringComparison.OrdinalIgnoreCase))
+                    .Where(p => score(p) > 0 && (country == null || string.Equals(p.country, country, StringComparison.OrdinalIgnoreCase)))
                     .OrderByDescending(score).ThenBy(p => p.nickname, StringComparer.Ordinal)
                     .Select((p, i) => Entry(call.State, p, score(p), i + 1))
                     .ToList();

@@ -19,13 +19,14 @@ namespace Game.Tests
 
         protected GameTest() : this(false, null) { }
 
-        /// <summary>With a server; the player, when named, is signed in before the first scene.</summary>
-        protected GameTest(bool withServer, string player)
+        /// <summary>With a server (its state changed by seed before the boot); the player, when named, is signed in before the first scene.</summary>
+        protected GameTest(bool withServer, string player, Action<ServerState> seed = null)
         {
             if (withServer)
             {
                 Server = new GameServer();
                 Server.Start(0);
+                seed?.Invoke(Server.State);
             }
             Session = Session.Boot(new Options { DataFolder = DataFolder, ServerUrl = Server?.BaseUrl, Player = player });
         }

@@ -12,10 +12,10 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The start-up of a signed-in player and the home screen it ends on.</summary>
+    /// <summary>The start-up of a signed-in player and the home screen it ends on (no box waiting, so nothing covers it).</summary>
     public class HomeTests : GameTest
     {
-        public HomeTests() : base(true, "alice") { }
+        public HomeTests() : base(true, "alice", s => s.FindByName("alice").inventory.RemoveAll(i => i.kind == StandInServer.Kind.Box)) { }
 
         static ScreenContainer Main => ScreenContainer.Find("Main_Container");
 

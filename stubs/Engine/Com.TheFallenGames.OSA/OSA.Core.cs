@@ -1,6 +1,8 @@
 // Stand-in for OSA (Optimized ScrollView Adapter package), namespace Com.TheFallenGames.OSA.Core: the
 // adapter base OSA<TParams, TItemViewsHolder>, BaseParams, BaseItemViewsHolder, IOSA, ItemsDescriptor.
-// No virtualisation: every item has its own views holder under Params.Content, in index order.
+// No virtualisation: every item has its own views holder under Params.Content, in index order, its root
+// named after the prefab and the index (Row_3). The host may set how many items are in view (ItemsInView); the
+// others' roots are then inactive, and scrolling moves that window.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +26,7 @@ namespace Com.TheFallenGames.OSA.Core
     /// <summary>The adapter as a data helper sees it.</summary>
     public interface IOSA
     {
+        void ScrollTo(int itemIndex, float normalizedOffsetFromViewportStart = 0f, float normalizedPositionOfItemPivotToUse = 0f);
         void ResetItems(int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
         void InsertItems(int index, int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
         void RemoveItems(int index, int itemsCount, bool contentPanelEndEdgeStationary = false, bool keepVelocity = false);
@@ -41,6 +44,7 @@ namespace Com.TheFallenGames.OSA.Core
     public abstract class BaseItemViewsHolder
     {
         public RectTransform root;
+        internal string prefabName;
 
         public virtual int ItemIndex { get; set; }
 
@@ -49,6 +53,8 @@ namespace Com.TheFallenGames.OSA.Core
         {
             if (rootPrefab == null) throw new ArgumentNullException(nameof(rootPrefab), "OSA: the views holder's prefab is not set");
             var go = Object.Instantiate(rootPrefab.gameObject, parent, false);
+            prefabName = rootPrefab.name;
+            go.name = prefabName + "_" + itemIndex;
             root = go.transform as RectTransform ?? go.AddComponent<RectTransform>();
             go.SetActive(true);
             ItemIndex = itemIndex;
@@ -69,8 +75,14 @@ namespace Com.TheFallenGames.OSA.Core
     {
         [SerializeField] protected TParams _Params;
 
-        /// <summary>Every item's views holder, in index order (nothing is virtualised away).</summary>
+        /// <summary>The views holders of the items in view, in index order: all of them unless ItemsInView is set.</summary>
         protected List<TItemViewsHolder> _VisibleItems = new List<TItemViewsHolder>();
+
+        /// <summary>Every item's views holder, in index order (nothing is virtualised away).</summary>
+        readonly List<TItemViewsHolder> _AllItems = new List<TItemViewsHolder>();
+
+        /// <summary>Set by the host as the viewport's size would give it: how many items are in view at once (0: all).</summary>
+        public int ItemsInView;
 
         readonly ItemsDescriptor _ItemsDesc = new ItemsDescriptor();
         double _Position = 1d;
@@ -131,24 +143,24 @@ namespace Com.TheFallenGames.OSA.Core
         /// <summary>Lays the items' roots out under Content in index order.</summary>
         public virtual void ForceRebuildLayoutNow()
         {
-            foreach (var vh in _VisibleItems)
+            foreach (var vh in _AllItems)
                 if (vh.root != null) vh.root.SetAsLastSibling();
         }
 
-        /// <summary>Jumps to the item; the position is recorded (normalized, 1 = first item) and reported.</summary>
+        /// <summary>Jumps to the item (at the offset, a fraction of the viewport, from its start); the position is recorded (normalized, 1 = first item) and reported.</summary>
         public virtual void ScrollTo(int itemIndex, float normalizedOffsetFromViewportStart = 0f, float normalizedPositionOfItemPivotToUse = 0f)
         {
-            if (_VisibleItems.Count == 0) return;
+            if (_AllItems.Count == 0) return;
             _SmoothScrolling = false;
-            SetPosition(PositionOf(itemIndex));
+            SetPosition(PositionOf(itemIndex, normalizedOffsetFromViewportStart));
         }
 
         /// <summary>Scrolls to the item over duration seconds (stepped by Update); false when there is nothing to scroll.</summary>
         public virtual bool SmoothScrollTo(int itemIndex, float duration, float normalizedOffsetFromViewportStart = 0f, float normalizedPositionOfItemPivotToUse = 0f)
         {
-            if (!IsInitialized || _VisibleItems.Count == 0) return false;
+            if (!IsInitialized || _AllItems.Count == 0) return false;
             _SmoothFrom = _Position;
-            _SmoothTo = PositionOf(itemIndex);
+            _SmoothTo = PositionOf(itemIndex, normalizedOffsetFromViewportStart);
             _SmoothDuration = duration;
             _SmoothElapsed = 0f;
             _SmoothScrolling = true;
@@ -193,34 +205,61 @@ namespace Com.TheFallenGames.OSA.Core
             int newCount = NewCount(mode, _ItemsDesc.itemsCount, count, index);
             CollectItemsSizes(mode, count, index, _ItemsDesc);
             _ItemsDesc.itemsCount = newCount;
+            int first = FirstInView();
 
-            while (_VisibleItems.Count > newCount)
+            while (_AllItems.Count > newCount)
             {
-                var extra = _VisibleItems[_VisibleItems.Count - 1];
-                _VisibleItems.RemoveAt(_VisibleItems.Count - 1);
+                var extra = _AllItems[_AllItems.Count - 1];
+                _AllItems.RemoveAt(_AllItems.Count - 1);
                 if (extra.root != null)
                 {
                     extra.root.gameObject.SetActive(false);
                     Destroy(extra.root.gameObject);
                 }
             }
-            for (int i = _VisibleItems.Count; i < newCount; i++)
-                _VisibleItems.Add(CreateViewsHolder(i));
-            for (int i = 0; i < _VisibleItems.Count; i++)
-                _VisibleItems[i].ItemIndex = i;
-            ForceRebuildLayoutNow();
-            foreach (var vh in _VisibleItems.ToArray())
+            for (int i = _AllItems.Count; i < newCount; i++)
+                _AllItems.Add(CreateViewsHolder(i));
+            for (int i = 0; i < _AllItems.Count; i++)
+            {
+                _AllItems[i].ItemIndex = i;
+                if (_AllItems[i].root != null) _AllItems[i].root.name = _AllItems[i].prefabName + "_" + i;
+            }
+            ShowInView(first);
+            foreach (var vh in _AllItems.ToArray())
                 UpdateViewsHolder(vh);
-            if (_VisibleItems.Count == 0) _Position = 1d;
+            ForceRebuildLayoutNow();
+            if (_AllItems.Count == 0) _Position = 1d;
+        }
+
+        /// <summary>How many holders the window can move over (0 when all are in view).</summary>
+        int Span => ItemsInView > 0 ? Math.Max(0, _AllItems.Count - ItemsInView) : 0;
+
+        int FirstInView() => (int)Math.Round((1d - _Position) * Span);
+
+        /// <summary>Keeps the window at its first holder (moved back to fit), then shows the holders in it and hides the others.</summary>
+        void ShowInView(int first)
+        {
+            first = Math.Clamp(first, 0, Span);
+            if (Span > 0) _Position = 1d - (double)first / Span;
+            _VisibleItems.Clear();
+            for (int i = 0; i < _AllItems.Count; i++)
+            {
+                bool inView = ItemsInView <= 0 || (i >= first && i < first + ItemsInView);
+                if (inView) _VisibleItems.Add(_AllItems[i]);
+                if (ItemsInView > 0 && _AllItems[i].root != null) _AllItems[i].root.gameObject.SetActive(inView);
+            }
         }
 
         /// <summary>The views holder that shows an item (the grid maps a cell to its row).</summary>
         private protected virtual int ViewsHolderIndexOf(int itemIndex) => itemIndex;
 
-        double PositionOf(int itemIndex)
+        double PositionOf(int itemIndex, float offset)
         {
-            int n = _VisibleItems.Count;
-            int i = Math.Clamp(ViewsHolderIndexOf(itemIndex), 0, Math.Max(n - 1, 0));
+            int n = _AllItems.Count;
+            int i = ViewsHolderIndexOf(itemIndex);
+            if (ItemsInView > 0)
+                return Span == 0 ? 1d : 1d - (double)Math.Clamp(i - (int)(offset * ItemsInView), 0, Span) / Span;
+            i = Math.Clamp(i, 0, Math.Max(n - 1, 0));
             return n <= 1 ? 1d : 1d - (double)i / (n - 1);
         }
 
@@ -228,6 +267,7 @@ namespace Com.TheFallenGames.OSA.Core
         {
             if (position == _Position) return;
             _Position = position;
+            ShowInView(FirstInView());
             ScrollPositionChanged?.Invoke(position);
         }
 

@@ -1,8 +1,9 @@
 // Stand-in for Unity's animation types (Unity engine): Animator, AnimatorStateInfo,
-// RuntimeAnimatorController, AnimatorOverrideController, AnimationClip, the legacy Animation and
-// AnimationState, AnimationCurve and Keyframe. Nothing is posed or drawn: an Animator remembers its
-// parameters and the state last played; a legacy Animation's clip plays for its length in simulated
-// time.
+// RuntimeAnimatorController, AnimatorOverrideController, AnimationClip, AnimationEvent, the legacy
+// Animation and AnimationState, AnimationCurve and Keyframe. Nothing is posed or drawn: an Animator
+// remembers its parameters and the state last played; a legacy Animation's clip plays for its length in
+// simulated time. With no state machine, an Animator's controller plays the clip named after a state
+// played or a trigger set, and that clip's events call their functions on the Animator's object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,11 +19,24 @@ namespace UnityEngine
 
         /// <summary>Seconds the clip runs.</summary>
         public float length { get => m_Length; set => m_Length = Mathf.Max(0f, value); }
+
+        /// <summary>The functions the clip calls at its times.</summary>
+        public AnimationEvent[] events { get; set; } = Array.Empty<AnimationEvent>();
+
+        public void AddEvent(AnimationEvent evt) => events = events.Append(evt).ToArray();
     }
 
-    /// <summary>An animator controller asset.</summary>
+    /// <summary>A function a clip calls, by name, on the behaviours of the animated object, time seconds in.</summary>
+    public sealed class AnimationEvent
+    {
+        public string functionName;
+        public float time;
+    }
+
+    /// <summary>An animator controller asset: its clips (set by the host).</summary>
     public class RuntimeAnimatorController : Object
     {
+        public AnimationClip[] animationClips { get; set; } = Array.Empty<AnimationClip>();
     }
 
     /// <summary>A controller that plays another one's states with some clips swapped, keyed by the original clip's name.</summary>
@@ -105,7 +119,7 @@ namespace UnityEngine
         public bool GetBool(int id) => bools.TryGetValue(id, out var v) && v;
 
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
-        public void SetTrigger(int id) { bools[id] = true; triggers.Add(id); }
+        public void SetTrigger(int id) { bools[id] = true; triggers.Add(id); PlayClip(id); }
 
         public void SetFloat(int id, float value) => floats[id] = value;
         public float GetFloat(int id) => floats.TryGetValue(id, out var v) ? v : 0f;
@@ -131,6 +145,29 @@ namespace UnityEngine
             // A name given alone stands for the state of that name at the top of the layer.
             var name = NameOf(hash);
             states[layer] = name != null && name.IndexOf('.') < 0 && layer == 0 ? StringToHash(BaseLayer + "." + name) : hash;
+            PlayClip(hash);
+        }
+
+        /// <summary>Runs the events of the controller's clip named after the state or trigger, each at its time, while this animator lives.</summary>
+        void PlayClip(int hash)
+        {
+            var name = NameOf(hash);
+            var clip = m_Controller == null ? null : m_Controller.animationClips.FirstOrDefault(c => c != null && c.name == name);
+            if (clip == null) return;
+            float start = Time.time;
+            var pending = clip.events.OrderBy(e => e.time).ToList();
+            StandIn.Player.Schedule(() =>
+            {
+                while (this != null && pending.Count > 0 && Time.time - start >= pending[0].time)
+                {
+                    var evt = pending[0];
+                    pending.RemoveAt(0);
+                    foreach (var behaviour in GetComponents<MonoBehaviour>())
+                        behaviour.GetType().GetMethod(evt.functionName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public |
+                            System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(behaviour, null);
+                }
+                return this != null && pending.Count > 0;
+            });
         }
 
         /// <summary>The state the layer is in: the one last played (none played: hash 0).</summary>
