@@ -44,9 +44,6 @@ namespace Start
             ("change_avatar_accessories", typeof(ChangeAvatarAccessories)),
             ("HomeMenuPopup", typeof(HomeMenuPopup)),
             ("BetaNoticePopup", typeof(BetaTestNoticePopup)),
-            ("LeaderboardScreenPrefab", typeof(LeaderboardScreen)),
-            ("RankingRewardScreenPrefab", typeof(RankingRewardScreen)),
-            ("OpenRewardScreen", typeof(OpenRewardScreen)),
         };
 
         /// <summary>The data assets the start-up loads, in LoadingDataController's order.</summary>
@@ -89,6 +86,7 @@ namespace Start
             Scenes.Register(Constant.SCENE_HOME, BuildHome);
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
+            RewardScreens.Register();
             Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
             Wiring.RegisterPrefab("SettingScreenPrefab", BuildSettings);
             Wiring.RegisterPrefab("PopupRating", BuildRating);
@@ -259,7 +257,7 @@ namespace Start
             return popup.gameObject;
         }
 
-        /// <summary>The home menu prefab: the screen with the trophy road's rank and one text per currency.</summary>
+        /// <summary>The home menu prefab: the screen with the trophy road's rank, one text per currency, and the boxes' auto-open.</summary>
         static GameObject BuildHomeMenu(Transform parent)
         {
             var home = Wiring.Create<HomeMenuScreen>("home_menu", parent);
@@ -270,6 +268,7 @@ namespace Start
             foreach (var currency in new[] { CurrencyType.Coin, CurrencyType.Enhancer })
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
                     .Set("currencyDataAsset", Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
+            Wiring.Create<AutoOpenBoxHomeMenu>("AutoOpenBox", home.transform);
             return home.gameObject;
         }
 

@@ -107,6 +107,13 @@ namespace Start
                     Ui.Pick(Ui.Find(args[0]), args.Length > 1 ? args[1] : "");
                     break;
                 }
+                case "scroll":
+                {
+                    var args = Arg(parts, "scroll PATH INDEX").Split(' ', 2);
+                    if (args.Length < 2 || !int.TryParse(args[1], out var index)) throw new ArgumentException("scroll PATH INDEX");
+                    Ui.Scroll(Ui.Find(args[0]), index);
+                    break;
+                }
                 case "key":
                     if (!Enum.TryParse<KeyCode>(Arg(parts, "key KEY"), out var key)) throw new ArgumentException($"no key {parts[1]}");
                     Keys.Press(key);

@@ -196,5 +196,12 @@ namespace Start
             slider.value = value;
             slider.OnPointerUp(data);
         }
+
+        /// <summary>Scrolls the list (an OSA adapter) at PATH so the item at index comes into view at its start.</summary>
+        public static void Scroll(GameObject go, int index)
+        {
+            if (!go.TryGetComponent<Com.TheFallenGames.OSA.Core.IOSA>(out var list)) throw new ArgumentException($"{go.name} is not a list");
+            list.ScrollTo(index);
+        }
     }
 }
