@@ -19,14 +19,17 @@ namespace Game.Tests
 
         protected GameTest() : this(false, null) { }
 
-        /// <summary>With a server; the player, when named, is signed in before the first scene.</summary>
-        protected GameTest(bool withServer, string player)
+        /// <summary>With a server (its state changed by seed before the boot); the player, when named, is signed in before the first scene.</summary>
+        protected GameTest(bool withServer, string player, Action<ServerState> seed = null)
         {
             if (withServer)
             {
                 Server = new GameServer();
                 Server.Start(0);
+                seed?.Invoke(Server.State);
             }
+            // As in a new process: the player's status is static and a test's match would leave it in game.
+            PlayerDataAsset.ChangeMainPlayerStatus(default);
             Session = Session.Boot(new Options { DataFolder = DataFolder, ServerUrl = Server?.BaseUrl, Player = player });
         }
 

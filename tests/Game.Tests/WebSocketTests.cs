@@ -40,6 +40,8 @@ namespace Game.Tests
             Assert.False(NetworkLost);
 
             Server.Stop();
+            Session.Execute("wait 1", TextWriter.Null);
+            Session.Execute("wait 1", TextWriter.Null);
             Assert.True(Player.RunUntil(() => Ui.Screen().Contains("Connection Lost"), 30));
             Assert.True(NetworkLost);
             Assert.False(Socket.IsConnected);

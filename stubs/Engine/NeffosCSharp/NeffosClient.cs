@@ -145,7 +145,6 @@ namespace NeffosCSharp
                 {
                     try { await LoopDelay(options.ReconnectEvery, token).ConfigureAwait(false); }
                     catch (OperationCanceledException) { break; }
-                    Player.BeginBusy();
                     try
                     {
                         var socket = await Open().ConfigureAwait(false);
@@ -170,7 +169,7 @@ namespace NeffosCSharp
             });
         }
 
-        /// <summary>Completes after that much simulated time (the frame loop's clock).</summary>
+        /// <summary>Completes after that much simulated time (the frame loop's clock), the loop then kept in real time for the dial that follows.</summary>
         static Task LoopDelay(float seconds, CancellationToken token)
         {
             var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -180,7 +179,11 @@ namespace NeffosCSharp
                 Player.Schedule(() =>
                 {
                     if (token.IsCancellationRequested) done.TrySetCanceled();
-                    else if (UnityEngine.Time.time >= until) done.TrySetResult(true);
+                    else if (UnityEngine.Time.time >= until)
+                    {
+                        Player.BeginBusy();
+                        done.TrySetResult(true);
+                    }
                     return !done.Task.IsCompleted;
                 });
             });
