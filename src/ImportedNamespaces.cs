@@ -19,7 +19,6 @@ namespace Quarito.WebRequestService { internal static class NamespaceMarker { } 
 namespace MatchFound { internal static class NamespaceMarker { } }
 namespace DataTypeWrapper { internal static class NamespaceMarker { } }
 namespace ProjectRad { internal static class NamespaceMarker { } }
-namespace Services { internal static class NamespaceMarker { } }
 namespace MidaTra.Feature.PopupOffer.Scripts.Implementations.TextPackOffer { internal static class NamespaceMarker { } }
 namespace MidaTra.Runtime.Features.Common { internal static class NamespaceMarker { } }
 namespace Core.NetworkService { internal static class NamespaceMarker { } }

@@ -142,7 +142,7 @@ public class LobbyCharacterAnimation : MonoBehaviour
             }
             SetTrigger(AnimConstants.I_FLY_CRAFT_UP);
             // Seeks into the clip by the elapsed time so late joiners see the same frame.
-            SetAnimPlayTime(AnimConstants.I_FLY_CRAFT_UP, animTimePassed);
+            SetAnimPlayTime(AnimConstants.I_STATE_FLY_UP, animTimePassed);
             _OneFlyUp?.Invoke(_animator.transform, isLocalPlayer, animTimePassed);
         }
         catch

@@ -30,15 +30,15 @@ public class LobbyCharacterJoinLeaveBehaviour : NetworkBehaviour
 
     [SerializeField] private GameEventVoidSO _mathFoundTest;
     /// <summary>
-    /// OnPlayerLeaveLobby is cleared once the movement delay ends. After that, later match-found
-    /// RPCs no longer notify leave listeners.
+    /// OnPlayerJoinLobby is cleared once the movement delay ends: the join is over, while leave
+    /// listeners stay for a later match found.
     /// </summary>
     async void Awake()
     {
         OnJoin?.Invoke();
         await UniTask.Delay((int)(_delayTimeAbleToMove * 1000));
         OnDoneDelayJoin?.Invoke();
-        OnPlayerLeaveLobby = null;
+        OnPlayerJoinLobby = null;
     }
 
     [Client(Logging = LoggingType.Off)]

@@ -82,6 +82,7 @@ namespace Start
             Wiring.RegisterPrefab(AlertDialog.DialogKey, typeof(AlertDialog));
             Scenes.Register(Constant.SCENE_HOME, BuildHome);
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
+            Lobby.Setup();
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
             Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
             Wiring.RegisterPrefab(AddressableKey.GameFeatures_Prefabs.HomeMenuCharacterContainer, typeof(MenuHomeSkinControl));

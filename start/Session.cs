@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 
@@ -78,6 +79,14 @@ namespace Start
                     if (args.Length < 2 || !float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
                         throw new ArgumentException("slide PATH VALUE");
                     Ui.Slide(Ui.Find(args[0]), value);
+                    break;
+                }
+                case "drag":
+                {
+                    var args = Arg(parts, "drag PATH DX DY [SECONDS]").Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    var numbers = args.Skip(1).Select(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : float.NaN).ToArray();
+                    if (numbers.Length < 2 || numbers.Length > 3 || numbers.Any(float.IsNaN)) throw new ArgumentException("drag PATH DX DY [SECONDS]");
+                    Ui.Drag(Ui.Find(args[0]), new Vector2(numbers[0], numbers[1]), numbers.Length > 2 ? numbers[2] : 0f);
                     break;
                 }
                 case "key":

@@ -44,6 +44,12 @@ namespace Start
         {
             string n = go.name;
             if (go.GetComponent<Window>() != null || go.GetComponent<WindowContainer>() != null) return n + ":";
+            if (go.TryGetComponent<FishNet.Object.NetworkObject>(out var nob) && nob.Owner.IsValid && go.transform.parent == null)
+            {
+                var at = go.transform.position;
+                var skin = go.GetComponentsInChildren<Animator>().FirstOrDefault();
+                return string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##})", n, at.x, at.y, at.z) + (skin != null ? $", skin {skin.name}" : "");
+            }
             if (go.TryGetComponent<Button>(out var button) && button.enabled) return $"[{n}]" + (Takes(go, button) ? "" : " (off)");
             if (go.TryGetComponent<Toggle>(out var toggle) && toggle.enabled) return $"[{(toggle.isOn ? "x" : " ")}] {n}" + (Takes(go, toggle) ? "" : " (off)");
             if (go.TryGetComponent<Slider>(out var slider) && slider.enabled)
@@ -114,6 +120,28 @@ namespace Start
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// A touch drag: pointer down on the element, begin drag, a drag by delta (screen pixels), the
+        /// finger held there while the game runs for holdSeconds, then end drag and pointer up; each
+        /// event reaches the nearest object up the hierarchy that handles it.
+        /// </summary>
+        public static void Drag(GameObject go, Vector2 delta, float holdSeconds)
+        {
+            if (Groups(go).Any(g => !g.blocksRaycasts)) throw new ArgumentException($"{go.name} does not take touches");
+            var start = (Vector2)go.transform.position;
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go, position = start, pressPosition = start };
+            bool handled = Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            handled |= Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
+            data.position = start + delta;
+            data.delta = delta;
+            handled |= Send<IDragHandler>(go, h => h.OnDrag(data));
+            if (!handled) throw new ArgumentException($"{go.name} takes no touch");
+            if (holdSeconds > 0f) StandIn.Player.Wait(holdSeconds);
+            data.delta = Vector2.zero;
+            Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
         }
 
         /// <summary>Types into an input field: select, the text, then deselect (end of edit).</summary>

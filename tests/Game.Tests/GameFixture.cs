@@ -20,12 +20,16 @@ namespace Game.Tests
         protected GameTest() : this(false, null) { }
 
         /// <summary>With a server; the player, when named, is signed in before the first scene.</summary>
-        protected GameTest(bool withServer, string player)
+        protected GameTest(bool withServer, string player) : this(withServer, player, null) { }
+
+        /// <summary>With a server whose state is seeded before the game boots.</summary>
+        protected GameTest(bool withServer, string player, Action<GameServer> seed)
         {
             if (withServer)
             {
                 Server = new GameServer();
                 Server.Start(0);
+                seed?.Invoke(Server);
             }
             Session = Session.Boot(new Options { DataFolder = DataFolder, ServerUrl = Server?.BaseUrl, Player = player });
         }

@@ -68,18 +68,19 @@ namespace FishNet.Object
         /// <summary>The object's NetworkObject (on it or a parent); kept once found, so OnDestroy still sees its owner.</summary>
         public NetworkObject NetworkObject => networkObject is not null ? networkObject : networkObject = GetComponentInParent<NetworkObject>(true);
 
+        /// <summary>The manager that spawned it (kept after that manager is destroyed, as Unity keeps a destroyed object's fields), else the live one.</summary>
         public NetworkManager NetworkManager
         {
             get
             {
                 var nob = NetworkObject;
-                return nob is not null && nob.manager != null ? nob.manager : InstanceFinder.NetworkManager;
+                return nob is not null && nob.manager is not null ? nob.manager : InstanceFinder.NetworkManager;
             }
         }
 
-        public TimeManager TimeManager => NetworkManager is var m && m != null ? m.TimeManager : null;
-        public ClientManager ClientManager => NetworkManager is var m && m != null ? m.ClientManager : null;
-        public ServerManager ServerManager => NetworkManager is var m && m != null ? m.ServerManager : null;
+        public TimeManager TimeManager => NetworkManager is { } m ? m.TimeManager : null;
+        public ClientManager ClientManager => NetworkManager is { } m ? m.ClientManager : null;
+        public ServerManager ServerManager => NetworkManager is { } m ? m.ServerManager : null;
 
         public NetworkConnection Owner => NetworkObject is { } nob ? nob.Owner : NetworkConnection.Empty;
 
@@ -103,7 +104,8 @@ namespace FishNet.Object
         public virtual void OnStopClient() { }
     }
 
-    // The attributes are markers: the methods run when called (host mode, no transport).
+    // [Server] and [Client] are markers: the methods run when called; the RPC and prediction attributes
+    // are routed by the weaver's stand-in (FishNet.Managing.Weaver).
     [System.AttributeUsage(System.AttributeTargets.Method)]
     public sealed class ServerAttribute : System.Attribute { public Managing.Logging.LoggingType Logging = Managing.Logging.LoggingType.Warning; }
 
@@ -116,6 +118,9 @@ namespace FishNet.Object
 
     [System.AttributeUsage(System.AttributeTargets.Method)]
     public sealed class ServerRpcAttribute : System.Attribute { public bool RequireOwnership = true; }
+
+    [System.AttributeUsage(System.AttributeTargets.Method)]
+    public sealed class TargetRpcAttribute : System.Attribute { }
 
     [System.AttributeUsage(System.AttributeTargets.Method)]
     public sealed class ObserversRpcAttribute : System.Attribute

@@ -3,7 +3,8 @@
 // loop (a StandIn.Player.Schedule ticker). A start takes effect a frame later (Starting, then Started);
 // the server spawns the scene's network objects when it starts; the client's connection is the local
 // one (IsLocalClient); spawning initializes an object's behaviours at once; the TimeManager ticks
-// while either side runs. No transport: RPCs are plain calls. Host controls: StandIn.FishNetHost.
+// while either side runs. No transport: RPCs are calls routed by the weaver's stand-in (Weaver).
+// Host controls: StandIn.FishNetHost.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,7 +66,7 @@ namespace FishNet.Managing
         /// <summary>True while the server runs without the local client.</summary>
         public bool IsServerOnly => ServerManager.Started && !ClientManager.Started;
 
-        T Part<T>(ref T part) where T : Component => part != null ? part : part = GetComponent<T>() ?? gameObject.AddComponent<T>();
+        T Part<T>(ref T part) where T : Component => part is not null ? part : part = GetComponent<T>() ?? gameObject.AddComponent<T>();
 
         void Awake()
         {
@@ -115,6 +116,7 @@ namespace FishNet.Managing
             c.Raise(Stopped);
             // The server hears the client go and despawns what it owned.
             var conn = c.Connection;
+            if (conn.IsValid) ServerManager.Raise(conn, RemoteConnectionState.Stopped);
             foreach (var nob in spawned.ToArray())
                 if (nob.Owner == conn && spawned.Contains(nob)) Despawn(nob);
             if (c.Connection == conn) c.Connection = NetworkConnection.Empty;
@@ -168,6 +170,7 @@ namespace FishNet.Managing
             if (!FishNetHost.Reachable) { StopClient(FishNetStopCause.Unreachable); return; }
             var conn = new NetworkConnection(nextClientId++, this) { UserId = FishNetHost.UserId, UserName = FishNetHost.UserName };
             ClientManager.Connection = conn;
+            ServerManager.Raise(conn, RemoteConnectionState.Started);
             TimeManager.lastPacketTick = TimeManager.Tick;
             ClientManager.Raise(Started);
             foreach (var nob in spawned.ToArray()) StartClientSide(nob);
@@ -203,6 +206,7 @@ namespace FishNet.Managing
                 nob.Owner = owner ?? NetworkConnection.Empty;
                 nob.manager = this;
                 nob.behaviours = nob.GetComponentsInChildren<NetworkBehaviour>(true).Where(b => b.NetworkObject == nob).ToArray();
+                foreach (var b in nob.behaviours) Weaver.Weave(b.GetType());
                 spawned.Add(nob);
                 nob.serverUp = true;
                 Each(nob, b => b.OnStartNetwork());
@@ -289,6 +293,9 @@ namespace FishNet.Managing
 
         public event Action<ServerConnectionStateArgs> OnServerConnectionState;
 
+        /// <summary>A client's connection started or stopped, as the server sees it.</summary>
+        public event Action<NetworkConnection, RemoteConnectionStateArgs> OnRemoteConnectionState;
+
         public bool Started => State == LocalConnectionState.Started;
 
         public bool StartConnection() => GetComponent<NetworkManager>().StartServer();
@@ -314,6 +321,12 @@ namespace FishNet.Managing
         {
             State = state;
             NetworkManager.Raise(OnServerConnectionState, new ServerConnectionStateArgs(state));
+        }
+
+        internal void Raise(NetworkConnection conn, RemoteConnectionState state)
+        {
+            var handlers = OnRemoteConnectionState;
+            if (handlers != null) NetworkManager.Raise(args => handlers(conn, args), new RemoteConnectionStateArgs(state, conn.ClientId));
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for FishNet.Transporting (FishNet networking): the transport (a loopback: nothing is sent),
-// connection states and their event arguments, channels.
+// connection states (local and remote) and their event arguments, channels.
 using UnityEngine;
 
 namespace FishNet.Transporting
@@ -7,6 +7,16 @@ namespace FishNet.Transporting
     public enum LocalConnectionState : byte { Stopped, Starting, Started, Stopping }
 
     public enum Channel : byte { Reliable, Unreliable }
+
+    /// <summary>The state of a client's connection as the server sees it.</summary>
+    public enum RemoteConnectionState : byte { Stopped, Started }
+
+    public readonly struct RemoteConnectionStateArgs
+    {
+        public readonly RemoteConnectionState ConnectionState;
+        public readonly int ConnectionId;
+        public RemoteConnectionStateArgs(RemoteConnectionState state, int connectionId) { ConnectionState = state; ConnectionId = connectionId; }
+    }
 
     public readonly struct ClientConnectionStateArgs
     {
