@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 
@@ -94,11 +95,10 @@ namespace Start
                 }
                 case "drag":
                 {
-                    var args = Arg(parts, "drag PATH DX DY").Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                    if (args.Length < 3 || !float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var dx) ||
-                        !float.TryParse(args[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var dy))
-                        throw new ArgumentException("drag PATH DX DY");
-                    Ui.Drag(Ui.Find(args[0]), dx, dy);
+                    var args = Arg(parts, "drag PATH DX DY [SECONDS]").Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    var numbers = args.Skip(1).Select(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : float.NaN).ToArray();
+                    if (numbers.Length < 2 || numbers.Length > 3 || numbers.Any(float.IsNaN)) throw new ArgumentException("drag PATH DX DY [SECONDS]");
+                    Ui.Drag(Ui.Find(args[0]), new Vector2(numbers[0], numbers[1]), numbers.Length > 2 ? numbers[2] : 0f);
                     break;
                 }
                 case "pick":

@@ -51,6 +51,12 @@ namespace Start
         {
             string n = go.name;
             if (go.GetComponent<Window>() != null || go.GetComponent<WindowContainer>() != null) return n + ":";
+            if (go.TryGetComponent<FishNet.Object.NetworkObject>(out var nob) && nob.Owner.IsValid && go.transform.parent == null)
+            {
+                var at = go.transform.position;
+                var skin = go.GetComponentsInChildren<Animator>().FirstOrDefault();
+                return string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##})", n, at.x, at.y, at.z) + (skin != null ? $", skin {skin.name}" : "");
+            }
             if (go.TryGetComponent<Button>(out var button) && button.enabled) return $"[{n}]" + (Takes(go, button) ? "" : " (off)");
             if (go.TryGetComponent<Toggle>(out var toggle) && toggle.enabled) return $"[{(toggle.isOn ? "x" : " ")}] {n}" + (Takes(go, toggle) ? "" : " (off)");
             if (go.TryGetComponent<Slider>(out var slider) && slider.enabled)
@@ -125,6 +131,37 @@ namespace Start
             return false;
         }
 
+        /// <summary>
+        /// A touch that drags the element by delta: pointer down and begin drag, ten steps of drag a frame
+        /// each with the mouse held (one for a press that does not move), held there for holdSeconds of game
+        /// time, then end drag and pointer up.
+        /// </summary>
+        public static void Drag(GameObject go, Vector2 delta, float holdSeconds)
+        {
+            if (Groups(go).Any(g => !g.blocksRaycasts)) throw new ArgumentException($"{go.name} does not take touches");
+            int steps = delta == Vector2.zero ? 1 : 10;
+            var at = (Vector2)go.transform.position;
+            var step = delta / steps;
+            var data = new PointerEventData(EventSystem.current) { pointerPress = go, position = at, pressPosition = at };
+            StandIn.Keys.Mouse(0, true, at);
+            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
+            Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
+            StandIn.Player.Frame();
+            for (int i = 0; i < steps; i++)
+            {
+                data.position = at += step;
+                data.delta = step;
+                StandIn.Keys.Mouse(0, true, at);
+                Send<IDragHandler>(go, h => h.OnDrag(data));
+                StandIn.Player.Frame();
+            }
+            if (holdSeconds > 0f) StandIn.Player.Wait(holdSeconds);
+            data.delta = Vector2.zero;
+            Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+            StandIn.Keys.Mouse(0, false, at);
+            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
+        }
+
         /// <summary>Types into an input field: select, the text, then deselect (end of edit).</summary>
         public static void Type(GameObject go, string text)
         {
@@ -148,33 +185,6 @@ namespace Start
         {
             if (!go.TryGetComponent<Toggle>(out _)) throw new ArgumentException($"{go.name} is not a toggle");
             Click(go);
-        }
-
-        /// <summary>
-        /// A drag by (dx, dy) screen points from the element's position: pointer down and begin drag,
-        /// ten steps of drag a frame each with the mouse held, then end drag and pointer up.
-        /// </summary>
-        public static void Drag(GameObject go, float dx, float dy)
-        {
-            const int steps = 10;
-            var at = (Vector2)go.transform.position;
-            var step = new Vector2(dx, dy) / steps;
-            var data = new PointerEventData(EventSystem.current) { pointerPress = go, position = at, pressPosition = at };
-            StandIn.Keys.Mouse(0, true, at);
-            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
-            Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
-            StandIn.Player.Frame();
-            for (int i = 0; i < steps; i++)
-            {
-                data.position = at += step;
-                data.delta = step;
-                StandIn.Keys.Mouse(0, true, at);
-                Send<IDragHandler>(go, h => h.OnDrag(data));
-                StandIn.Player.Frame();
-            }
-            Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
-            StandIn.Keys.Mouse(0, false, at);
-            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
         }
 
         /// <summary>Chooses a dropdown's option by its text.</summary>
