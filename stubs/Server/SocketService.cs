@@ -84,11 +84,9 @@ namespace StandInServer
             Events["JoinWaitingRoom"] = JoinWaitingRoom;
             Events["CreatePartyRoom"] = CreatePartyRoom;
             Events["Say"] = Say;
-            // Battle end: another task gives it its game logic (matchmaking: MatchMaking.cs).
-            Events["EndBattleSingle"] = NotYet;
+            // A player's battle is over: acknowledged (its reward is the battle-reward call's).
+            Events["EndBattleSingle"] = call => null;
         }
-
-        static byte[] NotYet(SocketCall call) => throw ServerState.Fail(501, ErrorCode.Error, "not implemented yet");
 
         // ---- the in-process API ------------------------------------------------------------------
 

@@ -9,7 +9,7 @@ using Quantum.Collections;
 
 namespace Quantum
 {
-    /// <summary>The match state, ordered: the session steps Loading, Countdown, Playing, GameOver.</summary>
+    /// <summary>The match state, ordered: the session steps Loading, Countdown, Playing, then Ending, GameEnded, Complete, GameOver, EVENT_GAMEOVER.</summary>
     public enum GameState
     {
         Loading,

@@ -1,8 +1,9 @@
 // Stand-in for the Quantum SDK's running game and the game server's match (Quantum.QuantumGame, and
 // the global QuantumRunner that PhotonManager starts). A session runs on the engine's frame loop
 // (StandIn.Player.Schedule): it ticks the simulation at SessionConfig.UpdateFPS, polls the local
-// players' input (which moves their entities, Input.cs), takes queued commands, steps the match Loading → Countdown → Playing → GameOver with
-// plain durations and raises the matching events, and calls OnUpdateView on every enabled
+// players' input (which moves their entities, Input.cs), takes queued commands, steps the match Loading → Countdown → Playing and
+// then through the end states the views wait for (Ending, GameEnded, Complete, GameOver, EVENT_GAMEOVER) with plain durations
+// and raises the matching events, and calls OnUpdateView on every enabled
 // QuantumCallbacks each engine frame. The host and tests may set any component (Frame.Set,
 // SetSingleton), raise any event (QuantumGame.Raise), enter any state (QuantumGame.EnterState) or stop
 // the stepping (QuantumGame.AutoStep).
@@ -46,10 +47,17 @@ namespace Quantum
 
         /// <summary>Seconds in Loading, Countdown and Playing before the next state.</summary>
         public float LoadingSeconds = 1f, CountdownSeconds = 3f, PlayingSeconds = 10f;
+        /// <summary>Seconds in each end state but the last.</summary>
+        public float EndStateSeconds = 0.1f;
+
+        /// <summary>The states a round ends through, in order, once Playing is over.</summary>
+        static readonly GameState[] EndStates = { GameState.Ending, GameState.GameEnded, GameState.Complete, GameState.GameOver, GameState.EVENT_GAMEOVER };
         /// <summary>While false, the match state and its timers stay as set.</summary>
         public bool AutoStep = true;
         /// <summary>Whether the local player qualifies when the round ends.</summary>
-        public bool LocalPlayerWins = true;
+        public bool LocalPlayerWins = LocalPlayerWinsByDefault;
+        /// <summary>Stand-in host API: LocalPlayerWins of the sessions started from now on.</summary>
+        public static bool LocalPlayerWinsByDefault = true;
         /// <summary>How many players qualify at the round's end; below zero, half of them (at least one).</summary>
         public int QualifyCount = -1;
 
@@ -152,14 +160,14 @@ namespace Quantum
 
         /// <summary>
         /// Sets the match state and raises its events: Countdown raises EventBeginTimerStartGame; Playing
-        /// raises EventGameStartPlaying and EventStartGame; GameOver first settles the round (qualified
-        /// players: EventOnPlayerWin, EventOnLocalPlayerWin; the others: EventOnPlayerLose,
-        /// EventOnLocalPlayerLose) and then raises EventGameOver.
+        /// raises EventGameStartPlaying and EventStartGame; the first end state (Ending or later) settles
+        /// the round first (qualified players: EventOnPlayerWin, EventOnLocalPlayerWin; the others:
+        /// EventOnPlayerLose, EventOnLocalPlayerLose); GameOver raises EventGameOver.
         /// </summary>
         public void EnterState(GameState state)
         {
             var f = Frames.Verified;
-            if (state == GameState.GameOver) SettleRound();
+            if (state >= GameState.Ending) SettleRound();
             var comp = new GameStateComp { gameState = state, countdownStartGame = FP.FromFloat_UNSAFE(CountdownSeconds) };
             if (state >= GameState.Playing) comp.countdownStartGame = -1;
             f.SetSingleton(comp);
@@ -268,7 +276,11 @@ namespace Quantum
                     break;
                 case GameState.Playing:
                     SetTimer(PlayingSeconds - stateSeconds);
-                    if (stateSeconds >= PlayingSeconds) EnterState(GameState.GameOver);
+                    if (stateSeconds >= PlayingSeconds) EnterState(GameState.Ending);
+                    break;
+                default:
+                    int next = Array.IndexOf(EndStates, state) + 1;
+                    if (next > 0 && next < EndStates.Length && stateSeconds >= EndStateSeconds) EnterState(EndStates[next]);
                     break;
             }
         }
@@ -278,7 +290,7 @@ namespace Quantum
             switch (command)
             {
                 case CommandGameOver _:
-                    if (State < GameState.GameOver) EnterState(GameState.GameOver);
+                    if (State < GameState.Ending) EnterState(GameState.Ending);
                     break;
                 case CommandWinInstancely _:
                     WinLocalPlayer();
@@ -488,10 +500,12 @@ public sealed class QuantumRunner : MonoBehaviour
     public QuantumGame Game { get; private set; }
     public DeterministicSession Session => Game?.Session;
 
-    /// <summary>Starts a session on the frame loop.</summary>
+    /// <summary>Starts a session on the frame loop; a client runs one session, so one it left running (before a rejoin) ends first.</summary>
     public static QuantumRunner StartGame(string clientId, StartParameters param)
     {
         param ??= new StartParameters();
+        foreach (var left in runners.ToArray())
+            if (left != null && left.Id == clientId) left.Shutdown();
         var go = new GameObject("QuantumRunner");
         DontDestroyOnLoad(go);
         var runner = go.AddComponent<QuantumRunner>();
