@@ -124,8 +124,8 @@ public class BattleEndAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// All fall-outs start in the same frame. The interval is computed but no wait uses it, and the
-    /// count is updated on every fall.
+    /// Spreads the fall-outs evenly across fallStateDuration, with no wait after the last, and
+    /// updates the count on every fall.
     /// </summary>
     public async void PlayCharacterFallOut()
     {
@@ -140,6 +140,7 @@ public class BattleEndAnimation : MonoBehaviour
                 currentRemainPlayerCount--;
                 UpdateNumberPlayerText(currentRemainPlayerCount, updateTextDelay);
                 if(i == characterToFallOut.Count - 1) break;
+                await UniTask.Delay((int) (interval * 1000));
             }
         }
     }
@@ -179,6 +180,7 @@ public class BattleEndAnimation : MonoBehaviour
                 currentRemainPlayerCount--;
                 UpdateNumberPlayerText(currentRemainPlayerCount, updateTextDelay);
                 if(i == characterToFallOut.Count - 1) break;
+                await UniTask.Delay((int) (interval * 1000));
             }
         }
     }
@@ -261,11 +263,11 @@ public class BattleEndAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits one Update frame before writing, so the delay argument has no effect here.
+    /// Waits the delay, given in seconds, before writing.
     /// </summary>
     private async void UpdateNumberPlayerText(int remaining, float delay)
     {
-        await UniTask.Delay(0, ignoreTimeScale: false, delayTiming: PlayerLoopTiming.Update);
+        await UniTask.Delay(delay.FromSecondToMiliSecond(), ignoreTimeScale: false, delayTiming: PlayerLoopTiming.Update);
 
         if (txtRemain)
         {

@@ -211,6 +211,6 @@ public class BattleEndScreenBehaviour : MonoBehaviour
         await ReadyToExitBattleEndScene();
         CommonLog.Log("HandleGameOver start load scene");
         ingameResourceManager.ReleaseIngameResource();
-        AddressablesManager.LoadSceneAsync(Constant.SCENE_HOME, LoadSceneMode.Single, true).Forget();
+        AddressablesManager.LoadSceneAsync(Constant.SCENE_BATTLE_END_REWARD, LoadSceneMode.Single, true).Forget();
     }
 }

@@ -193,7 +193,8 @@ public class CustomCallbacks : QuantumCallbacks, ICancelCommandListener
 
     /// <summary>
     /// Cancels only while a runner exists and the scene switch has begun; otherwise the call is
-    /// ignored and IsDoneCancel stays true.
+    /// ignored and IsDoneCancel stays true. The cancel is handled at once, as nothing of this
+    /// listener's own is left to wait for.
     /// </summary>
     public void InvokeCancelCommand(bool forceDisconnect = true)
     {
@@ -202,10 +203,11 @@ public class CustomCallbacks : QuantumCallbacks, ICancelCommandListener
 
         isCanceling = true;
         cancelTokenSource.Cancel();
+        HandleCancel();
     }
 
     /// <summary>
-    /// Stays false after a cancel until HandleCancel resets the flag.
+    /// False only while a cancel is being handled; HandleCancel resets the flag.
     /// </summary>
     public bool IsDoneCancel()
     {

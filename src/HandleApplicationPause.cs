@@ -32,6 +32,9 @@ public class HandleApplicationPause : MonoBehaviour
         // Seconds timestamp, compared against the same clock on resume.
         applicationPauseData.SetTimePauseGame(Quarito.Utils.GetTimestampSecond());
         PlayerStatus playerStatus = PlayerDataAsset.MainPlayerStatus;
+        // A pause away from home, while a service (party, search, loading, match) holds the player,
+        // is a service pause.
+        _isServicePause = playerStatus != PlayerStatus.Offline && playerStatus != PlayerStatus.Online;
         pauseGameEvent.Raise();
         _isPausing = true;
     }
@@ -46,7 +49,7 @@ public class HandleApplicationPause : MonoBehaviour
         _isPausing = false;
         int currentPauseTime = Quarito.Utils.GetTimestampSecond() - applicationPauseData.timePauseGame;
         // valid pause time is within the max time pause when service pause
-        if (currentPauseTime > _remoteDataAsset.MaxTimePauseWhenServicePause)
+        if (_isServicePause && currentPauseTime > _remoteDataAsset.MaxTimePauseWhenServicePause)
         {
             MonoSingleton<NetworkAvailabilityHandler>.Instance.ForceDisconnect();
             _dalrevikAnalyticAsset.LogConnectionLost(ConnectionLostCause.ApplicationPause.ToString(), "", "MAX_TIME_PAUSE_WHEN_SERVICE_PAUSE", "", false);

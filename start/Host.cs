@@ -98,6 +98,7 @@ namespace Start
                 ("_btnMiddle", "_canvasGroupOneButton"), ("_txtBtnMiddle", "_btnMiddle")));
             Heroes.Register();
             Match.Register();
+            BattleEnd.Register();
         }
 
         /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>
@@ -185,6 +186,7 @@ namespace Start
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
             BuildHomeSound(root.transform);
+            BattleEnd.FirstScene(root.transform);
             FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
 
             root.transform.SetParent(null);
@@ -192,9 +194,11 @@ namespace Start
             root.SetActive(true);
         }
 
-        /// <summary>The home scene: its controller, which pushes the home menu; the rating invitation and the reset of the back-from-battle-end flag.</summary>
+        /// <summary>The home scene: its controller, which pushes the home menu; the rating invitation and the reset of the back-from-battle-end flag. The screens of a home scene left before (for a match, a reload) went with it.</summary>
         static void BuildHome()
         {
+            var main = ScreenContainer.Find("Main_Container");
+            for (int i = main.Windows.Count; i > 0; i--) _ = main.Pop(false);
             Wiring.Create<HomeSceneController>("HomeSceneController");
             var rating = new GameObject("ReviewInvitation");
             rating.SetActive(false);

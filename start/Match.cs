@@ -53,7 +53,11 @@ namespace Start
             var setup = new UnityEvent();
             setup.AddListener(controller.UnloadOldScene);
             setup.AddListener(anim.PlayAnim);
-            anim.Set("_setupAtStart", setup);
+            // After a round's battle end, that scene is left (and the intro plays) once it is complete.
+            if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Constant.SCENE_BATTLE_END)
+                Wiring.Create<GameEventVoidSOListener>("battleEndComplete", root.transform)
+                    .Set("GameEvent", Comp<GameEventVoidSO>("onBattleEndComplete")).Set("UnityEventResponse", setup);
+            else anim.Set("_setupAtStart", setup);
             Wiring.Create<CustomCallbacks>("CustomCallbacks", root.transform);
             root.SetActive(true);
         }
@@ -91,6 +95,7 @@ namespace Start
             Wiring.Fill(obstacle.gameObject.AddComponent<ImpulseCameraOnCollision>().Set("objEntityView", obstacle)
                 .Set("impulseConfig", new CameraImpulseConfig { force = 1f }));
             ModeHud(hud.transform, mode);
+            BattleEnd.Map(root.transform, hud.transform);
 
             var playerView = PlayerView + mode;
             if (!Wiring.HasPrefab(playerView)) Wiring.RegisterPrefab(playerView, parent => Player(parent, mode));
@@ -190,7 +195,7 @@ namespace Start
             owner.transform.Find(field).GetComponent<AnimationSequencerController>();
 
         /// <summary>The text a prefab's label holds.</summary>
-        static void Label(Transform at, string text) => Wiring.Create<Text>("label", at).text = text;
+        internal static void Label(Transform at, string text) => Wiring.Create<Text>("label", at).text = text;
 
         // ---- the player -------------------------------------------------------------------------
 

@@ -21,8 +21,9 @@ namespace Start
                     case "--server": options.ServerUrl = Next(); break;
                     case "--player": options.Player = Next(); break;
                     case "--signed-out": options.Player = null; break;
+                    case "--eliminated": options.Eliminated = true; break;
                     default:
-                        Console.Error.WriteLine($"unknown option {args[i]}; options: --script FILE --data DIR --server URL --player NAME --signed-out");
+                        Console.Error.WriteLine($"unknown option {args[i]}; options: --script FILE --data DIR --server URL --player NAME --signed-out --eliminated");
                         return 2;
                 }
             }

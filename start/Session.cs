@@ -17,6 +17,8 @@ namespace Start
         public string DataFolder;
         public string ServerUrl;
         public string Player;
+        /// <summary>The stand-in simulation eliminates the local player at a round's end, rather than qualifying it.</summary>
+        public bool Eliminated;
     }
 
     public sealed class Session
@@ -42,6 +44,7 @@ namespace Start
         {
             Player.Reset(options.DataFolder);
             Host.Setup(options.ServerUrl);
+            Quantum.QuantumGame.LocalPlayerWinsByDefault = !options.Eliminated;
             if (options.Player != null) Host.SignIn(options.Player);
             var session = new Session();
             Player.Boot(FirstScene, typeof(Constant).Assembly);

@@ -33,7 +33,7 @@ namespace Game.Tests
         }
 
         /// <summary>The match data as FindMatchService.HandleMatchFound fills it (the local player, then bots); the home's find-match controller then loads the round.</summary>
-        static void MatchFound(int bots, params int[] maps)
+        internal static void MatchFound(int bots, params int[] maps)
         {
             var people = new List<RoomPlayerData>
             {
@@ -42,7 +42,7 @@ namespace Game.Tests
             for (int i = 0; i < bots; i++)
                 people.Add(new RoomPlayerData
                 {
-                    playerData = new PlayerFindMatchModel { userId = "bot" + i }, playerType = PlayerType.Bot, brainLevel = 1, playerInRoomType = PlayerInRoomType.Player,
+                    playerData = new PlayerFindMatchModel { userId = "bot" + i, userName = "Bot " + i }, playerType = PlayerType.Bot, brainLevel = 1, playerInRoomType = PlayerInRoomType.Player,
                 });
             MatchData.SetDataMatchFound(new MatchFoundDataModel
             {
