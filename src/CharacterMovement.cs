@@ -10,7 +10,7 @@ using UnityEngine.Events;
 using Quarito;
 
 [RequireComponent(typeof(LobbyCharacterState))]
-public class CharacterMovement : NetworkBehaviour
+public partial class CharacterMovement : NetworkBehaviour
 {
     [SerializeField]
     private Vector2Comp _moveDir;
@@ -46,7 +46,7 @@ public class CharacterMovement : NetworkBehaviour
     PositionEvent OnPlayerJumpAtPos;
     [SerializeField]
     FloatEvent OnPlayerMove;
-    public struct ReconcileData
+    public partial struct ReconcileData
     {
         public Ushort3 Position;
         public byte EulerYAxis;

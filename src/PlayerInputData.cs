@@ -2,7 +2,7 @@ using UnityEngine;
 using Quantum;
 using FishNet.Object;
 
-public struct PlayerInputData
+public partial struct PlayerInputData
 {
 	public InputButtonType ButtonType;
 	//8 bits
@@ -10,7 +10,7 @@ public struct PlayerInputData
 	public byte EncodedDirection;
 	//ground state
 	public bool IsOnGround;
-	public PlayerInputData(InputButtonType buttonType, Vector2 dirrection, bool isOnGround)
+	public PlayerInputData(InputButtonType buttonType, Vector2 dirrection, bool isOnGround) : this()
 	{
 		IsOnGround = isOnGround;
 		ButtonType = buttonType;

@@ -154,7 +154,7 @@ namespace FishNet.Object.Synchronizing.Internal
 
 namespace FishNet.Broadcast
 {
-    /// <summary>A message type sent outside objects (none is used; the namespace is imported).</summary>
+    /// <summary>A message type sent outside objects.</summary>
     public interface IBroadcast { }
 }
 
