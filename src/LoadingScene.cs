@@ -23,6 +23,7 @@ public class LoadingScene : MonoSingleton<LoadingScene>
     [SerializeField] private LoadingStartToHomeController _loadingStartToHome;
     [SerializeField] private LoadingStartToLoginController _loadingStartToLogin;
     [SerializeField] private LoadingToTutorial _loadingToTutorial;
+    [SerializeField] private LoadingToFirstBattle _loadingToFirstBattle;
     [SerializeField] private LoadingBattleEndToHome _loadingBattleEndToHome;
     [SerializeField] private LoadingFastReconnect _loadingFastReconnect;
 
@@ -71,8 +72,9 @@ public class LoadingScene : MonoSingleton<LoadingScene>
     }
 
     /// <summary>
-    /// Start-up: the data, then the login scene for a signed-out player, the tutorial for a new
-    /// one (the tutorial scene not passed on this device and no battle played), or the home scene.
+    /// Start-up: the data, then the login scene for a signed-out player; for a new one (no battle
+    /// played and the first battle not done on this device) the tutorial scene, or the first battle
+    /// once that scene is passed; else the home scene.
     /// The token check is part of the data load; once it leaves no token, the rest of the data
     /// (which needs one) is not waited for.
     /// </summary>
@@ -96,9 +98,11 @@ public class LoadingScene : MonoSingleton<LoadingScene>
             return;
         }
 
-        var next = !_tutorialDataAsset.IsPassStep(TutorialDataModel.TutorialStep.TutorialSceneDone) && _mainPlayerData.BattleCount == 0
-            ? (LoadingProcessControllerBase)_loadingToTutorial
-            : _loadingStartToHome;
+        LoadingProcessControllerBase next = _loadingStartToHome;
+        if (_mainPlayerData.BattleCount == 0 && !_tutorialDataAsset.IsPassStep(TutorialDataModel.TutorialStep.Battle1Done))
+        {
+            next = _tutorialDataAsset.IsPassStep(TutorialDataModel.TutorialStep.TutorialSceneDone) ? _loadingToFirstBattle : _loadingToTutorial;
+        }
         await RunAndHide(next, token);
     }
 

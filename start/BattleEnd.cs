@@ -109,6 +109,7 @@ namespace Start
             bar.GetComponentInChildren<ProgressBarAnimation>(true).Set("duration", 1f);
             Steps(reward.transform.Find("rewardSequencer"), (0.5f, bar.DoAnimationProcess));
             Wiring.Create<Button>("btnHome", reward.transform).onClick.AddListener(reward.BackToMenu);
+            Wiring.Create<TutorialBattleAnalytic>("TutorialBattleAnalytic", root.transform);
             root.SetActive(true);
         }
     }

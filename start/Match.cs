@@ -38,23 +38,35 @@ namespace Start
 
         // ---- the loading scene --------------------------------------------------------------------
 
+        static void BuildLoadingGame() => BuildLoadingGame<LoadingGameSceneController>();
+
         /// <summary>
         /// The loading screen of a round: its controller with the UI, the intro animation (its setup
         /// unloads the scene left behind, its end lets the loading go on) and the Quantum callbacks.
+        /// The setup runs at the start, after a round's battle end once it is complete, or once on
+        /// the first of the channels given.
         /// </summary>
-        static void BuildLoadingGame()
+        internal static void BuildLoadingGame<T>(params string[] setupOn) where T : LoadingGameSceneController
         {
             var root = new GameObject("LoadingGame", typeof(RectTransform));
             root.SetActive(false);
             root.AddComponent<Canvas>();
-            var controller = Wiring.Create<LoadingGameSceneController>("LoadingGameSceneController", root.transform);
+            var controller = Wiring.Create<T>("LoadingGameSceneController", root.transform);
             var anim = Wiring.Create<LoadingGameAnimController>("LoadingGameAnimController", root.transform);
             anim.transform.Find("_startAnim").GetComponent<AnimationSequencerController>().OnFinishedEvent.AddListener(controller.PlayShowMapAnimComplete);
             var setup = new UnityEvent();
             setup.AddListener(controller.UnloadOldScene);
             setup.AddListener(anim.PlayAnim);
+            if (setupOn.Length > 0)
+            {
+                var listeners = new GameObject("setupListeners");
+                listeners.transform.SetParent(root.transform, false);
+                setup.AddListener(() => listeners.SetActive(false));
+                foreach (var channel in setupOn)
+                    Wiring.Fill(listeners.AddComponent<GameEventVoidSOListener>().Set("GameEvent", Comp<GameEventVoidSO>(channel)).Set("UnityEventResponse", setup));
+            }
             // After a round's battle end, that scene is left (and the intro plays) once it is complete.
-            if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Constant.SCENE_BATTLE_END)
+            else if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Constant.SCENE_BATTLE_END)
                 Wiring.Create<GameEventVoidSOListener>("battleEndComplete", root.transform)
                     .Set("GameEvent", Comp<GameEventVoidSO>("onBattleEndComplete")).Set("UnityEventResponse", setup);
             else anim.Set("_setupAtStart", setup);
@@ -74,13 +86,7 @@ namespace Start
             Wiring.Create<CameraTargetLocator>("CameraTargetLocator", root.transform);
             CameraRig(root.transform, mode);
 
-            var input = Wiring.Create<LocalInput>("LocalInput", root.transform);
-            input.Set("listInput", new List<LocalInput.InputConfig>
-            {
-                new LocalInput.InputConfig { inputType = InputButtonType.Button2, input = Comp<BoolComp>("inputJumpComp"), priority = 1 },
-                new LocalInput.InputConfig { inputType = InputButtonType.Button3, input = Comp<BoolComp>("inputDanceComp"), priority = 0 },
-            });
-            Wiring.Create(mode == GameMode.GreenLightRedLight ? typeof(GreenLightRedLightPCInputTracker) : typeof(PCInputTracker), "PCInputTracker", root.transform);
+            Inputs(root.transform, mode == GameMode.GreenLightRedLight ? typeof(GreenLightRedLightPCInputTracker) : typeof(PCInputTracker));
 
             var hud = new GameObject("IngameCanvas", typeof(RectTransform));
             hud.transform.SetParent(root.transform, false);
@@ -96,11 +102,24 @@ namespace Start
                 .Set("impulseConfig", new CameraImpulseConfig { force = 1f }));
             ModeHud(hud.transform, mode);
             BattleEnd.Map(root.transform, hud.transform);
+            Tutorial.Map(root.transform, hud.transform, mode);
 
             var playerView = PlayerView + mode;
             if (!Wiring.HasPrefab(playerView)) Wiring.RegisterPrefab(playerView, parent => Player(parent, mode));
             QuantumGame.EntityViewFactory = (game, entity) => Object.Instantiate(Wiring.Prefab(playerView)).GetComponent<EntityView>();
             root.SetActive(true);
+        }
+
+        /// <summary>The local input with its jump and dance buttons, and the keyboard's tracker.</summary>
+        internal static void Inputs(Transform root, System.Type tracker)
+        {
+            var input = Wiring.Create<LocalInput>("LocalInput", root);
+            input.Set("listInput", new List<LocalInput.InputConfig>
+            {
+                new LocalInput.InputConfig { inputType = InputButtonType.Button2, input = Comp<BoolComp>("inputJumpComp"), priority = 1 },
+                new LocalInput.InputConfig { inputType = InputButtonType.Button3, input = Comp<BoolComp>("inputDanceComp"), priority = 0 },
+            });
+            Wiring.Create(tracker, "PCInputTracker", root);
         }
 
         /// <summary>The main camera with the follow camera (green-light/red-light's lifts at a fatality), the intro fly-through and the shakes.</summary>
@@ -121,7 +140,7 @@ namespace Start
         }
 
         /// <summary>The player's controls, hidden for spectators and once the local player is out, has qualified or the round is over; the UI's command buttons.</summary>
-        static void Controls(Transform hud)
+        internal static void Controls(Transform hud)
         {
             var controls = new GameObject("Controls", typeof(RectTransform));
             controls.transform.SetParent(hud, false);
@@ -290,6 +309,6 @@ namespace Start
             }
         }
 
-        static T Comp<T>(string field) where T : ScriptableObject => (T)Wiring.Channel(typeof(T), field);
+        internal static T Comp<T>(string field) where T : ScriptableObject => (T)Wiring.Channel(typeof(T), field);
     }
 }

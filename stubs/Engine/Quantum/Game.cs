@@ -5,8 +5,8 @@
 // then through the end states the views wait for (Ending, GameEnded, Complete, GameOver, EVENT_GAMEOVER) with plain durations
 // and raises the matching events, and calls OnUpdateView on every enabled
 // QuantumCallbacks each engine frame. The host and tests may set any component (Frame.Set,
-// SetSingleton), raise any event (QuantumGame.Raise), enter any state (QuantumGame.EnterState) or stop
-// the stepping (QuantumGame.AutoStep).
+// SetSingleton), raise any event (QuantumGame.Raise), enter any state (QuantumGame.EnterState), give other
+// end states (QuantumGame.EndStates) or stop the stepping (QuantumGame.AutoStep).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,8 +50,8 @@ namespace Quantum
         /// <summary>Seconds in each end state but the last.</summary>
         public float EndStateSeconds = 0.1f;
 
-        /// <summary>The states a round ends through, in order, once Playing is over.</summary>
-        static readonly GameState[] EndStates = { GameState.Ending, GameState.GameEnded, GameState.Complete, GameState.GameOver, GameState.EVENT_GAMEOVER };
+        /// <summary>The states a round ends through, in order, once Playing is over (the host may set others, e.g. a tutorial's).</summary>
+        public GameState[] EndStates = { GameState.Ending, GameState.GameEnded, GameState.Complete, GameState.GameOver, GameState.EVENT_GAMEOVER };
         /// <summary>While false, the match state and its timers stay as set.</summary>
         public bool AutoStep = true;
         /// <summary>Whether the local player qualifies when the round ends.</summary>
@@ -276,7 +276,7 @@ namespace Quantum
                     break;
                 case GameState.Playing:
                     SetTimer(PlayingSeconds - stateSeconds);
-                    if (stateSeconds >= PlayingSeconds) EnterState(GameState.Ending);
+                    if (stateSeconds >= PlayingSeconds) EnterState(EndStates[0]);
                     break;
                 default:
                     int next = Array.IndexOf(EndStates, state) + 1;
