@@ -60,21 +60,14 @@ namespace Game.Tests
         [Fact]
         public void FakeMatchWithBotsTakesTheMapAndDifficultyFromTheDropdownsAndCompletesThePlay()
         {
-            // The map catalogue the dropdown lists.
-            var configs = Wiring.Asset<GameConfigs>();
-            JsonUtility.FromJsonOverwrite("{\"allMapCustomDic\":{\"items\":[{\"key\":100,\"value\":{\"mapId\":100,\"mapAssetName\":\"GreenLightRedLight\"}},"
-                + "{\"key\":600,\"value\":{\"mapId\":600,\"mapAssetName\":\"ObstacleRacing\"}}]}}", configs);
-            var admin = NewAdminManager.Instance;
-            admin.dropDownGameMode.options = configs.AllMapConfig.Select(m => new TMP_Dropdown.OptionData(m.mapAssetName)).ToList();
-
             Do("click btnGame", "toggle toggleApplyChoosedGameMode", "toggle toggleFull3Game", "pick dropDownGameMode ObstacleRacing",
                 "pick dropDownGameDifficulty Hard", "click btnSmallOpenAdmin", "click home_menu/playButton");
 
             var match = Wiring.Asset<MatchFoundDataAsset>();
             Assert.Equal((600, GameDifficulty.Hard), (match.ListGameId.Single().mapId, match.ListGameId.Single().gameDifficulty));
             Assert.Equal(("u1002", 31), (match.PeopleInRoom[0].playerData.userId, match.PeopleInRoom.Count(p => p.playerType == PlayerType.Bot)));
-            Assert.StartsWith("FULL_GAME_1_", match.PhotonRoomId);
-            Assert.True(SceneManager.GetSceneByName(Constant.SCENE_LOADING_GAME).isLoaded);
+            Assert.StartsWith("FULL_GAME_4_", match.PhotonRoomId);
+            Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "ObstacleRacing", 30));
             Assert.True(Main.Current.GetComponentsInChildren<Button>(true).Single(b => b.name == "playButton").interactable);
             Assert.DoesNotContain(Server.Sockets.Received, call => call.Event == "FindMatchSingle");
         }

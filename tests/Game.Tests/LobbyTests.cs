@@ -47,6 +47,7 @@ namespace Game.Tests
             Assert.Equal(LobbyDataModel.LobbySourceInType.Login, lobbyData.LobbySourceIn);
             Assert.Equal(LobbyDataModel.LobbySourceOutType.Quit, lobbyData.LobbySourceOut);
             Assert.True(lobbyData.StartTimeInLobby > 0);
+            Assert.True(Player.RunUntil(() => Server.State.Events.Any(e => e.eventName == "tr_waiting_room_start" && e.eventParams.Any(p => p.value == room)), 5));
         }
 
         [Fact]
