@@ -56,10 +56,12 @@ namespace Start
             var screen = Wiring.Create<BattleEndScreenBehaviour>("BattleEndScreen", root.transform);
             Host.Nest(screen.gameObject, ("battleEndAnimation", "Phase1"), ("progressBarUpdate", "Phase1"), ("winnerAnimation", "Phase2"));
             screen.transform.Find("Phase2").gameObject.SetActive(false);
+            Host.BuildIngameSound(root.transform);
 
             var anim = screen.GetComponentInChildren<BattleEndAnimation>(true)
                 .Set("fallStateDuration", 1f).Set("barrierDuration", 0.5f).Set("updateTextDelay", 0.3f).Set("initialCameraOffset", new Vector3(0f, 2f, -6f));
             anim.Set("listCharacter", Enumerable.Range(0, 8).Select(i => Character(anim.transform, i)).ToArray());
+            anim.GetComponentInChildren<SFXSoundTrigger>(true).Set("config", Match.Sound("playerQualifiedSound"));
             Steps(anim.transform.Find("animationBattleEnd"), (0.2f, anim.SetBearAnim), (0.5f, anim.PlayCharacterFallOut), (1f, anim.PlayCharacterProtection),
                 (0.5f, anim.PlayCelebrationEffect), (1.5f, anim.SignalDoneAnimation));
 
@@ -80,7 +82,7 @@ namespace Start
                 .Set("minForceX", 2f).Set("maxForceX", 4f).Set("minForceY", 6f).Set("maxForceY", 9f);
             Wiring.Fill(character);
             var fall = body.GetComponentInChildren<FallSFXBattleEnd>(true);
-            fall.Set("config", new SoundConfigWithSource { Source = fall.gameObject.AddComponent<AudioSource>() });
+            fall.Set("config", new SoundConfigWithSource { Config = Match.Sound("fallSound"), Source = fall.gameObject.AddComponent<AudioSource>() });
             body.gameObject.SetActive(false);
             return character;
         }

@@ -3,6 +3,7 @@
 // prefab nests them, listeners the editor saved), the hero preview containers with their cosmetic
 // providers, the cosmetic detail previews, and the blank placeholder hero models.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -48,6 +49,8 @@ namespace Start
             var skins = (Dictionary<int, SkinInfo>)typeof(SkinConfig).GetField("dicSkinInfo", BindingFlags.Instance | BindingFlags.NonPublic)
                 .GetValue(Wiring.Asset<SkinConfig>());
             foreach (var skin in skins.Values) Wiring.RegisterPrefab(skin.addressableKeyMenuSkin, parent => Hero(parent, skin.addressableKeyMenuSkin));
+            RaritySprites(typeof(HeroRaritySprConfig), typeof(HeroRarity), "heroRarity");
+            RaritySprites(Type("SkinRaritySprConfig"), typeof(SkinRarity), "skinRarity");
         }
 
         // ---- screens ------------------------------------------------------------------------------
@@ -107,6 +110,15 @@ namespace Start
             var pool = screen.GetComponentInChildren<SpawnPool>(true);
             var avatar = On<MinionSkinAvatarShow>(Template(pool, "uniformAvatar"));
             On<Button>(avatar.gameObject).onClick.AddPersistentListener(avatar.OnClickAvatar);
+            Rarity<Image, SkinRarityImgSelector, SkinRarity>(avatar, "imgSkinRarity", "OnShowSkinRarity", "imgTarget", s => s.SetSkinRarityRarity);
+            // The hero's and the skin's rarity: their art, and the colour of their names.
+            Rarity<Image, HeroRarityImgSelector, HeroRarity>(screen, "imgHeroRarity", "OnShowHeroRarity", "imgTarget", s => s.SetHeroRarity);
+            Rarity<Image, SkinRarityImgSelector, SkinRarity>(screen, "imgSkinRarity", "OnShowSkinRarity", "imgTarget", s => s.SetSkinRarityRarity);
+            var colours = Fill(screen.gameObject.AddComponent<RarityTextColorSelector>()
+                .Set("targetHeroRarity", screen.transform.Find("txtHeroRarity").GetComponent<TextMeshProUGUI>())
+                .Set("targetSkinRarity", screen.transform.Find("txtSkinRarity").GetComponent<TextMeshProUGUI>()));
+            Lobby.Field<UnityEvent<HeroRarity>>(screen, "OnShowHeroRarity").AddPersistentListener(colours.SetHeroRarity);
+            Lobby.Field<UnityEvent<SkinRarity>>(screen, "OnShowSkinRarity").AddPersistentListener(colours.SetSkinRarity);
             Host.Nest(screen.gameObject, ("uniformSpawnPool", "canvasUniform"), ("selectButton", "canvasButtonEquip"), ("selectedObj", "canvasButtonEquip"),
                 ("txtHeroLevel", "canvasHeroLevel"));
             View<Button>(screen.transform, "btnClose").onClick.AddPersistentListener(screen.CloseScreen);
@@ -124,7 +136,10 @@ namespace Start
             var preview = Wiring.Asset<CosmeticUsingDataSO>();
             var grid = screen.GetComponentInChildren<CosmeticGridAdapter>(true);
             grid.Set("cosmeticChangeEvent", preview);
-            Art(Cell<CosmeticItemView>(grid, grid.Parameters), "imgSelectedFrame");
+            var cell = Cell<CosmeticItemView>(grid, grid.Parameters);
+            Art(cell, "imgSelectedFrame");
+            Rarity<TextMeshProUGUI, CosmeticRarityTextApplier, CosmeticRarity>(cell, "txtRarity", "eventApplyCosmeticRarity", "txtTarget", a => a.ApplyRarity);
+            Rarity<Image, CosmeticRarityGraphicColor, CosmeticRarity>(cell, "imgRarity", "eventApplyCosmeticRarity", "_graphicTarget", g => g.ApplyRarity);
             var response = new UnityEvent<ChangeCosmeticArgs>();
             response.AddPersistentListener(screen.HandleChangeCosmetic);
             Wiring.Create<GameEventChangeCosmeticListener>("cosmeticChangeListener", screen.transform).Set("GameEvent", preview).Set("UnityEventResponse", response);
@@ -158,6 +173,7 @@ namespace Start
                 new() { prefabName = ItemPreview, listCosmeticType = new List<CosmeticAddInType> { CosmeticAddInType.FootprintCometic, CosmeticAddInType.BackBlingCosmetic } },
             });
             View<Button>(screen.transform, "btnClose").onClick.AddPersistentListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), screen, "CloseScreen"));
+            Rarity<TextMeshProUGUI, CosmeticRarityTextApplier, CosmeticRarity>(screen, "txtCosmeticRarity", "onApplyCosmeticRarity", "txtTarget", a => a.ApplyRarity);
             return screen.gameObject;
         }
 
@@ -264,6 +280,29 @@ namespace Start
             views.transform.SetParent(cell.transform, false);
             parameters.Grid.CellPrefab = (RectTransform)cell.transform;
             return On<T>(views);
+        }
+
+        /// <summary>A new view of the prefab, styled by the component that the owner's rarity event calls (a listener saved with the prefab).</summary>
+        static void Rarity<TView, T, TRarity>(Component owner, string name, string shown, string target, Func<T, UnityAction<TRarity>> call)
+            where TView : Component where T : Component
+        {
+            var view = View<TView>(owner.transform, name);
+            Lobby.Field<UnityEvent<TRarity>>(owner, shown).AddPersistentListener(call(Fill(view.gameObject.AddComponent<T>().Set(target, view))));
+        }
+
+        /// <summary>A rarity sprite config: a blank placeholder sprite per rarity, named after it.</summary>
+        static void RaritySprites(Type config, Type rarity, string rarityField)
+        {
+            var entry = config.GetNestedTypes().Single();
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(entry));
+            foreach (var value in Enum.GetValues(rarity))
+            {
+                var item = Activator.CreateInstance(entry);
+                entry.GetField(rarityField).SetValue(item, value);
+                entry.GetField("sprite").SetValue(item, Sprite.Create(rarity.Name + "_" + value));
+                list.Add(item);
+            }
+            Wiring.Asset(config).Set("_spriteConfg", list);
         }
 
         /// <summary>Blank placeholder art on the named parts, so the screen shows whether each part is on.</summary>

@@ -76,6 +76,8 @@ namespace Start
             Wiring.Share(typeof(ThetanAnalyticAsset), typeof(DalrevikAnalyticAsset));
             Wiring.Join("_returnHomeFromBattleEnd", "_returnHomeFromBattleEndSO", "_boolCompReturnHomeFromBattleEnd");
             Wiring.Join("Home_SoundGameEventSO", "soundGameEvent", "sfxEventSO");
+            // The in-game sounds (with or without their own source) reach the in-game sound manager; an effect's shake, the shake manager.
+            Wiring.Join("eventSO", "Ingame_SoundGameEventSO", "Ingame_SoundWithSourceGameEventSO", "soundGameEventSO", "impulseWithSourceEventSO");
             FindMatch.Setup();
             Tutorial.Setup();
             var settings = Wiring.Asset<HttpSettings>();
@@ -101,9 +103,9 @@ namespace Start
             BattleEnd.Register();
         }
 
-        /// <summary>Channel assets are one per field name; every other asset type is one shared instance.</summary>
+        /// <summary>Channel assets, and the assets a game has one of per use (a currency's, a sound's), are one per field name; every other asset type is one shared instance.</summary>
         static bool IsChannel(Type type) =>
-            type.Name.Contains("GameEvent") || type.Name.EndsWith("EventSO") || type == typeof(BoolComp) || type == typeof(Vector2Comp) ||
+            type.Name.Contains("GameEvent") || type.Name.EndsWith("EventSO") || type == typeof(BoolComp) || type == typeof(Vector2Comp) || type == typeof(SoundItemConfig) ||
             type.Name == "CurrencyItemDataAsset" || IsTopic(type);
 
         static bool IsTopic(Type type)
@@ -186,6 +188,8 @@ namespace Start
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
             BuildHomeSound(root.transform);
+            Wiring.Create<HandleApplicationQuit>(nameof(HandleApplicationQuit), root.transform);
+            Wiring.Create<GameObjectPoolDestroyHandle>("CosmeticPool", root.transform);
             BattleEnd.FirstScene(root.transform);
             FindMatch.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
             Tutorial.Admin((NewAdminManager)Wiring.SceneObjects[typeof(NewAdminManager)]);
@@ -225,6 +229,20 @@ namespace Start
             Listen(typeof(PlayBGMGameEventSOListener), typeof(PlayBGMGameEventSO), "playHomeBGMEvent", new UnityEvent<bool>(), manager.PlayMusicLoop);
             Listen(typeof(StopBGMGameEventSOListener), typeof(StopBGMGameEventSO), "stopHomeBGMEvent", new UnityEvent<bool>(), manager.StopMusic);
             Listen(typeof(SoundGameEventSOListener), typeof(SoundGameEventSO), "Home_SoundGameEventSO", new SoundEvent(), manager.PlaySoundEffect);
+        }
+
+        /// <summary>The in-game sound manager (a map's, the battle end's): the in-game sound events, played on its effects source or on their own source.</summary>
+        internal static void BuildIngameSound(Transform parent)
+        {
+            var manager = Wiring.Create<SoundManager>("IngameSoundManager", parent);
+            var effects = new SoundEvent();
+            UnityEventTools.AddPersistentListener(effects, manager.PlaySoundEffect);
+            Wiring.Create<SoundGameEventSOListener>(nameof(SoundGameEventSOListener), manager.transform)
+                .Set("GameEvent", Wiring.Channel(typeof(SoundGameEventSO), "Ingame_SoundGameEventSO")).Set("UnityEventResponse", effects);
+            var withSource = new SoundWithSourceEvent();
+            UnityEventTools.AddPersistentListener(withSource, manager.PlaySoundEffectByAssignSource);
+            Wiring.Create<SoundWithSourceGameEventListener>(nameof(SoundWithSourceGameEventListener), manager.transform)
+                .Set("GameEvent", Wiring.Channel(typeof(SoundWithSourceGameEventSO), "Ingame_SoundWithSourceGameEventSO")).Set("UnityEventResponse", withSource);
         }
 
         /// <summary>The settings screen: the privacy link, the sound panel with its 0..100 sliders, the account panel with its email and guest views and the closed email-link panel.</summary>
@@ -274,6 +292,12 @@ namespace Start
                 Wiring.Create<CurrencyTextUI>(currency.ToString(), home.transform)
                     .Set("currencyDataAsset", Wiring.Asset<InventoryDataAsset>().GetCurrencyItemDataAsset(currency));
             Wiring.Create<AutoOpenBoxHomeMenu>("AutoOpenBox", home.transform);
+            // The lobby's social interactions the home menu offers, counted for the lobby's analytics.
+            foreach (var (name, kind) in new[] { ("friendsButton", LobbyDataModel.InteractType.friend), ("shopButton", LobbyDataModel.InteractType.shop), ("invitePartyButton", LobbyDataModel.InteractType.party) })
+            {
+                var button = home.GetComponentsInChildren<Button>(true).First(b => b.name == name);
+                Wiring.Fill(button.gameObject.AddComponent<LobbyInteractionBehavior>().Set("_btnInteraction", button).Set("_interactionType", kind));
+            }
             return home.gameObject;
         }
 

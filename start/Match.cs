@@ -21,7 +21,8 @@ namespace Start
 
         public static void Register()
         {
-            Wiring.Join("inputCameraRotation", "inputRotateCamera");
+            Wiring.Join("inputCameraRotation", "inputRotateCamera", "cameraRatateComp");
+            Wiring.Join("eventSceneGameActivated", "gameSceneStartEvent");
             Wiring.Join("inputDirectionComp", "inputDirectionMovement");
             Scenes.Register(Constant.SCENE_LOADING_GAME, BuildLoadingGame);
             foreach (var map in Wiring.Asset<GameConfigs>().AllMapConfig)
@@ -29,6 +30,7 @@ namespace Start
                 var asset = ScriptableObject.CreateInstance<MapAsset>();
                 asset.name = map.mapAssetName;
                 asset.Settings.Scene = map.mapAssetName;
+                asset.MapDescription = Wiring.Asset<GameConfigs>().GetGameModeCofigByMode(map.gameMode).goalKey;
                 Wiring.RegisterAsset((string)map.mapAssetRef.RuntimeKey, asset);
                 var mode = map.gameMode;
                 Scenes.Register(map.mapAssetName, () => BuildMap(mode));
@@ -64,7 +66,7 @@ namespace Start
 
         // ---- the map scenes -----------------------------------------------------------------------
 
-        /// <summary>A map scene: the simulation's view glue, the camera rig, the input, the shared HUD and the mode's HUD; the player's view is the map's entity view.</summary>
+        /// <summary>A map scene: the simulation's view glue, the camera rig, the input, the shared HUD and the mode's HUD, the in-game sounds; the player's view is the map's entity view.</summary>
         static void BuildMap(GameMode mode)
         {
             var root = new GameObject("Map", typeof(RectTransform));
@@ -90,6 +92,11 @@ namespace Start
             Wiring.Create<StartGameTimer>("StartGameTimer", hud.transform);
             Wiring.Create<MatchCountDownDisplay>("matchTimer", hud.transform);
             Wiring.Create<TeamPointDisplay>("teamPoints", hud.transform);
+            Host.BuildIngameSound(root.transform);
+            // The map's name played as the scene starts, its goal, and the HUD shown once the round plays.
+            Wiring.Create<GameGoalDisplay>("goal", Wiring.Create<UIIntroduceMap>("introduceMap", hud.transform).transform);
+            Wiring.Create<ShowObjWhenGameStartPlaying>("showWhenPlaying", hud.transform)
+                .Set("allObjCanvas", new List<AnimationSequencerController> { Wiring.Create<AnimationSequencerController>("hudAppear", hud.transform) });
             Flagpole(root.transform);
             var obstacle = Wiring.Create<EntityView>("Obstacle", root.transform);
             Wiring.Fill(obstacle.gameObject.AddComponent<ImpulseCameraOnCollision>().Set("objEntityView", obstacle)
@@ -110,7 +117,7 @@ namespace Start
             camera.gameObject.tag = "MainCamera";
             var go = camera.gameObject;
             Wiring.Fill(go.AddComponent(mode == GameMode.GreenLightRedLight ? typeof(CameraFollowerGreenRed) : typeof(CameraFollower))
-                .Set("offset", new Vector3(0f, 1.5f, -6f)));
+                .Set("offset", new Vector3(0f, 1.5f, -6f)).Set("rotateSpeed", 10f));
             Wiring.Fill(go.AddComponent<CameraShakeManager>());
             var path = Wiring.Create<CinemachineSmoothPath>("introPath", root);
             var leg = ScriptableObject.CreateInstance<CameraPath>();
@@ -132,6 +139,7 @@ namespace Start
             var moved = new UnityEvent<Vector2>();
             moved.AddListener(Comp<Vector2Comp>("inputDirectionComp").SetValue);
             joystick.Set("onUpdateValue", moved);
+            Wiring.Create<CameraRotateControlMobile>("cameraRotate", controls.transform);
             Command<QTCommandWinInstancely, CommandWinInstancely>(controls.transform, "btnWinNow");
             Command<QTCommandGameOver, CommandGameOver>(controls.transform, "btnGameOver");
         }
@@ -158,6 +166,7 @@ namespace Start
             switch (mode)
             {
                 case GameMode.GreenLightRedLight:
+                    Wiring.Create<TimeController>("gameTime", hud);
                     var light = Wiring.Create<LightController>("light", hud);
                     Label(light.transform.Find("greenTxt"), "GREEN LIGHT");
                     Label(light.transform.Find("redTxt"), "RED LIGHT");
@@ -202,7 +211,8 @@ namespace Start
         /// <summary>
         /// The player's entity view: the view registry, the in-game skin with its cosmetics and their
         /// controls, the animator driven by the simulation (with the fatality in green-light/red-light,
-        /// the bomb in hot potato), the death and respawn effects and the team colour.
+        /// the bomb in hot potato), the death and respawn effects, the move sounds, the fly-down, the
+        /// marker over the followed player and the team colour.
         /// </summary>
         static GameObject Player(Transform parent, GameMode mode)
         {
@@ -227,12 +237,22 @@ namespace Start
                 Wiring.Fill(model.AddComponent(mode == GameMode.GreenLightRedLight ? typeof(CharacterAnimatorControllerWithFatality) : typeof(CharacterAnimationController)));
                 Wiring.Fill(model.AddComponent<AnimationPlayerDeath>().Set("deathEffect", Effect("DeathEffect")));
                 var death = On<CharacterDeathEffect>(go);
-                death.Set("fallOffSoundconfig", new SoundConfigWithSource { Source = go.AddComponent<AudioSource>() });
+                death.Set("fallOffSoundconfig", new SoundConfigWithSource { Config = Sound("fallOffSound"), Source = go.AddComponent<AudioSource>() });
+                var sounds = go.AddComponent(mode == GameMode.HotPotato ? typeof(HotPotatoOnCharacterSFXListener) : typeof(OnCharacterSFXListener));
+                if (sounds is HotPotatoOnCharacterSFXListener)
+                    sounds.Set("getBombSoundConfigList", new List<SoundItemConfig> { Sound("getBombSound") }).Set("transferBombSoundConfigList", new List<SoundItemConfig> { Sound("passBombSound") });
+                Wiring.Fill(sounds);
+                // The fly-down at the countdown (the back bling shown once it starts) and the marker over the followed player.
+                var backBling = On<BackBlingCosmeticProvider>(go).Set("_type", CosmeticAddInType.BackBlingCosmetic);
+                Wiring.Fill(go.AddComponent<CharacterStartGame>().Set("_characterStartGameAnimation", On<CharacterStartGameAnimation>(go)).Set("_backBlingCosmeticProvider", backBling));
+                Wiring.Create<CharacterPointing>("pointing", go.transform);
                 On<TeamIdentifyDisplay>(go).Set("teamAMat", Material("teamA")).Set("teamBMat", Material("teamB"));
                 if (mode == GameMode.HotPotato)
                 {
-                    Wiring.Fill(model.AddComponent<BombDisplayController>().Set("bombPrefab", Effect("Bomb")).Set("explodeEffect", Effect("ExplodeEffect")));
-                    Wiring.Fill(model.AddComponent<BombDisplay>().Set("bombExplodeEffect", Effect("ExplodeEffect")));
+                    var explode = Effect("ExplodeEffect", Shake);
+                    Wiring.Fill(model.AddComponent<BombDisplayController>().Set("bombPrefab", Effect("Bomb", bomb => Wiring.Fill(bomb.AddComponent<BombReference>())))
+                        .Set("explodeEffect", explode));
+                    Wiring.Fill(model.AddComponent<BombDisplay>().Set("bombExplodeEffect", explode));
                 }
             }
             finally
@@ -244,12 +264,25 @@ namespace Start
             return go;
         }
 
-        /// <summary>An effect's or a prop's prefab: a blank placeholder object.</summary>
-        static GameObject Effect(string key)
+        /// <summary>An effect's or a prop's prefab: a blank placeholder object, with the parts given.</summary>
+        internal static GameObject Effect(string key, System.Action<GameObject> parts = null)
         {
-            if (!Wiring.HasPrefab(key)) Wiring.RegisterPrefab(key, parent => Wiring.Create<Transform>(key, parent).gameObject);
+            if (!Wiring.HasPrefab(key))
+                Wiring.RegisterPrefab(key, parent =>
+                {
+                    var go = Wiring.Create<Transform>(key, parent).gameObject;
+                    parts?.Invoke(go);
+                    return go;
+                });
             return Wiring.Prefab(key);
         }
+
+        /// <summary>An effect that shakes the camera from where it shows.</summary>
+        static void Shake(GameObject effect) => Wiring.Fill(effect.AddComponent<ImpulseCameraOnEnable>().Set("config",
+            new ImpulseWithSourceConfig { source = effect.AddComponent<CinemachineImpulseSource>(), impulseConfig = new CameraImpulseConfig { force = 1f } }));
+
+        /// <summary>A sound: its config asset, with a blank clip of its name.</summary>
+        internal static SoundItemConfig Sound(string name) => (SoundItemConfig)Wiring.Channel(typeof(SoundItemConfig), name);
 
         /// <summary>A material asset: a blank placeholder.</summary>
         static Material Material(string name) => new Material((Material)null) { name = name };

@@ -2,11 +2,13 @@
 // lists with the pinned own row, the trophy road's list, and the reward screen with a card per reward
 // kind and the box's animator, whose clips call the box's animation events.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using BrunoMikoski.AnimationSequencer;
 
 namespace Start
@@ -80,10 +82,10 @@ namespace Start
             var items = screen.transform.Find("_itemsCanvasContainer");
             var cards = new List<ItemOpenRewardTypeConfig>
             {
-                Config(InventoryItemType.MINION_ITEM, Card<MinionOpenRewardItem>("HeroCard", items)),
+                Config(InventoryItemType.MINION_ITEM, Rarity<HeroRarityGraphicColorSelector>(Card<MinionOpenRewardItem>("HeroCard", items), "_listHeroRarityGraphic")),
                 Config(InventoryItemType.CURRENCY, Card<CurrencyOpenRewardItem>("CurrencyCard", items)),
-                Config(InventoryItemType.COSMETIC_ADD_IN, WithSequence(Card<CosmeticAddinsOpenRewardItem>("CosmeticCard", items))),
-                Config(InventoryItemType.COSMETIC_PROFILE, WithSequence(Card<CosmeticProfileOpenRewardItem>("ProfileCosmeticCard", items))),
+                Config(InventoryItemType.COSMETIC_ADD_IN, WithSequence(Rarity<CosmeticRarityGraphicColor>(Card<CosmeticAddinsOpenRewardItem>("CosmeticCard", items), "_listCosmeticGraphicColor"))),
+                Config(InventoryItemType.COSMETIC_PROFILE, WithSequence(Rarity<CosmeticRarityGraphicColor>(Card<CosmeticProfileOpenRewardItem>("ProfileCosmeticCard", items), "_listCosmeticGraphicColor"))),
             };
             var box = Card<NormalBoxOpenRewardItem>("BoxCard", items);
             box.Set("_listItemOpenRewardTypeConfig", cards);
@@ -100,6 +102,16 @@ namespace Start
             var content = card.transform.Find("_mainCanvasGroupContent");
             foreach (var child in card.transform.Cast<Transform>().Where(c => c != content).ToList()) child.SetParent(content, false);
             card.DisableUI();
+            return card;
+        }
+
+        /// <summary>The card's frame, in the colour of the reward's rarity (one of the card's list of coloured parts).</summary>
+        static OpenRewardItemBase Rarity<T>(OpenRewardItemBase card, string list) where T : Component
+        {
+            var frame = Wiring.Create<Image>("imgRarityFrame", card.transform.Find("_mainCanvasGroupContent"));
+            var colour = frame.gameObject.AddComponent<T>().Set("_graphicTarget", frame);
+            Wiring.Fill(colour);
+            Lobby.Field<IList>(card, list).Add(colour);
             return card;
         }
 

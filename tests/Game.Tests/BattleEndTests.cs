@@ -58,6 +58,7 @@ namespace Game.Tests
                 return count == "4";
             }, 10));
             Assert.Equal(new[] { "8", "7", "6", "5", "4" }, counts);
+            Assert.Equal(4, Session.HostEvents.Count(e => e == "play fallSound on sfxFallPlayer"));
             Assert.True(counted - fell > 0.25f);
             Assert.Equal(("0", "4"), (Text("txtNumberRemaining1"), Text("txtNumberRemaining0")));
             Assert.Equal(0f, Ui.Find("progressBar").GetComponent<Slider>().value);

@@ -39,6 +39,8 @@ namespace Game.Tests
 
         public virtual void Dispose()
         {
+            // The game ends as a process would, so its objects' statics are let go (a round's frames, its views).
+            StandIn.Player.Quit();
             Server?.Stop();
             try { Directory.Delete(DataFolder, true); } catch (IOException) { }
         }

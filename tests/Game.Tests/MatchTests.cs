@@ -76,7 +76,7 @@ namespace Game.Tests
 
         static void SetLight(LightType light)
         {
-            F.SetSingleton(new GreenLightRedLightManagerComp { CurrentLightType = light, NumPlayerWinGame = 4 });
+            F.SetSingleton(new GreenLightRedLightManagerComp { CurrentLightType = light, NumPlayerWinGame = 4, GameTime = FP.FromFloat_UNSAFE(65.5f) });
             Player.Settle();
         }
 
@@ -192,11 +192,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GreenLightRedLightHudShowsTheLightTheQualifiedAndTheEliminatedOfEachRedLightAndTheFatalityPlaysOnce()
+        public void GreenLightRedLightHudShowsTheClockTheLightTheQualifiedAndTheEliminatedOfEachRedLightAndTheFatalityPlaysOnce()
         {
             Started(100, () => SetLight(LightType.Green));
             var game = Play();
             Assert.Contains("\"GREEN LIGHT\"", Ui.Screen());
+            Assert.Equal("01:05", Text("gameTime/textTime"));
             Assert.Equal("0 / 4", Text("qualified/txtNumberQualified"));
 
             game.WinLocalPlayer();
@@ -344,6 +345,23 @@ namespace Game.Tests
             Raise(new EventOnCollisionEnter { eventInfo = new CollisionInfo3D { Entity = obstacle.EntityRef, Other = followed } });
             Assert.True(Cinemachine.CinemachineImpulseManager.Instance.GetImpulseAt(camera.transform.position, false, -1, out var shake, out _));
             Assert.True(shake.magnitude > 0f);
+        }
+
+        [Fact]
+        public void TheCountdownBeepsAndTheFollowedPlayersMovesAndFallSoundOnTheInGameSoundManagerAndItsOwnSource()
+        {
+            Play(600);
+            Assert.Equal(new[] { "countDownAudio", "countDownAudio", "countDownAudio", "goAudio" },
+                Session.HostEvents.Where(e => e.Contains("Audio on")).Select(e => e.Split(' ')[1]));
+            var bot = Views.First(v => v.EntityView.EntityRef != Local).EntityView.EntityRef;
+            Raise(new EventSFXOnPlayerJump { playerEntity = bot });
+            Raise(new EventSFXOnPlayerSlide { playerEntity = Local });
+            Assert.Equal("play slideSoundConfig on sfxSource", Session.HostEvents.Last());
+            Assert.DoesNotContain("play jumpSoundConfig on sfxSource", Session.HostEvents);
+            Raise(new EventPlayerFallOffPlayArea { playerEntity = bot });
+            Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
+            Assert.Equal(1, Session.HostEvents.Count(e => e.StartsWith("play fallOffSound on ")));
+            Assert.Equal("play fallOffSound on PlayerCharacter(Clone)", Session.HostEvents.Last());
         }
 
         [Fact]
