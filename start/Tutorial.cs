@@ -43,7 +43,7 @@ namespace Start
         }
 
         /// <summary>
-        /// The tutorial scene: the tutorial map's game for the player, whose run ends in Loading (as the
+        /// The tutorial scene: its camera, the tutorial map's game for the player, whose run ends in Loading (as the
         /// tutorial's own simulation ends it), with its timer; on Loading the scene switches to the first battle.
         /// </summary>
         static void BuildTutorial()
@@ -51,6 +51,7 @@ namespace Start
             var root = new GameObject("Tutorial", typeof(RectTransform));
             root.SetActive(false);
             root.AddComponent<Canvas>();
+            Wiring.Create<Camera>("Main Camera", root.transform).gameObject.tag = "MainCamera";
             Wiring.Create<QuantumGameUpdater>("QuantumGameUpdater", root.transform);
             Wiring.Create<GameStateObserver>("GameStateObserver", root.transform);
             Wiring.Create<OnChangeGameStateTutorial>("OnChangeGameStateTutorial", root.transform).Set("delaySwitchScene", 1f);
