@@ -87,6 +87,7 @@ namespace Start
             Wiring.RegisterPrefab(AlertDialog.DialogKey, typeof(AlertDialog));
             Scenes.Register(Constant.SCENE_HOME, BuildHome);
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
+            UnityEngine.SceneManagement.SceneManager.sceneUnloaded += LeaveHome;
             Lobby.Setup();
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
             RewardScreens.Register();
@@ -200,11 +201,9 @@ namespace Start
             root.SetActive(true);
         }
 
-        /// <summary>The home scene: its controller, which pushes the home menu; the rating invitation and the reset of the back-from-battle-end flag. The screens of a home scene left before (for a match, a reload) went with it.</summary>
+        /// <summary>The home scene: its controller, which pushes the home menu; the rating invitation and the reset of the back-from-battle-end flag.</summary>
         static void BuildHome()
         {
-            var main = ScreenContainer.Find("Main_Container");
-            for (int i = main.Windows.Count; i > 0; i--) _ = main.Pop(false);
             Wiring.Create<HomeSceneController>("HomeSceneController");
             var rating = new GameObject("ReviewInvitation");
             rating.SetActive(false);
@@ -212,6 +211,17 @@ namespace Start
                 .Set("minBattle", 3).Set("intervalBattle", 5).Set("maxInviteCount", 3);
             Wiring.Create<ResetReturnHomeFromBattleEnd>("ResetReturnHomeFromBattleEnd", rating.transform);
             rating.SetActive(true);
+        }
+
+        /// <summary>A home scene left (for a match, a reload, a logout) takes its screens with it: the home menu with what was opened over it, and the boxes' screen.</summary>
+        static void LeaveHome(UnityEngine.SceneManagement.Scene scene)
+        {
+            if (scene.name != Constant.SCENE_HOME && scene.name != Constant.SCENE_HOME_WITHOUT_LOBBY) return;
+            foreach (var name in new[] { "Main_Container", "OpenBox_Container" })
+            {
+                var container = ScreenContainer.Find(name);
+                for (int i = container?.Windows.Count ?? 0; i > 0; i--) _ = container.Pop(false);
+            }
         }
 
         /// <summary>The menu's sound manager: the home music on its looping source, and the listeners that hand the home's sound events to it.</summary>

@@ -7,7 +7,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityScreenNavigator.Runtime.Core.Screen;
 using Xunit;
 
 namespace Game.Tests
@@ -20,8 +19,6 @@ namespace Game.Tests
             Assert.True(Player.RunUntil(AtHome, 30));
             Do("click btnSmallOpenAdmin");
         }
-
-        static ScreenContainer Main => ScreenContainer.Find("Main_Container");
 
         StandInServer.Player Bob => Server.State.FindById("u1002");
 
@@ -60,6 +57,7 @@ namespace Game.Tests
         [Fact]
         public void FakeMatchWithBotsTakesTheMapAndDifficultyFromTheDropdownsAndCompletesThePlay()
         {
+            var play = Ui.Find("home_menu/playButton").GetComponent<Button>();
             Do("click btnGame", "toggle toggleApplyChoosedGameMode", "toggle toggleFull3Game", "pick dropDownGameMode ObstacleRacing",
                 "pick dropDownGameDifficulty Hard", "click btnSmallOpenAdmin", "click home_menu/playButton");
 
@@ -68,7 +66,7 @@ namespace Game.Tests
             Assert.Equal(("u1002", 31), (match.PeopleInRoom[0].playerData.userId, match.PeopleInRoom.Count(p => p.playerType == PlayerType.Bot)));
             Assert.StartsWith("FULL_GAME_4_", match.PhotonRoomId);
             Assert.True(Player.RunUntil(() => SceneManager.GetActiveScene().name == "ObstacleRacing", 30));
-            Assert.True(Main.Current.GetComponentsInChildren<Button>(true).Single(b => b.name == "playButton").interactable);
+            Assert.True(play.interactable);
             Assert.DoesNotContain(Server.Sockets.Received, call => call.Event == "FindMatchSingle");
         }
 

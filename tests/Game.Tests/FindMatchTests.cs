@@ -30,10 +30,11 @@ namespace Game.Tests
             Assert.DoesNotContain("[playButton]", Ui.Screen());
             Assert.Equal(new[] { Bob }, Server.MatchMaking.Queue);
 
+            var count = Ui.Find("searchPanel/_txtPlayerCount").GetComponent<TMP_Text>();
             Session.Execute("wait 1", TextWriter.Null);
             Assert.True(SceneManager.GetSceneByName(Constant.SCENE_LOADING_GAME).isLoaded);
-            Assert.Equal("8 / 8", Text("searchPanel/_txtPlayerCount"));
-            Assert.DoesNotContain("btnCancelFindMatch", Ui.Screen());
+            Assert.Equal("8 / 8", count.text);
+            Assert.DoesNotContain("home_menu", Ui.Screen());
             Assert.Empty(Server.MatchMaking.Queue);
 
             Assert.True(Match.IsRealMatch);
