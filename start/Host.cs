@@ -187,6 +187,8 @@ namespace Start
             var loader = Wiring.Create<LoadingDataController>("LoadingDataController", root.transform);
             loader.Set("dataAssets", DataAssets.Select(t => (DataAsset)Wiring.Asset(t)).ToArray());
             ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_loadDataEvent")).RegisterEvent(loader.LoadData);
+            // An evolved hero in use: the player's selection takes its new level and cosmetics (the lobby's dance, the match's cosmetics).
+            ((GameEventChangeMinionDataSO)Wiring.Channel(typeof(GameEventChangeMinionDataSO), "changeMinionDataEventSO")).RegisterEvent(Wiring.Asset<PlayerDataAsset>().HandleChangeMinionData);
             foreach (var service in Services) Wiring.SceneObjects[service] = Wiring.Create(service, service.Name, root.transform);
             BuildHomeSound(root.transform);
             Wiring.Create<HandleApplicationQuit>(nameof(HandleApplicationQuit), root.transform);

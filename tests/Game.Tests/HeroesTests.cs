@@ -78,6 +78,7 @@ namespace Game.Tests
             Assert.Equal(470f, Enhancer.GetValue());
             Assert.Equal(0, Owned(12000001));
             Assert.Equal(4, Wiring.Asset<MinionDataAsset>().GetMinionDataById("m101").Level);
+            Assert.Equal(12000001, Wiring.Asset<PlayerDataAsset>().DanceCosmeticIdUsing);
             Assert.IsType<MinionScreen>(Main.Current);
             Assert.Equal("LEVEL 4", Ui.Find("character_selector/txtHeroLevel").GetComponent<TMP_Text>().text);
         }
