@@ -215,14 +215,14 @@ namespace Start
             rating.SetActive(true);
         }
 
-        /// <summary>A home scene left (for a match, a reload, a logout) takes its screens with it: the home menu with what was opened over it, and the boxes' screen.</summary>
+        /// <summary>A home scene left (for a match, a reload, a logout) takes its screens with it, as its own objects: the home menu with what was opened over it, and the boxes' screen.</summary>
         static void LeaveHome(UnityEngine.SceneManagement.Scene scene)
         {
             if (scene.name != Constant.SCENE_HOME && scene.name != Constant.SCENE_HOME_WITHOUT_LOBBY) return;
             foreach (var name in new[] { "Main_Container", "OpenBox_Container" })
             {
                 var container = ScreenContainer.Find(name);
-                for (int i = container?.Windows.Count ?? 0; i > 0; i--) _ = container.Pop(false);
+                if (container != null) foreach (var window in container.Windows) UnityEngine.Object.Destroy(window.gameObject);
             }
         }
 

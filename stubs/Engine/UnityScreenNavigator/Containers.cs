@@ -19,10 +19,20 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
         /// <summary>Whether a window covers the ones below it, which are then deactivated.</summary>
         protected abstract bool CoversBelow { get; }
 
-        public Window Current => windows.Count == 0 ? null : windows[^1].window;
-        public IReadOnlyList<Window> Windows => windows.Select(w => w.window).ToList();
+        public Window Current => Live.Count == 0 ? null : windows[^1].window;
+        public IReadOnlyList<Window> Windows => Live.Select(w => w.window).ToList();
         public bool IsInTransition { get; private set; }
-        public override int VisibleElementInLayer => windows.Count;
+        public override int VisibleElementInLayer => Live.Count;
+
+        /// <summary>The windows, less those destroyed (with the scene that owned them), which leave the container.</summary>
+        List<(Window window, WindowOption option)> Live
+        {
+            get
+            {
+                windows.RemoveAll(w => w.window == null);
+                return windows;
+            }
+        }
 
         protected override void Awake()
         {
@@ -54,7 +64,7 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
                 instance.name = option.ResourcePath;
                 var window = instance.GetComponent<Window>();
 
-                int index = windows.Count;
+                int index = Live.Count;
                 while (index > 0 && windows[index - 1].option.Priority > option.Priority) index--;
                 var below = index == windows.Count ? Current : null;
                 windows.Insert(index, (window, option));
@@ -85,7 +95,7 @@ namespace UnityScreenNavigator.Runtime.Core.Shared
         /// <summary>Pops the top window: its exit, the enter of the one below, then it is destroyed.</summary>
         public async UniTask Pop(bool playAnimation = true)
         {
-            if (windows.Count == 0) return;
+            if (Live.Count == 0) return;
             IsInTransition = true;
             try
             {
