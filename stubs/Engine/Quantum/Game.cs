@@ -177,6 +177,8 @@ namespace Quantum
             switch (state)
             {
                 case GameState.Countdown:
+                    SetTarget(f);
+                    if (f.TryGetSingleton(out ObstacleRacingGameLogicComp race)) Raise(new EventUpdateTargetQualified { targetQualified = race.totalWinPlayerToGameOver });
                     Raise(new EventBeginTimerStartGame());
                     break;
                 case GameState.Playing:
@@ -342,6 +344,16 @@ namespace Quantum
             f.Set(gameEntity, new ListPlayerEliminatedTrackComp { refListEliminatedUserId = f.AllocateList<QString64>() });
             foreach (var data in Configurations.Runtime.listPlayerData ?? new PlayerData[0])
                 if (data != null) CreatePlayerEntity(f, data);
+            SetTarget(f);
+        }
+
+        /// <summary>How many players qualify at the round's end: QualifyCount, or half of them (at least one).</summary>
+        int Quota => QualifyCount >= 0 ? QualifyCount : Math.Max(1, PlayerEntities().Count / 2);
+
+        /// <summary>The round's qualify target, as a race's logic holds it (unless the host set one).</summary>
+        void SetTarget(Frame f)
+        {
+            if (f.Exists(gameEntity) && !f.TryGetSingleton(out ObstacleRacingGameLogicComp _)) f.Set(gameEntity, new ObstacleRacingGameLogicComp { totalWinPlayerToGameOver = Quota, currentTotalWinPlayerToGameOver = Quota });
         }
 
         static EntityRef CreatePlayerEntity(Frame f, PlayerData data)
@@ -427,8 +439,7 @@ namespace Quantum
         {
             var local = LocalPlayerEntity();
             var open = PlayerEntities().Where(e => !IsSettled(e)).ToList();
-            int total = PlayerEntities().Count;
-            int quota = QualifyCount >= 0 ? QualifyCount : Math.Max(1, total / 2);
+            int quota = Quota;
             int qualified = Winners.Count;
             var order = open.OrderBy(e => e == local ? (LocalPlayerWins ? 0 : 2) : 1).ToList();
             foreach (var e in order)
