@@ -94,6 +94,8 @@ namespace Quantum
             if (frameData != null && frameData.Length > 0) { frame.Deserialize(frameData); if (initialFrame > 0) frame.Number = initialFrame; }
             else SetUpMatch(frame);
             lastState = State;
+            // A rejoined session's round goes on from the time its frame holds.
+            if (lastState == GameState.Playing && frame.TryGetSingleton(out GameTimingComp timing)) stateSeconds = Math.Max(0f, PlayingSeconds - timing.timer.AsFloat);
         }
 
         public FramesContainer Frames { get; }
