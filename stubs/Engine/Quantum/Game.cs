@@ -179,7 +179,6 @@ namespace Quantum
             switch (state)
             {
                 case GameState.Countdown:
-                    SetTarget(f);
                     if (f.TryGetSingleton(out ObstacleRacingGameLogicComp race)) Raise(new EventUpdateTargetQualified { targetQualified = race.totalWinPlayerToGameOver });
                     Raise(new EventBeginTimerStartGame());
                     break;
@@ -346,17 +345,13 @@ namespace Quantum
             f.Set(gameEntity, new ListPlayerEliminatedTrackComp { refListEliminatedUserId = f.AllocateList<QString64>() });
             foreach (var data in Configurations.Runtime.listPlayerData ?? new PlayerData[0])
                 if (data != null) CreatePlayerEntity(f, data);
-            SetTarget(f);
+            // The round's qualify target, as a race's logic holds it.
+            int quota = Quota;
+            f.Set(gameEntity, new ObstacleRacingGameLogicComp { totalWinPlayerToGameOver = quota, currentTotalWinPlayerToGameOver = quota });
         }
 
         /// <summary>How many players qualify at the round's end: QualifyCount, or half of them (at least one).</summary>
         int Quota => QualifyCount >= 0 ? QualifyCount : Math.Max(1, PlayerEntities().Count / 2);
-
-        /// <summary>The round's qualify target, as a race's logic holds it (unless the host set one).</summary>
-        void SetTarget(Frame f)
-        {
-            if (f.Exists(gameEntity) && !f.TryGetSingleton(out ObstacleRacingGameLogicComp _)) f.Set(gameEntity, new ObstacleRacingGameLogicComp { totalWinPlayerToGameOver = Quota, currentTotalWinPlayerToGameOver = Quota });
-        }
 
         static EntityRef CreatePlayerEntity(Frame f, PlayerData data)
         {
