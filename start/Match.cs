@@ -11,6 +11,7 @@ using StandIn;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Start
@@ -88,7 +89,9 @@ namespace Start
             Wiring.Create<CameraTargetLocator>("CameraTargetLocator", root.transform);
             CameraRig(root.transform, mode);
 
-            Inputs(root.transform, mode == GameMode.GreenLightRedLight ? typeof(GreenLightRedLightPCInputTracker) : typeof(PCInputTracker));
+            // A mobile build: the controls' MobileControlCanvas removes the PCInputTracker; green-light/red-light's
+            // own keyboard tracker is no PCInputTracker it would find, so that map holds none.
+            Inputs(root.transform, mode == GameMode.GreenLightRedLight ? null : typeof(PCInputTracker));
 
             var hud = new GameObject("IngameCanvas", typeof(RectTransform));
             hud.transform.SetParent(root.transform, false);
@@ -126,7 +129,7 @@ namespace Start
                 new LocalInput.InputConfig { inputType = InputButtonType.Button2, input = Comp<BoolComp>("inputJumpComp"), priority = 1 },
                 new LocalInput.InputConfig { inputType = InputButtonType.Button3, input = Comp<BoolComp>("inputDanceComp"), priority = 0 },
             });
-            Wiring.Create(tracker, "PCInputTracker", root);
+            if (tracker != null) Wiring.Create(tracker, "PCInputTracker", root);
         }
 
         /// <summary>The main camera with the follow camera (green-light/red-light's lifts at a fatality), the intro fly-through and the shakes.</summary>
@@ -146,11 +149,19 @@ namespace Start
             Wiring.Fill(go.AddComponent<CameraIntroMap>().Set("path", new List<CameraPath> { leg }));
         }
 
-        /// <summary>The player's controls, hidden for spectators and once the local player is out, has qualified or the round is over; the UI's command buttons.</summary>
+        /// <summary>
+        /// The player's touch controls (joystick, jump, dance) under the mobile build's MobileControlCanvas, faded
+        /// out until the start countdown, hidden for spectators and once the local player is out, has qualified
+        /// or the round is over; the UI's command buttons.
+        /// </summary>
         internal static void Controls(Transform hud)
         {
             var controls = new GameObject("Controls", typeof(RectTransform));
             controls.transform.SetParent(hud, false);
+            var group = controls.AddComponent<CanvasGroup>();
+            group.alpha = 0f;
+            group.blocksRaycasts = false;
+            controls.AddComponent<MobileControlCanvas>().Set("canvasGroupMobile", group).Set("forceMobileControl", true);
             foreach (var type in new[] { typeof(DisableWhenDeath), typeof(DisableWhenQualified), typeof(DisableWhenGameOver) })
                 Wiring.Fill(controls.AddComponent(type));
             var joystick = Wiring.Create<JoystickMove>("joystick", controls.transform);
@@ -158,9 +169,25 @@ namespace Start
             var moved = new UnityEvent<Vector2>();
             moved.AddListener(Comp<Vector2Comp>("inputDirectionComp").SetValue);
             joystick.Set("onUpdateValue", moved);
+            Hold(controls.transform, "btnJump", Comp<BoolComp>("inputJumpComp"));
+            Hold(controls.transform, "btnDance", Comp<BoolComp>("inputDanceComp"));
             Wiring.Create<CameraRotateControlMobile>("cameraRotate", controls.transform);
             Command<QTCommandWinInstancely, CommandWinInstancely>(controls.transform, "btnWinNow");
             Command<QTCommandGameOver, CommandGameOver>(controls.transform, "btnGameOver");
+        }
+
+        /// <summary>A touch button that holds the input on while it is pressed.</summary>
+        internal static void Hold(Transform parent, string name, BoolComp input)
+        {
+            var button = Wiring.Create<Image>(name, parent);
+            button.sprite = Sprite.Create(name);
+            var trigger = button.gameObject.AddComponent<EventTrigger>();
+            foreach (var (id, value) in new[] { (EventTriggerType.PointerDown, true), (EventTriggerType.PointerUp, false) })
+            {
+                var entry = new EventTrigger.Entry { eventID = id };
+                entry.callback.AddListener(_ => input.SetValue(value));
+                trigger.triggers.Add(entry);
+            }
         }
 
         /// <summary>A button that sends the command.</summary>

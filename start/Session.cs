@@ -126,6 +126,14 @@ namespace Start
                         throw new ArgumentException("wait SECONDS");
                     Paced(seconds);
                     break;
+                case "pause":
+                    // The app in the background for that long (real time, as the game's pause clock is), then back.
+                    if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var away))
+                        throw new ArgumentException("pause SECONDS");
+                    Player.Pause(true);
+                    Thread.Sleep(TimeSpan.FromSeconds(away));
+                    Player.Pause(false);
+                    break;
                 case "quit":
                     quit = true;
                     Player.Quit();

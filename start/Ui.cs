@@ -51,10 +51,14 @@ namespace Start
         {
             string n = go.name;
             if (go.GetComponent<Window>() != null || go.GetComponent<WindowContainer>() != null) return n + ":";
-            if (go.TryGetComponent<FishNet.Object.NetworkObject>(out var nob) && nob.Owner.IsValid && go.transform.parent == null)
+            // A lobby character, or the local player's entity in a round.
+            if (go.transform.parent == null && (go.TryGetComponent<FishNet.Object.NetworkObject>(out var nob) && nob.Owner.IsValid
+                    || go.TryGetComponent<PlayerEntityView>(out var view) && IsLocal(view.EntityView.EntityRef)))
             {
                 var at = go.transform.position;
-                var skin = go.GetComponentsInChildren<Animator>().FirstOrDefault();
+                // An entity's skin model spawns on its root, beside the model's own animator.
+                var skin = go.TryGetComponent<PlayerEntityView>(out _) ? go.transform.Cast<Transform>().Select(t => t.GetComponent<Animator>()).FirstOrDefault(a => a != null)
+                    : go.GetComponentsInChildren<Animator>().FirstOrDefault();
                 return string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##})", n, at.x, at.y, at.z) + (skin != null ? $", skin {skin.name}" : "");
             }
             if (go.TryGetComponent<Button>(out var button) && button.enabled) return $"[{n}]" + (Takes(go, button) ? "" : " (off)");
@@ -70,6 +74,11 @@ namespace Start
             if (go.TryGetComponent<Image>(out var image) && image.enabled && image.sprite != null) return $"{n} ({image.sprite.name})";
             return null;
         }
+
+        /// <summary>Whether the entity is a local player's in the running round.</summary>
+        static bool IsLocal(Quantum.EntityRef entity) =>
+            QuantumRunner.Default is { } runner && runner.Game.Frames.Verified.TryGet<Quantum.PlayerComp>(entity, out var player)
+            && runner.Session.IsLocalPlayer((int)player.playerRef);
 
         /// <summary>Active, and no CanvasGroup over it faded out.</summary>
         public static bool Shows(GameObject go) => go.activeInHierarchy && Groups(go).All(g => g.alpha > 0f);

@@ -157,6 +157,17 @@ namespace Game.Tests
                 return reloading;
             }
 
+            // The start's pause: the app away a second past a home limit of none.
+            var remote = Wiring.Asset<RemoteDataAsset>();
+            Server.State.Data.remoteConfig["pauseApp"]["maxTimePauseHome"] = 0;
+            remote.CheckAndLoadDataServer(true);
+            Assert.True(Player.RunUntil(() => remote.MaxTimePauseHome == 0, 10));
+            Server.State.Data.remoteConfig["pauseApp"]["maxTimePauseHome"] = 600;
+            var home = UnityScreenNavigator.Runtime.Core.Screen.ScreenContainer.Find("Main_Container").Current;
+            Session.Execute("pause 1", System.IO.TextWriter.Null);
+            Assert.True(Player.RunUntil(AtHome, 30));
+            Assert.NotSame(home, UnityScreenNavigator.Runtime.Core.Screen.ScreenContainer.Find("Main_Container").Current);
+
             Assert.False(Resume(200));
             Assert.True(Resume(700));
             PlayerDataAsset.ChangeMainPlayerStatus(PlayerStatus.FindMatch);

@@ -74,6 +74,17 @@ namespace Game.Tests
             return Game;
         }
 
+        /// <summary>The joystick touched and pushed up by that many pixels and held there; zero lets it go.</summary>
+        static void Stick(float up)
+        {
+            var joystick = Ui.Find("Controls/joystick").GetComponent<JoystickMove>();
+            var touch = new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(300, 300) };
+            joystick.OnPointerDown(touch);
+            touch.position += new Vector2(0, up);
+            if (up == 0) joystick.OnPointerUp(touch); else joystick.OnDrag(touch);
+            Player.Settle();
+        }
+
         static void SetLight(LightType light)
         {
             F.SetSingleton(new GreenLightRedLightManagerComp { CurrentLightType = light, NumPlayerWinGame = 4, GameTime = FP.FromFloat_UNSAFE(65.5f) });
@@ -121,12 +132,13 @@ namespace Game.Tests
         }
     
         [Fact]
-        public void KeysTheJoystickAndTheUiCommandsReachTheSimulationAndAFallStopsTheInputUntilRespawn()
+        public void TheJoystickAloneMovesTheLocalPlayerTheUiCommandsReachTheSimulationAndAFallStopsTheInputUntilRespawn()
         {
             var game = Play(600);
+            // The mobile controls removed the keyboard's tracker, so only the joystick writes the direction.
+            Assert.Null(Object.FindObjectOfType<PCInputTracker>());
             var yaw = Quaternion.Euler(0f, Camera.main.transform.eulerAngles.y, 0f);
-            Keys.Axis("Vertical", 1f);
-            Player.Settle();
+            Stick(1000f);
             var forward = yaw * Vector3.forward;
             var input = game.GetPlayerInput(0).Direction.ToUnityVector3();
             Assert.True((input - forward).magnitude < 0.01f, $"{input} is not {forward}");
@@ -135,23 +147,16 @@ namespace Game.Tests
             var before = view.position;
             Player.Wait(1f);
             Assert.True(Vector3.Dot(view.position - before, forward) > game.MoveSpeed * 0.9f);
+            Assert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "PlayerCharacter(Clone) at ({0:0.##}, {1:0.##}, {2:0.##}), skin Hero_",
+                view.position.x, view.position.y, view.position.z), Ui.Screen());
 
             Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
-            Keys.Axis("Vertical", -1f);
-            Player.Settle();
+            Stick(-1000f);
             Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() - forward).magnitude < 0.01f);
             Raise(new EventPlayerRespawn { playerEntity = Local });
             Player.Wait(0.6f);
             Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() + forward).magnitude < 0.01f);
-
-            Keys.Axis("Vertical", 0f);
-            Object.Destroy(Object.FindObjectOfType<PCInputTracker>().gameObject);
-            Player.Settle();
-            var joystick = Ui.Find("Controls/joystick").GetComponent<JoystickMove>();
-            joystick.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(300, 300) });
-            joystick.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = new Vector2(300, 500) });
-            Player.Settle();
-            Assert.True(Vector3.Dot(game.GetPlayerInput(0).Direction.ToUnityVector3(), forward) > 0.5f);
+            Stick(0f);
 
             Session.Execute("click Controls/btnWinNow", System.IO.TextWriter.Null);
             Assert.Contains(game.ReceivedCommands, c => c.Command is CommandWinInstancely && c.Player == 0);
@@ -194,11 +199,19 @@ namespace Game.Tests
         [Fact]
         public void GreenLightRedLightHudShowsTheClockTheLightTheQualifiedAndTheEliminatedOfEachRedLightAndTheFatalityPlaysOnce()
         {
-            Started(100, () => SetLight(LightType.Green));
-            var game = Play();
+            Started(100);
+            Assert.True(Player.RunUntil(() => GameStateObserver.CurrentState == GameState.Playing, 30));
+            Player.Settle();
             Assert.Contains("\"GREEN LIGHT\"", Ui.Screen());
-            Assert.Equal("01:05", Text("gameTime/textTime"));
             Assert.Equal("0 / 4", Text("qualified/txtNumberQualified"));
+            // The joystick is this map's one input path: it holds no keyboard tracker the mobile controls would leave.
+            Assert.Null(Object.FindObjectOfType<GreenLightRedLightPCInputTracker>());
+            Stick(1000f);
+            Assert.NotEqual(default, Game.GetPlayerInput(0).Direction);
+            Assert.True(Player.RunUntil(() => Ui.Screen().Contains("\"RED LIGHT\""), 5));
+            var game = Play();
+            SetLight(LightType.Green);
+            Assert.Equal("01:05", Text("gameTime/textTime"));
 
             game.WinLocalPlayer();
             Raise(new EventOnPlayerLose());
@@ -316,10 +329,9 @@ namespace Game.Tests
 
             var target = CameraTargetLocator.GetCurrentTargetForCamera();
             Assert.Equal(Local, target.EntityView.EntityRef);
-            Keys.Axis("Vertical", 1f);
+            Stick(1000f);
             Player.Wait(1f);
-            Keys.Axis("Vertical", 0f);
-            Player.Settle();
+            Stick(0f);
             Assert.True(target.transform.position.z > 4f);
             Assert.True((camera.transform.position - (target.transform.position + new Vector3(0f, 0f, -6f))).magnitude < 0.01f);
 
@@ -370,7 +382,7 @@ namespace Game.Tests
             var game = Play(600);
             var view = Views.First(v => v.EntityView.EntityRef == Local);
             var animator = view.transform.Find("model").GetComponentInChildren<Animator>();
-            Keys.Axis("Vertical", 1f);
+            Stick(1000f);
             F.Set(Local, new CharacterStateComp { CharacterMoveState = CharacterMoveState.Jumping });
             Player.Settle();
             Assert.True(animator.GetBool(AnimConstants.I_JUMP));

@@ -1,7 +1,8 @@
 // Stand-in for the Quantum SDK's running game and the game server's match (Quantum.QuantumGame, and
 // the global QuantumRunner that PhotonManager starts). A session runs on the engine's frame loop
 // (StandIn.Player.Schedule): it ticks the simulation at SessionConfig.UpdateFPS, polls the local
-// players' input (which moves their entities, Input.cs), takes queued commands, steps the match Loading → Countdown → Playing and
+// players' input (which moves their entities, Input.cs), takes queued commands, steps the match Loading → Countdown → Playing (turning
+// green-light/red-light's light on a plain schedule) and
 // then through the end states the views wait for (Ending, GameEnded, Complete, GameOver, EVENT_GAMEOVER) with plain durations
 // and raises the matching events, and calls OnUpdateView on every enabled
 // QuantumCallbacks each engine frame. The host and tests may set any component (Frame.Set,
@@ -47,6 +48,8 @@ namespace Quantum
 
         /// <summary>Seconds in Loading, Countdown and Playing before the next state.</summary>
         public float LoadingSeconds = 1f, CountdownSeconds = 3f, PlayingSeconds = 10f;
+        /// <summary>Seconds of each green and red light of green-light/red-light while it plays.</summary>
+        const float GreenSeconds = 3f, RedSeconds = 2f;
         /// <summary>Seconds in each end state but the last.</summary>
         public float EndStateSeconds = 0.1f;
 
@@ -279,6 +282,7 @@ namespace Quantum
                     break;
                 case GameState.Playing:
                     SetTimer(PlayingSeconds - stateSeconds);
+                    SetLight();
                     if (stateSeconds >= PlayingSeconds) EnterState(EndStates[0]);
                     break;
                 default:
@@ -326,6 +330,14 @@ namespace Quantum
             if (p != null) p->countdownStartGame = FP.FromFloat_UNSAFE(Math.Max(0f, seconds));
         }
 
+        /// <summary>Green-light/red-light's manager: its clock, and its light green for GreenSeconds, then red for RedSeconds, over again.</summary>
+        void SetLight()
+        {
+            if (!Frames.Verified.Unsafe.TryGetPointerSingleton<GreenLightRedLightManagerComp>(out var manager)) return;
+            manager->CurrentLightType = stateSeconds % (GreenSeconds + RedSeconds) < GreenSeconds ? LightType.Green : LightType.Red;
+            manager->GameTime = FP.FromFloat_UNSAFE(Math.Max(0f, PlayingSeconds - stateSeconds));
+        }
+
         void SetTimer(float seconds)
         {
             var f = Frames.Verified;
@@ -348,6 +360,7 @@ namespace Quantum
             // The round's qualify target, as a race's logic holds it.
             int quota = Quota;
             f.Set(gameEntity, new ObstacleRacingGameLogicComp { totalWinPlayerToGameOver = quota, currentTotalWinPlayerToGameOver = quota });
+            f.Set(gameEntity, new GreenLightRedLightManagerComp { CurrentLightType = LightType.Green, NumPlayerWinGame = quota, GameTime = FP.FromFloat_UNSAFE(PlayingSeconds) });
         }
 
         /// <summary>How many players qualify at the round's end: QualifyCount, or half of them (at least one).</summary>
