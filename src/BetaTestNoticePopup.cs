@@ -72,5 +72,8 @@ public class BetaTestNoticePopup : Modal
 
     private void SetActiveButtonConfirm(bool isActive)
     {
+        _btnConfirm.interactable = isActive;
+        _btnConfirm.image.material = isActive ? null : _disableMat;
+        _canvasGroupCheckMark.alpha = isActive ? 1 : 0;
     }
 }

@@ -457,6 +457,11 @@ public class NewAdminManager : MonoSingleton<NewAdminManager>
 
     void ApplyEndPoint()
     {
+        var settings = QuaritoUnityHttp.Settings;
+        if (!string.IsNullOrEmpty(inputAuthService.text)) settings.AuthServiceURL = inputAuthService.text;
+        if (!string.IsNullOrEmpty(inputDataService.text)) settings.DataServiceURL = inputDataService.text;
+        if (!string.IsNullOrEmpty(inputAnalyticService.text)) settings.AnalyticServiceURL = inputAnalyticService.text;
+        if (!string.IsNullOrEmpty(inputLeaderboardService.text)) settings.LeaderBoardServiceURL = inputLeaderboardService.text;
     }
 
     #region General Flow

@@ -41,7 +41,6 @@ namespace Start
             ("cosmetic_detail", typeof(Constant).Assembly.GetType("CosmeticDetailScreen")),
             ("user_profile", typeof(UserProfileScreen)),
             ("change_name_profile", typeof(ChangeNameProfile)),
-            ("change_avatar_accessories", typeof(ChangeAvatarAccessories)),
             ("HomeMenuPopup", typeof(HomeMenuPopup)),
             ("BetaNoticePopup", typeof(BetaTestNoticePopup)),
         };
@@ -89,7 +88,15 @@ namespace Start
             Scenes.Register(Constant.SCENE_HOME_WITHOUT_LOBBY, BuildHome);
             UnityEngine.SceneManagement.SceneManager.sceneUnloaded += LeaveHome;
             Lobby.Setup();
+            Login.Register();
             foreach (var (key, type) in Windows) Wiring.RegisterPrefab(key, parent => WithPreview(Wiring.Create(type, key, parent).gameObject));
+            // The change-avatar modal's close button pops it, as the back key does (its class joins none).
+            Wiring.RegisterPrefab("change_avatar_accessories", parent =>
+            {
+                var modal = Wiring.Create<ChangeAvatarAccessories>("change_avatar_accessories", parent);
+                modal.transform.Find("closeButton").GetComponent<Button>().onClick.AddPersistentListener(ModalContainer.Find("Modal_Container").OnBackButtonPressed);
+                return modal.gameObject;
+            });
             RewardScreens.Register();
             Wiring.RegisterPrefab("home_menu", BuildHomeMenu);
             Wiring.RegisterPrefab("SettingScreenPrefab", BuildSettings);

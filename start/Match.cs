@@ -41,7 +41,12 @@ namespace Start
 
         // ---- the loading scene --------------------------------------------------------------------
 
-        static void BuildLoadingGame() => BuildLoadingGame<LoadingGameSceneController>();
+        /// <summary>From the lobby home, the set-up waits for the local character's fly-up to be done.</summary>
+        static void BuildLoadingGame()
+        {
+            if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Constant.SCENE_HOME) BuildLoadingGame<LoadingGameSceneController>("_OnLocalDoneFlyUpSO");
+            else BuildLoadingGame<LoadingGameSceneController>();
+        }
 
         /// <summary>
         /// The loading screen of a round: its controller with the UI, the intro animation (its setup

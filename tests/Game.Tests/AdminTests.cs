@@ -55,6 +55,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheEndpointTabPointsEachServiceTypedAtItsAddressAndLeavesTheOthers()
+        {
+            var settings = Quarito.Internal.QuaritoUnityHttp.Settings;
+            var (auth, analytic) = (settings.AuthServiceURL, settings.AnalyticServiceURL);
+            Do("click btnEndpoint", "type inputDataService " + Server.BaseUrl + "/moved", "type inputLeaderboardService " + Server.BaseUrl + "/board",
+                "type inputStorageService " + Server.BaseUrl + "/storage", "click btnApplyEndpoint");
+            Assert.Equal((Server.BaseUrl + "/moved", Server.BaseUrl + "/board", auth, analytic),
+                (settings.DataServiceURL, settings.LeaderBoardServiceURL, settings.AuthServiceURL, settings.AnalyticServiceURL));
+        }
+
+        [Fact]
         public void FakeMatchWithBotsTakesTheMapAndDifficultyFromTheDropdownsAndCompletesThePlay()
         {
             var play = Ui.Find("home_menu/playButton").GetComponent<Button>();

@@ -92,8 +92,13 @@ namespace Game.Tests
             Assert.True(Player.RunUntil(() => Skin.name == "Hero_Juno_skin01(Clone)" && Skin.transform.Find("GlowAttachPoint").childCount > 0, 5));
             Assert.Equal("cosmetic/10000001/fx_preview(Clone)", Skin.transform.Find("GlowAttachPoint").GetChild(0).name);
 
-            ((GameEventVoidSO)Wiring.Channel(typeof(GameEventVoidSO), "_matchFoundEvent")).Raise();
+            MatchTests.MatchFound(7, 600);
             Assert.True(Player.RunUntil(() => Skin.GetCurrentAnimatorStateInfo(0).fullPathHash == Animator.StringToHash("Base Layer." + AnimConstants.S_STATE_FLY_UP), 5));
+            // The round's loading leaves the lobby once the local character's fly-up is done.
+            Assert.True(Player.RunUntil(() => SceneManager.GetSceneByName(Constant.SCENE_LOADING_GAME).isLoaded, 10));
+            Assert.True(Player.RunUntil(() => Skin.transform.position.y > 5f, 5));
+            Assert.True(SceneManager.GetSceneByName(Constant.SCENE_HOME).isLoaded);
+            Assert.True(Player.RunUntil(() => !SceneManager.GetSceneByName(Constant.SCENE_HOME).isLoaded, 10));
         }
 
         [Fact]

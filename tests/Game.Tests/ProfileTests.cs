@@ -44,7 +44,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ProfileShowsThePlayerCopiesTheIdAndItsAvatarButtonOpensTheAvatarModal()
+        public void ProfileShowsThePlayerCopiesTheIdAndItsAvatarButtonOpensTheAvatarModalThatItsCloseButtonCloses()
         {
             Do("click home_menu/profileButton");
             Assert.Equal("alice", Text("user_profile/nicknameText"));
@@ -57,6 +57,9 @@ namespace Game.Tests
 
             Do("click user_profile/changeAvatarButton");
             Assert.IsType<ChangeAvatarAccessories>(TopModal);
+            Do("click change_avatar_accessories/closeButton");
+            Assert.Null(TopModal);
+            Assert.Equal("alice", Text("user_profile/nicknameText"));
         }
 
         [Fact]
@@ -141,6 +144,12 @@ namespace Game.Tests
             var player = Wiring.Asset<PlayerDataAsset>();
             Assert.False(player.IsDoneLoadData());
             Assert.True(string.IsNullOrEmpty(player.UserId));
+
+            // The login screen (a stand-in) signs a player in, and the start-up goes on to home.
+            Do("type txtName bob");
+            Do("click btnSignIn");
+            Assert.True(Player.RunUntil(AtHome, 30));
+            Assert.Equal("bob", player.UserName.Value);
         }
 
         [Fact]

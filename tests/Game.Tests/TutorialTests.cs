@@ -53,6 +53,8 @@ namespace Game.Tests
             Player.Wait(0.5f);
 
             var home = battle;
+            home.Execute("click BetaNoticePopup/_btnConfirm", TextWriter.Null);
+            Assert.Contains("[_btnConfirm] (off)", Ui.Screen());
             home.Execute("toggle BetaNoticePopup/_toggleAgreeTerm", TextWriter.Null);
             home.Execute("click BetaNoticePopup/_btnConfirm", TextWriter.Null);
             Assert.Contains("Welcome to the waiting room!", Ui.Screen());
