@@ -52,12 +52,13 @@ namespace Start
             string n = go.name;
             if (go.GetComponent<Window>() != null || go.GetComponent<WindowContainer>() != null) return n + ":";
             // A lobby character, or the local player's entity in a round.
+            var entity = go.GetComponent<PlayerEntityView>();
             if (go.transform.parent == null && (go.TryGetComponent<FishNet.Object.NetworkObject>(out var nob) && nob.Owner.IsValid
-                    || go.TryGetComponent<PlayerEntityView>(out var view) && IsLocal(view.EntityView.EntityRef)))
+                    || entity != null && IsLocal(entity.EntityView.EntityRef)))
             {
                 var at = go.transform.position;
                 // An entity's skin model spawns on its root, beside the model's own animator.
-                var skin = go.TryGetComponent<PlayerEntityView>(out _) ? go.transform.Cast<Transform>().Select(t => t.GetComponent<Animator>()).FirstOrDefault(a => a != null)
+                var skin = entity != null ? go.transform.Cast<Transform>().Select(t => t.GetComponent<Animator>()).FirstOrDefault(a => a != null)
                     : go.GetComponentsInChildren<Animator>().FirstOrDefault();
                 return string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##})", n, at.x, at.y, at.z) + (skin != null ? $", skin {skin.name}" : "");
             }

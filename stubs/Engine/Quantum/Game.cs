@@ -282,7 +282,7 @@ namespace Quantum
                     break;
                 case GameState.Playing:
                     SetTimer(PlayingSeconds - stateSeconds);
-                    SetLight();
+                    SetLight(PlayingSeconds - stateSeconds);
                     if (stateSeconds >= PlayingSeconds) EnterState(EndStates[0]);
                     break;
                 default:
@@ -330,12 +330,12 @@ namespace Quantum
             if (p != null) p->countdownStartGame = FP.FromFloat_UNSAFE(Math.Max(0f, seconds));
         }
 
-        /// <summary>Green-light/red-light's manager: its clock, and its light green for GreenSeconds, then red for RedSeconds, over again.</summary>
-        void SetLight()
+        /// <summary>Green-light/red-light's manager: its clock (the seconds left), and its light green for GreenSeconds, then red for RedSeconds, over again.</summary>
+        void SetLight(float seconds)
         {
             if (!Frames.Verified.Unsafe.TryGetPointerSingleton<GreenLightRedLightManagerComp>(out var manager)) return;
             manager->CurrentLightType = stateSeconds % (GreenSeconds + RedSeconds) < GreenSeconds ? LightType.Green : LightType.Red;
-            manager->GameTime = FP.FromFloat_UNSAFE(Math.Max(0f, PlayingSeconds - stateSeconds));
+            manager->GameTime = FP.FromFloat_UNSAFE(Math.Max(0f, seconds));
         }
 
         void SetTimer(float seconds)
