@@ -26,21 +26,20 @@ public class MobileControlCanvas : MonoBehaviour
             if(pcInput)
                 Destroy(pcInput.gameObject);
         }
-        else
+        // The wait is tied to this object's lifetime, so it stops quietly if the canvas is destroyed
+        // first (the lobby's, which has no game state).
+        if (await UniTask.WaitUntil(() => GameStateObserver.IsAvailable, cancellationToken: this.GetCancellationTokenOnDestroy()).SuppressCancellationThrow())
+            return;
+        
+        // A match that is already running (a rejoined one) is handled here, so the controls are shown directly.
+        if (GameStateObserver.IsGameStarted())
         {
-            // The wait is tied to this object's lifetime, so it stops if the canvas is destroyed
-            // first.
-            await UniTask.WaitUntil(() => GameStateObserver.IsAvailable, cancellationToken: this.GetCancellationTokenOnDestroy());
-            
-            // A match that is already running is handled here, so the controls are shown directly.
-            if (GameStateObserver.IsGameStarted())
-            {
-                ResyncData();
-            }
-            
-            // Without forcing, this canvas is always destroyed once the game state is available.
-            Destroy(this.gameObject);
+            ResyncData();
         }
+        
+        // Without forcing, this canvas is always destroyed once the game state is available.
+        if(!forceMobileControl)
+            Destroy(this.gameObject);
     }
     
     protected void ResyncData()

@@ -170,6 +170,7 @@ namespace Start
             foreach (var type in new[] { typeof(DisableWhenDeath), typeof(DisableWhenQualified), typeof(DisableWhenGameOver) })
                 Wiring.Fill(controls.AddComponent(type));
             var joystick = Wiring.Create<JoystickMove>("joystick", controls.transform);
+            joystick.transform.position = new Vector3(300f, 300f, 0f);
             Wiring.Fill(joystick.gameObject.AddComponent<DisableWhenEliminated>());
             var moved = new UnityEvent<Vector2>();
             moved.AddListener(Comp<Vector2Comp>("inputDirectionComp").SetValue);

@@ -197,5 +197,24 @@ namespace Game.Tests
             Assert.Equal("STAGING_m1_0", PhotonManager.Instance.CurrentRoom.Name);
             Assert.True(Player.RunUntil(() => !LoadingScene.Instance.IsLoading && GameStateObserver.CurrentState == GameState.Ending, 30));
         }
+
+        [Fact]
+        public void AfterTheFastReconnectTheRejoinedRoundShowsItsControlsAndTheJoystickMovesThePlayer()
+        {
+            MatchTests.MatchFound(7, 600);
+            Assert.True(Player.RunUntil(() => GameStateObserver.CurrentState == GameState.Playing, 30));
+            var dropped = QuantumRunner.Default.Game;
+            PhotonCloud.Drop(DisconnectCause.ClientTimeout);
+            Assert.True(Player.RunUntil(() => Shows("\"Connection Lost\""), 5));
+            Session.Execute("click DialogPopup/_btnMiddle", System.IO.TextWriter.Null);
+            Assert.True(Player.RunUntil(() => QuantumRunner.Default?.Game != dropped && GameStateObserver.IsGameStarted() && Object.FindObjectOfType<PlayerEntityView>() != null, 10));
+            QuantumRunner.Default.Game.AutoStep = false;
+            Player.Settle();
+
+            var view = CameraTargetLocator.GetCurrentTargetForCamera().transform;
+            var before = view.position;
+            Session.Execute("drag joystick 100 0 0.5", System.IO.TextWriter.Null);
+            Assert.True(view.position.x > before.x + 0.5f, $"{before} to {view.position}");
+        }
     }
 }

@@ -138,21 +138,19 @@ namespace Game.Tests
             // The mobile controls removed the keyboard's tracker, so only the joystick writes the direction.
             Assert.Null(Object.FindObjectOfType<PCInputTracker>());
             var yaw = Quaternion.Euler(0f, Camera.main.transform.eulerAngles.y, 0f);
-            Stick(1000f);
             var forward = yaw * Vector3.forward;
-            var input = game.GetPlayerInput(0).Direction.ToUnityVector3();
-            Assert.True((input - forward).magnitude < 0.01f, $"{input} is not {forward}");
-            Assert.True((F.Get<PhysicsBody3D>(Local).Velocity.ToUnityVector3() - forward * game.MoveSpeed).magnitude < 0.05f);
             var view = CameraTargetLocator.GetCurrentTargetForCamera().transform;
             var before = view.position;
-            Player.Wait(1f);
-            Assert.True(Vector3.Dot(view.position - before, forward) > game.MoveSpeed * 0.9f);
+            // The start's drag touches the joystick where the map places it.
+            Session.Execute("drag joystick 0 1000 1", System.IO.TextWriter.Null);
+            var moved = view.position - before;
+            Assert.True(Vector3.Dot(moved, forward) > game.MoveSpeed * 0.9f && Vector3.Cross(moved, forward).magnitude < 0.01f, $"{moved} is not along {forward}");
             Assert.Contains(string.Format(System.Globalization.CultureInfo.InvariantCulture, "PlayerCharacter(Clone) at ({0:0.##}, {1:0.##}, {2:0.##}), skin Hero_",
                 view.position.x, view.position.y, view.position.z), Ui.Screen());
 
             Raise(new EventPlayerFallOffPlayArea { playerEntity = Local });
             Stick(-1000f);
-            Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() - forward).magnitude < 0.01f);
+            Assert.True(game.GetPlayerInput(0).Direction.ToUnityVector3().magnitude < 0.01f);
             Raise(new EventPlayerRespawn { playerEntity = Local });
             Player.Wait(0.6f);
             Assert.True((game.GetPlayerInput(0).Direction.ToUnityVector3() + forward).magnitude < 0.01f);
