@@ -7,13 +7,17 @@ using UnityEngine.ResourceManagement.ResourceProviders;
 public static class AddressablesUtils
 {
     /// <summary>
-    /// Reuses a finished handle's asset. Otherwise it starts a new load.
+    /// Reuses an existing handle's asset, waiting for it while it loads. Otherwise it starts a new load.
     /// </summary>
     public static async UniTask<T> CheckLoadAssetRef<T>(this AssetReference assetRef) where T : UnityEngine.Object
     {
-        // If current Addressable is already done...
-        if (assetRef.IsValid() && assetRef.IsDone)
+        // If current Addressable already has a handle, wait for it...
+        if (assetRef.IsValid())
         {
+            if (!assetRef.IsDone)
+            {
+                await assetRef.OperationHandle;
+            }
             // Yields null when the loaded asset is not a T.
             return assetRef.Asset as T;
         }
