@@ -37,6 +37,7 @@ public class AudioListenerSingleton : MonoBehaviour
             listInstances[listInstances.Count - 1].SetEnable(false);
         }
         listInstances.Add(this);
+        SetEnable(true);
     }
 
     void OnDisable()
