@@ -179,6 +179,8 @@ public class BombCountDownDisplay : MonoBehaviour
     /// </summary>
     private void BombAboutToExplodeDisplay(EventBombAboutToExplode e)
     {
+        StopAllCoroutines();
+        ResetBombBeat();
         timer = e.cdTime.AsFloat;
         textBox.SetActive(false);
         isCountingDown = true;
