@@ -97,9 +97,8 @@ public class BulletProjectileDrawHandler : QuantumCallbacks
                 return;
         }
 
-        // positionCount uses numberOfPoints, but the loop adds ceil(numberOfPoints / delta)
-        // points; SetPositions writes only as many as the array holds.
-        lineRenderer.positionCount = e.numberOfPoints;
+        // The loop adds ceil(numberOfPoints / delta) points; positionCount is set to that
+        // sample count before SetPositions.
         var firePos = e.firePos.ToUnityVector3();
         var fireVelocity = e.fireVelocity.ToUnityVector3();
         List<Vector3> points = new List<Vector3>();
@@ -118,6 +117,7 @@ public class BulletProjectileDrawHandler : QuantumCallbacks
             points.Add(lineVertex);
             time += waterCannonPointDeltaTime;
         }
+        lineRenderer.positionCount = points.Count;
         lineRenderer.SetPositions(points.ToArray());
     }
 
@@ -137,7 +137,6 @@ public class BulletProjectileDrawHandler : QuantumCallbacks
                 return;
         }
 
-        lineRenderer.positionCount = e.numberOfPoints;
         var firePos = e.firePos.ToUnityVector3();
         var fireVelocity = e.fireVelocity.ToUnityVector3();
         List<Vector3> points = new List<Vector3>();
@@ -156,6 +155,7 @@ public class BulletProjectileDrawHandler : QuantumCallbacks
             time += predictPointDeltaTime;
         }
 
+        lineRenderer.positionCount = points.Count;
         lineRenderer.SetPositions(points.ToArray());
     }
 
