@@ -129,7 +129,9 @@ public class CharacterBattleEnd : MonoBehaviour
          // is destroyed.
          if (rigidBody.transform.position.y < yDeathZone)
          {
-             doneFall?.Invoke();
+             var done = doneFall;
+             doneFall = null;
+             done?.Invoke();
              Destroy(rigidBody.gameObject);
          }
      }
