@@ -134,17 +134,24 @@ public class CosmeticCardView : MonoBehaviour
             return;
         }
         
-        // Releases the previous icon handle before starting a new load, so repeated calls do not
-        // hold several sprites.
-        if (this.iconOperationHandle.IsValid())
+        // Releases the previous finished icon handle before starting a new load, so repeated calls do not
+        // hold several sprites; a pending one is released by its own call once it ends.
+        if (this.iconOperationHandle.IsValid() && this.iconOperationHandle.IsDone)
         {
             Addressables.Release(iconOperationHandle);
         }
 
-        iconOperationHandle = Addressables.LoadAssetAsync<Sprite>(cosmeticConfig.unitySideConfig.SprIcon);
-        // Calls that overlap can finish out of order, leaving the icon from whichever load ends
-        // last.
-        imgCosmeticIcon.sprite = await iconOperationHandle;
+        var handle = Addressables.LoadAssetAsync<Sprite>(cosmeticConfig.unitySideConfig.SprIcon);
+        iconOperationHandle = handle;
+        // Only the latest call on a living card applies its icon; others release their handle.
+        var icon = await handle;
+        if (this == null || !handle.Equals(iconOperationHandle))
+        {
+            Addressables.Release(handle);
+            return;
+        }
+
+        imgCosmeticIcon.sprite = icon;
 
         if (txtCosmeticName)
         {
@@ -158,11 +165,11 @@ public class CosmeticCardView : MonoBehaviour
     }
 
     /// <summary>
-    /// Releases the last icon handle when the card is destroyed.
+    /// Releases the last finished icon handle when the card is destroyed; a pending one is released by its load.
     /// </summary>
     private void OnDestroy()
     {
-        if (this.iconOperationHandle.IsValid())
+        if (this.iconOperationHandle.IsValid() && this.iconOperationHandle.IsDone)
         {
             Addressables.Release(iconOperationHandle);
         }
