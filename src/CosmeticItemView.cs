@@ -16,6 +16,7 @@ public class CosmeticItemView : MonoBehaviour
     
     public System.Action OnClick;
     private CosmeticConfig currentCosmeticConfig;
+    private int showCosmeticVersion;
     private void Awake()
     {
         btnSelect.onClick.AddListener(OnClickSelect);
@@ -28,10 +29,11 @@ public class CosmeticItemView : MonoBehaviour
 
     /// <summary>
     /// async void: nothing awaits it, so the sprite lands after the call returns. If the cell is
-    /// recycled meanwhile, an earlier, slower load can overwrite the icon of the newer cosmetic.
+    /// recycled meanwhile, the result of an earlier, slower load is discarded.
     /// </summary>
     public async void ShowCosmetic(int cosmeticId)
     {
+        var version = ++showCosmeticVersion;
         // An unknown id clears the icon. Rarity is not applied and currentCosmeticConfig keeps its
         // old value.
         if (!cosmeticConfigAsset.TryGetCosmeticConfig(cosmeticId, out var cosmeticConfig))
@@ -42,7 +44,9 @@ public class CosmeticItemView : MonoBehaviour
         currentCosmeticConfig = cosmeticConfig;
         // Rarity listeners set up in the inspector run before the icon loads.
         eventApplyCosmeticRarity?.Invoke(cosmeticConfig.serverConfig.rarity);
-        imgCosmetic.sprite = await addressableResourceLoaderSO.AddressableResourceCache.GetAssetAsync<Sprite>(cosmeticConfig.unitySideConfig.SprIcon);
+        var sprite = await addressableResourceLoaderSO.AddressableResourceCache.GetAssetAsync<Sprite>(cosmeticConfig.unitySideConfig.SprIcon);
+        if (version != showCosmeticVersion) return;
+        imgCosmetic.sprite = sprite;
     }
 
     public void SetSelectedFrame(bool active)
