@@ -36,6 +36,7 @@ public class CosmeticProfileOpenRewardItem : OpenRewardItemBase<CosmeticProfileI
 
     protected override UniTask SetupView()
     {
+        _currentUIItem = null;
         foreach (var uiItem in _listUISetup)
         {
             if(uiItem.GetCosmeticType() != _currentData.CosmeticType)
@@ -63,7 +64,7 @@ public class CosmeticProfileOpenRewardItem : OpenRewardItemBase<CosmeticProfileI
                 _txtCosmeticTypeName.text = name;
             });
         
-        // If no rarity config matches, Play below is called on a default config.
+        // If no rarity config matches, the animation is skipped in PlayFlowShowingItem.
         _currentAnimationConfig = _listAnimationConfig.Find(elem => elem.cosmeticRarity == _currentData.Rarity);
         _imgCosmeticType.ApplyCosmeticTypeSprite(_currentData.CosmeticType);
 
@@ -74,10 +75,11 @@ public class CosmeticProfileOpenRewardItem : OpenRewardItemBase<CosmeticProfileI
     {
         // The sound is fired alongside the animation and not awaited.
         base.PlayFlowShowingItem().Forget();
-        _currentAnimationConfig.animationController.Play();
+        bool hasAnimation = _listAnimationConfig.Exists(elem => elem.cosmeticRarity == _currentData.Rarity);
+        if (hasAnimation) _currentAnimationConfig.animationController.Play();
 
         await UniTask.Delay(2700);
-        _currentAnimationConfig.animationController.ResetToInitialState();
-        _currentUIItem.ReleaseResource();
+        if (hasAnimation) _currentAnimationConfig.animationController.ResetToInitialState();
+        _currentUIItem?.ReleaseResource();
     }
 }
