@@ -14,17 +14,24 @@ public class CosmeticTypeImageApplier : MonoBehaviour
 
     public async void SetUpCosmeticType(CosmeticAddInType cosmeticType)
     {
-        // The previous handle is released before a new load, so only one loaded icon is held at a
-        // time.
-        if (_iconCosmeticTypeLoadHandler.IsValid())
+        // A finished previous handle is released before a new load, so only one loaded icon is held at a
+        // time. A still pending one releases itself when it completes.
+        if (_iconCosmeticTypeLoadHandler.IsValid() && _iconCosmeticTypeLoadHandler.IsDone)
         {
             Addressables.Release(_iconCosmeticTypeLoadHandler);
         }
 
         var imageRef      = _sprConfig.GetSpite(cosmeticType);
-        _iconCosmeticTypeLoadHandler = Addressables.LoadAssetAsync<Sprite>(imageRef);
-        // async void: when calls overlap, whichever load finishes last sets the sprite.
-        imgTarget.sprite = await _iconCosmeticTypeLoadHandler;
+        var handle = Addressables.LoadAssetAsync<Sprite>(imageRef);
+        _iconCosmeticTypeLoadHandler = handle;
+        // async void: when calls overlap, only the latest requested load sets the sprite.
+        var sprite = await handle;
+        if (!_iconCosmeticTypeLoadHandler.Equals(handle))
+        {
+            Addressables.Release(handle);
+            return;
+        }
+        imgTarget.sprite = sprite;
     }
 
     private void OnDestroy()
