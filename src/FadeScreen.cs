@@ -52,6 +52,8 @@ public class FadeScreen : MonoBehaviour
             // the screen covered until FadeOutOfBlackScreen turns it off.
             rectMaskPanel.gameObject.SetActive(false);
             Camera.main.targetTexture = null;
+            rawImg.texture = null;
+            Destroy(tempRenderTexture);
             onDoneCallback?.Invoke();
         };
     }
@@ -83,6 +85,8 @@ public class FadeScreen : MonoBehaviour
             // Only this direction turns the background off again.
             imgBg.enabled = false;
             Camera.main.targetTexture = null;
+            rawImg.texture = null;
+            Destroy(tempRenderTexture);
             onDoneCallback?.Invoke();
         };
 
