@@ -36,6 +36,14 @@ public class FakeFindMatchPlayerCount : MonoBehaviour
         _onCancelFindMatchEvent.RegisterEvent(HandleCancelFindMatch);
     }
 
+    private void OnDestroy()
+    {
+        _onStartFindMatchEvent.UnRegisterEvent(PlayFakePlayerCountFindMatch);
+        _onStartFindMatchWithEstTimeEvent.UnRegisterEvent(PlayFakePlayerCountFindMatch);
+        _onMatchFoundEvent.UnRegisterEvent(HandleMatchFound);
+        _onCancelFindMatchEvent.UnRegisterEvent(HandleCancelFindMatch);
+    }
+
     private void Update()
     {
         if (!_isCounting)
