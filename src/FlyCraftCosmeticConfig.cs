@@ -38,34 +38,41 @@ public class FlyCraftCosmeticConfig : CosmeticConfigBase
     public async UniTask<FlyCraftCosmeticResource> LoadResource(AddressableResourceCache addressableLoader)
     {
         FlyCraftCosmeticResource result = new FlyCraftCosmeticResource();
+        int loadedCount = 0;
         addressableLoader.GetAssetAsync(flyUpAnimationAssetRef, (AnimationClip resource) =>
         {
             result.flyUpAnimation = resource;
+            loadedCount++;
         });
             
         addressableLoader.GetAssetAsync(flyUpLoopAnimationAssetRef, (AnimationClip resource) =>
         {
             result.flyUpLoopAnimation = resource;
+            loadedCount++;
         });
         
         addressableLoader.GetAssetAsync(flyDownAnimationAssetRef, (AnimationClip resource) =>
         {
             result.flyDownAnimation = resource;
+            loadedCount++;
         });
         
         addressableLoader.GetAssetAsync(flyPreviewAssetRef, (AnimationClip resource) =>
         {
             result.flyPreviewAnimation = resource;
+            loadedCount++;
         });
         
         addressableLoader.GetAssetAsync(flyCraftGameObjectAssetRef, (GameObject resource) =>
         {
             result.flyCraftGameObject = resource;
+            loadedCount++;
         });
         
         addressableLoader.GetAssetAsync(flyCraftGameObjectMenuAssetRef, (GameObject resouce) =>
         {
             result.flycraftGameObjectMenu = resouce;
+            loadedCount++;
         });
 
         result.flyUpDefaultAnim = flyUpDefaultAnim;
@@ -73,13 +80,9 @@ public class FlyCraftCosmeticConfig : CosmeticConfigBase
         result.flyDownDefaultAnim = flyDownDefaultAnim;
         result.flyPreviewDefaultAnim = flyPreviewDefaultAnim;
 
-        // Waits until all six assets are non-null; an invalid or failed ref keeps this waiting
-        // forever, unlike the counter used in AnimationCosmeticConfig.
-        await UniTask.WaitUntil(() => result.flyUpAnimation != null && result.flyDownAnimation != null 
-        && result.flyUpLoopAnimation != null
-        && result.flyPreviewAnimation != null
-        && result.flyCraftGameObject != null
-        && result.flycraftGameObjectMenu != null);
+        // Waits until all six load callbacks have completed, like the counter used in
+        // AnimationCosmeticConfig.
+        await UniTask.WaitUntil(() => loadedCount >= 6);
 
         return result;
     }
