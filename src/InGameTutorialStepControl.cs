@@ -14,6 +14,7 @@ public class InGameTutorialStepControl : MonoBehaviour
     [SerializeField] TutorialPassStepConditionGameEventSO CheckPassStepEvent;
     [SerializeField] List<IngameTutorialStep>                    tutorialSteps;
     bool onGameSceneStarted;
+    bool movingStep;
     public void OnGameSceneStarted()
     {
         onGameSceneStarted = true;
@@ -32,18 +33,19 @@ public class InGameTutorialStepControl : MonoBehaviour
     void CheckMoveNextStep(TutorialPassStepCondition inPassStepCondition = null)
     {
         // Reference comparison: only the exact condition asset matches, and null matches null.
-        if (inPassStepCondition == tutorialSteps[curStep].passStepCondition)
+        if (!movingStep && inPassStepCondition == tutorialSteps[curStep].passStepCondition)
         {
+            movingStep = true;
             StartCoroutine(MoveNextStep());
         }
     }
 
     IEnumerator MoveNextStep()
     {
-        // A second matching condition during this wait starts another coroutine and skips an extra
-        // step.
+        // A second matching condition during this wait is ignored while the step is moving.
         yield return new WaitForSeconds(tutorialSteps[curStep].passDelay);
         curStep++;
+        movingStep = false;
         // After the last step, further conditions are ignored.
         if (curStep >= tutorialSteps.Count)
         {
