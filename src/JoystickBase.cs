@@ -217,6 +217,11 @@ public class JoystickBase : MonoBehaviour, IDragHandler, IPointerUpHandler, IPoi
 	}
 	public virtual void SetActive(bool isActive)
 	{
+		// Passing null is fine because OnPointerUp never reads the event data; it resets
+		// direction, size and the stick image, also when deactivating mid-drag. It runs before
+		// the fade, so its own fade does not override the new alpha.
+		this.isActive = true;
+		OnPointerUp(null);
 		this.isActive = isActive;
 		if (canvasGroup != null)
 		{
@@ -224,9 +229,6 @@ public class JoystickBase : MonoBehaviour, IDragHandler, IPointerUpHandler, IPoi
 			canvasGroup.blocksRaycasts = isActive;
 			canvasGroup.DOFade(a, 0.35f);
 		}
-		// Passing null is fine because OnPointerUp never reads the event data; it resets
-		// direction, size and the stick image.
-		OnPointerUp(null);
 	}
 
 	public void LoadData()

@@ -105,8 +105,10 @@ public class JoystickMove : JoystickBase
             canvasGroup.DOFade(a, 0.35f);
         }
         // Calls this class's OnPointerUp, which reads no event data, so null resets the sprites,
-        // the direction and the edge effect as well.
+        // the direction and the edge effect as well, and the base's drag also when deactivating.
+        this.isActive = true;
         OnPointerUp(null);
+        this.isActive = isActive;
     }
 
     /// <summary>
