@@ -20,6 +20,7 @@ public abstract class LobbyCharacterCosmeticControlDependSkin<T> : LobbyCharacte
     private GameObject cacheSkin;
     protected T _cosmeticResource;
     private int _cacheCosmeticElementID = int.MaxValue;
+    private int _loadVersion;
     protected override void Awake()
     {
         base.Awake();
@@ -63,6 +64,7 @@ public abstract class LobbyCharacterCosmeticControlDependSkin<T> : LobbyCharacte
         }
         cacheSkin = currentSkin;
         _cacheCosmeticElementID = _currentCosmeticElementID;
+        var loadVersion = ++_loadVersion;
         // Cleared before loading so subclasses never use the previous cosmetic's resource during
         // the await.
         _cosmeticResource = default(T);
@@ -81,6 +83,11 @@ public abstract class LobbyCharacterCosmeticControlDependSkin<T> : LobbyCharacte
         _currentCosmeticConfig?.ReleaseResource(_addressableResourceCacheSO.AddressableResourceCache);
         _currentCosmeticConfig = config;
         var result = await _currentCosmeticConfig.LoadResourceT(_addressableResourceCacheSO.AddressableResourceCache);
+        if (loadVersion != _loadVersion)
+        {
+            // A newer load started during the await and owns the resource and the done event.
+            return;
+        }
 
         T resalt;
         if (result is T res)
