@@ -43,7 +43,7 @@ public class LobbyCharacterSkinControl : LobbyCharacterCosmeticPoolGameObject, I
         var skinPrefab = await _addressableResourceCacheSO.AddressableResourceCache.GetAssetAsync<GameObject>(_currentCosmeticElementAssetRef);
 
         // The component may have been destroyed while the asset was loading asynchronously.
-        if (this.transform != null)
+        if (this != null)
         {
             _currentGameObject = _poolSO.TryDespawnOldAndSpawnNew(_currentGameObject, skinPrefab, this.transform);
             // Callbacks fire before the TailAnimator2 components are destroyed, so they see the
