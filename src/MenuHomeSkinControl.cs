@@ -75,28 +75,37 @@ public class MenuHomeSkinControl : MonoBehaviour, ICharacterSkin
 
             lastSkinId = skinId;
             isLockSpawn = true;
-            loadingCancelToken = new CancellationTokenSource();
-            
-            GameObject prefab = await addressableResourceCache.GetAssetAsync<GameObject>(skinInfo.addressableKeyMenuSkin);
-
-
-            // A newer call cancels this token while the prefab loads, so a stale prefab never
-            // replaces the current model.
-            if (!loadingCancelToken.IsCancellationRequested)
+            try
             {
-                Destroy(lastObject);
-                lastObject = Instantiate(prefab, skinContain);
-                OnSpawnModel?.Invoke(lastObject.transform);
+                loadingCancelToken = new CancellationTokenSource();
+            
+                GameObject prefab = await addressableResourceCache.GetAssetAsync<GameObject>(skinInfo.addressableKeyMenuSkin);
 
-                Animator anim = lastObject.GetComponent<Animator>();
 
-                if (anim)
-                    OnSpawnModelWithAnimator?.Invoke(lastObject, anim);
+                // A newer call cancels this token while the prefab loads, so a stale prefab never
+                // replaces the current model.
+                if (!loadingCancelToken.IsCancellationRequested)
+                {
+                    Destroy(lastObject);
+                    lastObject = Instantiate(prefab, skinContain);
+                    OnSpawnModel?.Invoke(lastObject.transform);
+
+                    Animator anim = lastObject.GetComponent<Animator>();
+
+                    if (anim)
+                        OnSpawnModelWithAnimator?.Invoke(lastObject, anim);
+                }
+                else
+                {
+                    // The stale skin was never shown, so a later request for it must load again.
+                    lastSkinId = -1;
+                }
             }
-
-            // The lock is released only on this path. A cancellation thrown by the load itself
-            // skips this line, and later calls would then wait forever.
-            isLockSpawn = false;
+            finally
+            {
+                // The lock is released on every path, including when the load throws.
+                isLockSpawn = false;
+            }
         }
         catch (OperationCanceledException) { }
     }

@@ -95,6 +95,14 @@ namespace Game.Tests
             Assert.True(Player.RunUntil(() => shown.Status != UniTaskStatus.Pending && again.Status != UniTaskStatus.Pending, 5));
             Assert.Equal("Hero_menu_Juno_skin01(Clone)", shown.GetAwaiter().GetResult().name);
             Assert.Same(preview.CurrentMinion, again.GetAwaiter().GetResult().gameObject);
+
+            // Another hero asked for while Rook loads, then Rook again: the preview ends on Rook.
+            preview.ShowMinion(6);
+            Player.Frame();
+            var other = preview.ShowMinion(1);
+            var back = preview.ShowMinion(6);
+            Assert.True(Player.RunUntil(() => other.Status != UniTaskStatus.Pending && back.Status != UniTaskStatus.Pending, 5));
+            Assert.Equal("Hero_menu_Rook_skin01(Clone)", preview.CurrentMinion.name);
         }
 
         /// <summary>
