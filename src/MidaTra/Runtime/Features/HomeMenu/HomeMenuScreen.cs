@@ -500,15 +500,20 @@ namespace MidaTra.Runtime.Features.HomeMenu
             // worldPositionStays keeps the button where it is on screen while the parent changes.
             target.transform.SetParent(imgBlockRayCastHightlight.transform, worldPositionStays: true);
 
-            // If the token is cancelled this throws, and the overlay and reparenting below are not
-            // undone.
-            await GuildToClick(target, isClicked, token);
-            
-            imgBlockRayCastHightlight.SetActive(false);
-            canvasGroup.ignoreParentGroups = false;
-            
-            target.transform.SetParent(parentObj.transform, worldPositionStays: true);
-            target.transform.SetSiblingIndex(index);
+            // If the token is cancelled this throws; the overlay and reparenting are still undone
+            // below.
+            try
+            {
+                await GuildToClick(target, isClicked, token);
+            }
+            finally
+            {
+                imgBlockRayCastHightlight.SetActive(false);
+                canvasGroup.ignoreParentGroups = false;
+
+                target.transform.SetParent(parentObj.transform, worldPositionStays: true);
+                target.transform.SetSiblingIndex(index);
+            }
         }
         
         public async UniTask GuildToClickRankingReward(CancellationToken token)
@@ -521,7 +526,14 @@ namespace MidaTra.Runtime.Features.HomeMenu
             toolTipObj.GetComponent<TooltipMessageControl>().ApplyText(tipEmpty.Value);
             toolTipObj.SetActive(true);
             
-            await ForceGuildToClick(objRRButton, IsRRClicked, token);
+            try
+            {
+                await ForceGuildToClick(objRRButton, IsRRClicked, token);
+            }
+            finally
+            {
+                Destroy(toolTipObj);
+            }
         }
         
         public async UniTask ForceGuildToClickPlayExplain(CancellationToken token)
@@ -532,7 +544,14 @@ namespace MidaTra.Runtime.Features.HomeMenu
             toolTipObj.GetComponent<TooltipMessageControl>().ApplyText(tipEmpty.Value);
             toolTipObj.SetActive(true);
             
-            await ForceGuildToClick(objPlayButton, IsPlayClicked, token);
+            try
+            {
+                await ForceGuildToClick(objPlayButton, IsPlayClicked, token);
+            }
+            finally
+            {
+                Destroy(toolTipObj);
+            }
         }
 
         private async UniTask InitProfile()
