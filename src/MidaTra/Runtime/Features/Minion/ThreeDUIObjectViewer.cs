@@ -105,6 +105,7 @@ namespace MidaTra.Runtime.Features.Minion
                 if (_beingDragged)
                 {
                     _speed = _averageSpeed;
+                    _averageSpeed = Vector3.zero;
                     _beingDragged = false;
                 }
 
