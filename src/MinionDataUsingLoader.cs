@@ -67,12 +67,15 @@ public class MinionDataUsingLoader : ServerData<MinionDataModel>
             minionData = minionDataAsset.GetDefaultMinion();
             mainPLayerDataAsset.CallServerSetMinionUsing(minionData, () =>
                 {
-                    // Success is only reported when the server accepts the change; on error this
-                    // loader never reports success.
+                    // Success is reported when the server accepts the change; on error the default
+                    // minion is used locally and success is still reported.
                     base.OnLoadServerDataSuccess(minionData);
                 },
                 (error) =>
                 {
+                    CommonLog.LogError($"{nameof(MinionDataUsingLoader)} " + "CallServerSetMinionUsing is error");
+                    mainPLayerDataAsset.SetMinionUsing(minionData);
+                    base.OnLoadServerDataSuccess(minionData);
                 });
         }
         else
