@@ -69,11 +69,16 @@ public class MinionSkinAvatarShow : MonoBehaviour
         loadAvatarHandle = Addressables.LoadAssetAsync<Sprite>(skinInfo.minionAvatarSprKey);
         isLoading = true;
         var targetImageSprite = imgSkinAvatar;
-        var spr = await loadAvatarHandle;
-        targetImageSprite.sprite = spr;
-        targetImageSprite = null;
-        
-        isLoading = false;
+        try
+        {
+            var spr = await loadAvatarHandle;
+            targetImageSprite.sprite = spr;
+            targetImageSprite = null;
+        }
+        finally
+        {
+            isLoading = false;
+        }
         
         OnShowHeroRarity?.Invoke(skinInfo.HeroRarity);
         OnShowSkinRarity?.Invoke(skinInfo.SkinRarity);
