@@ -66,12 +66,11 @@ public static class MinionUtils
 	}
 
 	/// <summary>
-	/// Two lookups feed the same callback: one for the item's uniform and one for uniform id 0.
+	/// One lookup feeds the callback: the item's uniform (id 0 when the item has none).
 	/// </summary>
 	public static void GetUniformName(this SkinInfo skinInfo, System.Action<string> resultCallback)
 	{
 		GetLocalizeString(HERO_UNIFORM_NAME_KEY_FORMAT, skinInfo.UniformId, resultCallback);
-		GetLocalizeString(HERO_UNIFORM_NAME_KEY_FORMAT, 0, resultCallback);
 	}
 
 	/// <summary>

@@ -105,6 +105,15 @@ namespace Game.Tests
             Assert.Equal("Hero_menu_Rook_skin01(Clone)", preview.CurrentMinion.name);
         }
 
+        [Fact]
+        public void TheDetailOfAHeroInAnotherUniformShowsItsSkinAndTheNameOfThatUniform()
+        {
+            Run("click home_menu/minionsButton", "click character_selector/cell_1/button", "click character_selector/btnMinionInfo");
+            Assert.IsType<MinionDetailScreen>(Main.Current);
+            Assert.Equal("Neon Pip", Ui.Find("character_detail/txtSkinName").GetComponent<TMP_Text>().text);
+            Assert.Equal("hero_uniform_name_1", Ui.Find("character_detail/txtUniformName").GetComponent<TMP_Text>().text);
+        }
+
         /// <summary>
         /// The panel of the evolve button and the hero tile's can-evolve mark, for a hero below, at and
         /// above a slot's level, at the max level, and short of the cost.
