@@ -57,8 +57,8 @@ public class ModelSpawner : MonoBehaviour
 			cancelToken = null;
 		}
 
-		// The same key returns the current model without reloading.
-		if (lastShownKey == keyToShow)
+		// The same key returns the current model without reloading once its load has finished.
+		if (lastShownKey == keyToShow && !isLoadingAsset)
 		{
 			return lastObject;
 		}
