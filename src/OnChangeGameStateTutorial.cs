@@ -15,7 +15,14 @@ public class OnChangeGameStateTutorial : MonoBehaviour
     {
         // Subscribes only once the observer singleton exists.
         await UniTask.WaitUntil(() => GameStateObserver.IsAlive);
+        if (this == null) return;
         GameStateObserver.Instance.OnChangeStateCallback += LoadSceneLoadingGameTutorial;
+    }
+
+    private void OnDestroy()
+    {
+        if (GameStateObserver.IsAlive)
+            GameStateObserver.Instance.OnChangeStateCallback -= LoadSceneLoadingGameTutorial;
     }
 
     /// <summary>
