@@ -284,7 +284,7 @@ public class PlayerDataAsset : LocalAndServerData<MainPlayerLocalDataModel, Main
             PartyId = UserId,
             PlayerId = UserId,
             Skin = SkinUsing,
-            PlayerName = UserId,
+            PlayerName = dataModel.serverDataModel.nickname,
             CosmeticUsing = new CosmeticUsingProto()
             {
                 BackBling = cosmeticUsing.BackBlingID,
