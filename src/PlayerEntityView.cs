@@ -6,7 +6,7 @@ using UnityEngine;
 public class PlayerEntityView : MonoBehaviour
 {
 	/// <summary>
-	/// This registry is shared across all instances. It is emptied only on game over.
+	/// This registry is shared across all instances. It is emptied on game over, and destroyed views remove themselves.
 	/// </summary>
 	public static List<PlayerEntityView> NetworkPlayerEntityViews = new List<PlayerEntityView>();
 	internal static PlayerEntityView LocalPlayerEntityView;
@@ -60,19 +60,20 @@ public class PlayerEntityView : MonoBehaviour
 
 	private unsafe void OnDestroy()
 	{
+		NetworkPlayerEntityViews.Remove(this);
 		if (QuantumRunner.Default == null || QuantumRunner.Default.Session == null)
 			return;
 		Frame f = QuantumGameUpdater.verifyFrame;
 
-		if (entityView == null ||
+		if (f == null || entityView == null ||
 		    
 		    QuantumRunner.Default == null ||
 		    QuantumRunner.Default.Session == null)
 			return;
 	  
 		
-		// Only the local player's view clears the static reference. The object is not removed from
-		// NetworkPlayerEntityViews here.
+		// Only the local player's view clears the static reference. The object was already removed from
+		// NetworkPlayerEntityViews at the start of this method.
 		if (f.Unsafe.TryGetPointer<PlayerComp>(entityView.EntityRef, out var playerComp))
 		{
 			if (QuantumRunner.Default.Session.IsLocalPlayer((int)playerComp->playerRef))
