@@ -38,6 +38,7 @@ namespace Quarito.WebSocket
         private bool _isConnected;
         private bool _isConnecting;
         private bool _isDisconnectByClientLogic;
+        private bool _isRetryPending;
         private int countRetry = 0;
         private int MAX_RETRY = 3;
 
@@ -56,6 +57,8 @@ namespace Quarito.WebSocket
 
             if (isRetry)
             {
+                if (_isRetryPending)
+                    return;
                 countRetry++;
                 // A fourth consecutive retry gives up and reports lost connection; countRetry
                 // resets only after a successful login.
@@ -66,7 +69,11 @@ namespace Quarito.WebSocket
                 }
 
                 // Retries wait 500 ms before dialing again.
+                _isRetryPending = true;
                 await UniTask.Delay(500);
+                _isRetryPending = false;
+                if (_isConnecting || _isConnected)
+                    return;
             }
 
             _isConnecting = true;
@@ -83,12 +90,26 @@ namespace Quarito.WebSocket
         {
             CommonLog.Log("DoConnectToServer done dial, call event login");
             // Polls each frame until the namespace exists, then sends the login request.
-            await UniTask.WaitUntil(() => WebSocketAPI.GetGameConnection() != null);
-            await WebSocketAPI.GetGameConnection()
-                .Ask(LoginEvent, "");
+            try
+            {
+                await UniTask.WaitUntil(() => WebSocketAPI.GetGameConnection() != null);
+                var reply = await WebSocketAPI.GetGameConnection()
+                    .Ask(LoginEvent, "");
+                if (reply != null && !string.IsNullOrEmpty(reply.Error))
+                {
+                    CommonLog.Log("DoConnectToServer login error " + reply.Error);
+                    _isConnecting = false;
+                    return;
+                }
+            }
+            catch (Exception e)
+            {
+                CommonLog.Log("DoConnectToServer login failed " + e);
+                _isConnecting = false;
+                return;
+            }
             CommonLog.Log("DoConnectToServer done login, finish");
-            // Connected is set only after login answers; a failed Ask leaves _isConnecting true
-            // and blocks later dials.
+            // Connected is set only after login answers; a failed login clears _isConnecting.
             _isConnected = true;
             countRetry = 0;
             _isConnecting = false;
