@@ -21,7 +21,8 @@ public class StaticColliderObserver : MonoBehaviour
         // Subscribing before the wait keeps toggles that happen during it from being lost.
         QuantumUnityStaticDispatcherAdapter<QuantumUnityEventDispatcher, EventBase>.Subscribe(this, new DispatchableHandler<EventOnStaticColliderEnable>(TurnOnMeshRenderer));
         QuantumUnityStaticDispatcherAdapter<QuantumUnityEventDispatcher, EventBase>.Subscribe(this, new DispatchableHandler<EventOnStaticColliderDisable>(TurnOffMeshRenderer));
-        await UniTask.WaitUntil(() => QuantumRunner.Default.Session != null
+        await UniTask.WaitUntil(() => QuantumRunner.Default != null
+                                      && QuantumRunner.Default.Session != null
                                       && QuantumRunner.Default.Session.FrameVerified != null);
         // The verified frame gives a state that prediction cannot roll back.
         Frame frame = QuantumRunner.Default.Game.Frames.Verified;
