@@ -39,8 +39,8 @@ public class BombReference : MonoBehaviour
 
     private void OnEnable()
     {
-        // Adds on every enable but removes only on destroy, so re-enabling can add the same entry
-        // again.
+        // Adds on every enable (the lists keep each entry once) but removes only on destroy, so a
+        // disabled bomb stays listed for BombCountDownDisplay's reset.
         listBombAsset.Add(gameObject);
         listBombMatAsset.Add(bombMat);
     }
