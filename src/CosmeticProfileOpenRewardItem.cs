@@ -75,7 +75,7 @@ public class CosmeticProfileOpenRewardItem : OpenRewardItemBase<CosmeticProfileI
     {
         // The sound is fired alongside the animation and not awaited.
         base.PlayFlowShowingItem().Forget();
-        bool hasAnimation = _listAnimationConfig.Exists(elem => elem.cosmeticRarity == _currentData.Rarity);
+        bool hasAnimation = _currentAnimationConfig.animationController != null;
         if (hasAnimation) _currentAnimationConfig.animationController.Play();
 
         await UniTask.Delay(2700);
