@@ -128,7 +128,7 @@ public class CameraTargetLocator : QuantumCallbacks
                 for (int i = 0; i < PlayerEntityView.NetworkPlayerEntityViews.Count; i++)
                 {
                     playerIndex++;
-                    if (playerIndex == PlayerEntityView.NetworkPlayerEntityViews.Count)
+                    if (playerIndex >= PlayerEntityView.NetworkPlayerEntityViews.Count)
                     {
                         if (CheckPlayerWatchable(f, PlayerEntityView.LocalPlayerEntityView))
                         {

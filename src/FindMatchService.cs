@@ -248,6 +248,11 @@ public class FindMatchService : MonoSingleton<FindMatchService>
         catch (Exception e)
         {
             CommonLog.LogError("CancelFindMatch is error: " + e.GetBaseException() + "\n" + e.StackTrace);
+            // Marked failed as an error reply is, so waiters do not wait for a confirmation.
+            _cancelReactMessage.Value = new CancelMatchingMessage()
+            {
+                User = string.Empty
+            };
             return _cancelReactMessage;
         }
         finally

@@ -40,9 +40,11 @@ public class GlowCosmeticProvider : CosmeticProviderIndependenceSkin
 
     protected override async void ChangeCosmetic(CosmeticConfigBase cosmeticConfig)
     {
-        // Only FX resources apply; any other resource type leaves the current glow unchanged.
+        var cosmeticId = _cacheCosmeticId;
+        // Only FX resources apply; any other resource type, or a load that a later selection or
+        // an unequip replaced meanwhile, leaves the current glow unchanged.
         if (!(await cosmeticConfig.LoadResourceT(_addressableResourceCache) is
-            FXCosmeticResource fxResource))
+            FXCosmeticResource fxResource) || cosmeticId != _cacheCosmeticId)
         {
             return;
         }

@@ -20,9 +20,11 @@ internal class MenuPreviewGlowCosmeticProvider : CosmeticProviderIndependenceSki
 
     protected override async void ChangeCosmetic(CosmeticConfigBase cosmeticConfig)
     {
-        // Non-FX resources are ignored.
+        var cosmeticId = _cacheCosmeticId;
+        // Non-FX resources are ignored, and so is a load that a later selection or an unequip
+        // replaced meanwhile.
         if (!(await cosmeticConfig.LoadResourceT(_addressableResourceCache) is
-            FXCosmeticResource fxResource))
+            FXCosmeticResource fxResource) || cosmeticId != _cacheCosmeticId)
         {
             return;
         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Cysharp.Threading.Tasks;
 
 [DisallowMultipleComponent]
 public class PreviewFootprintController : MonoBehaviour
@@ -34,7 +35,7 @@ public class PreviewFootprintController : MonoBehaviour
         footprintApplier.OnDoneLoadCosmetic -= ApplyRunAnimation;
     }
 
-    void ApplyRunAnimation()
+    async void ApplyRunAnimation()
     {
         // The rotation is set only on the first load, and later loads reuse it. If the skin is not
         // a MonoBehaviour, the flag is still set and the speed is not applied.
@@ -51,6 +52,9 @@ public class PreviewFootprintController : MonoBehaviour
             skinComp.transform.rotation = Quaternion.Euler(0, -90, 0);
         }
         
+        // The animator is assigned by the skin-change callback, which may come after the load
+        // event, so this polls each Update.
+        await UniTask.WaitUntil(() => skinAnimator != null, PlayerLoopTiming.Update);
         skinAnimator.SetFloat(AnimConstants.I_MOVE_SPEED, this.characterAnimMoveSpeed);
     }
 }

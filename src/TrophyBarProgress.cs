@@ -82,6 +82,8 @@ public class TrophyBarProgress : MonoBehaviour
         // with the leftover gain.
         if (indexAfterUpdateTrophy > index) // The new Arena is passed
         {
+            // One band at a time: the next milestone, even when the gain passes several.
+            nextArenaInfo = _rankingRewardDataAsset.GetMilestoneRewardByIndex(index + 1);
             _progressBarAnimation.Play(currentTrophy - lastArenaInfo.trophyPoint,
                 nextArenaInfo.trophyPoint - lastArenaInfo.trophyPoint,
                 nextArenaInfo.trophyPoint - lastArenaInfo.trophyPoint,

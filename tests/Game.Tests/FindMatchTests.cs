@@ -70,6 +70,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CancelAfterTheSocketDroppedStillReturnsHome()
+        {
+            Server.State.Data.matchMaking.waitSeconds = 60;
+            Session.Execute("click home_menu/playButton", TextWriter.Null);
+            Player.Wait(2);
+            WebSocketInitializer.Instance.Disconnect();
+            Player.Settle();
+            Session.Execute("click searchPanel/btnCancelFindMatch", TextWriter.Null);
+            Assert.Equal(PlayerStatus.Online, PlayerDataAsset.MainPlayerStatus);
+            Assert.True(Ui.Find("home_menu/playButton").GetComponent<UnityEngine.UI.Button>().interactable);
+        }
+
+        [Fact]
         public void PlayWithoutASocketShowsTheErrorNoticeAndAsksTheServerNothing()
         {
             WebSocketInitializer.Instance.Disconnect();

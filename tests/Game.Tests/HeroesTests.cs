@@ -106,6 +106,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APreviewWearsOnlyTheGlowOfTheLastHeroPickedEvenWhenPickedWhileAGlowLoads()
+        {
+            Run("click home_menu/minionsButton");
+            var preview = Main.Current.GetComponentInChildren<MinionUIInstantiator>();
+            // Juno, whose glow is not loaded yet, then at once Neon Pip, who wears none.
+            Ui.Find("character_selector/cell_2/button").GetComponent<Button>().onClick.Invoke();
+            Ui.Find("character_selector/cell_1/button").GetComponent<Button>().onClick.Invoke();
+            Player.Wait(2);
+            Assert.Equal("Hero_menu_Pip_skin02(Clone)", preview.CurrentMinion.name);
+            Assert.DoesNotContain("cosmetic/10000001/fx(Clone)", preview.MenuHomeSkinControl.GetComponentsInChildren<Transform>().Select(t => t.name));
+        }
+
+        [Fact]
         public void TheDetailOfAHeroInAnotherUniformShowsItsSkinAndTheNameOfThatUniform()
         {
             Run("click home_menu/minionsButton", "click character_selector/cell_1/button", "click character_selector/btnMinionInfo");

@@ -349,6 +349,15 @@ namespace Game.Tests
             Assert.NotEqual(target, CameraTargetLocator.GetCurrentTargetForCamera());
             Assert.Contains(CameraTargetLocator.GetCurrentTargetForCamera(), Views);
 
+            // Following the last player when another's view goes: the next click still switches.
+            for (int click = 0; click < 8 && CameraTargetLocator.GetCurrentTargetForCamera() != PlayerEntityView.NetworkPlayerEntityViews.Last(); click++) ClickTwice();
+            var last = CameraTargetLocator.GetCurrentTargetForCamera();
+            Assert.Equal(PlayerEntityView.NetworkPlayerEntityViews.Last(), last);
+            Object.Destroy(Views.First(v => v != last && v.EntityView.EntityRef != Local).gameObject);
+            Player.Settle();
+            ClickTwice();
+            Assert.NotEqual(last, CameraTargetLocator.GetCurrentTargetForCamera());
+
             var obstacle = GameObject.Find("Obstacle").GetComponent<EntityView>();
             obstacle.EntityRef = F.Create();
             var followed = CameraTargetLocator.GetCurrentTargetForCamera().EntityView.EntityRef;

@@ -199,6 +199,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AGainPastTwoMilestonesFillsEachBandInTurn()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            Player.Post(() => bar.DoAnimationProgress(120, 110));
+            Player.RunUntil(() => { shown.Add(Shown.Text("TrophyBar/txtProgressValue")); return false; }, 3);
+            Assert.Contains("50/50", shown);
+            Assert.Contains("70/70", shown);
+            Assert.Equal("10/80", shown.Last());
+        }
+
+        [Fact]
         public void LosingABandRestartsJustBelowItAndEndsAtTheNewCount()
         {
             OnLoop(() => bar.DoAnimationProgress(160, -30), 2);
