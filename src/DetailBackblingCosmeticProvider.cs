@@ -13,13 +13,14 @@ internal class DetailBackblingCosmeticProvider : CosmeticProviderIndependenceSki
     }
 
     /// <summary>
-    /// If the loaded resource is not a back bling, it returns before the base call, so the done
-    /// event is not raised.
+    /// If the loaded resource is not a back bling, or a later selection or an unequip replaced the
+    /// load meanwhile, it returns before the base call, so the done event is not raised.
     /// </summary>
     protected override async void ChangeCosmetic(CosmeticConfigBase cosmeticConfig)
     {
+        var cosmeticId = _cacheCosmeticId;
         ICosmeticResource iCosmeticResource = await cosmeticConfig.LoadResourceT(_addressableResourceCache);
-        if (iCosmeticResource is not BackBlingCosmeticResource backBlingCosmeticResource)
+        if (iCosmeticResource is not BackBlingCosmeticResource backBlingCosmeticResource || cosmeticId != _cacheCosmeticId)
         {
             return;
         }

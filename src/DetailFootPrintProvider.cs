@@ -15,12 +15,14 @@ internal class DetailFootPrintProvider : CosmeticProviderIndependenceSkin
     }
 
     /// <summary>
-    /// A resource of another type returns early, and no done event is raised.
+    /// A resource of another type, or a load that a later selection or an unequip replaced
+    /// meanwhile, returns early, and no done event is raised.
     /// </summary>
     protected override async void ChangeCosmetic(CosmeticConfigBase cosmeticConfig)
     {
+        var cosmeticId = _cacheCosmeticId;
         ICosmeticResource iCosmeticResource = await cosmeticConfig.LoadResourceT(_addressableResourceCache);
-        if (iCosmeticResource is not FXCosmeticResource fxCosmeticResource)
+        if (iCosmeticResource is not FXCosmeticResource fxCosmeticResource || cosmeticId != _cacheCosmeticId)
         {
             return;
         }
